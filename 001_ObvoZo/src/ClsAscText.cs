@@ -1,0 +1,55 @@
+using System;
+using ObvoZo;
+using ObvoZo.Cls2D;
+using System.Collections;
+using ObvoZo.ClsVector;
+
+namespace ObvoZo
+{
+	namespace ClsAscText
+	{
+		public class ClsAscText
+		{
+			public ClsAscText()
+			{
+			}
+
+			/// <summary>
+			/// Lines starting with "VectorFig" are headers and are skipped. FigType 1 builds a
+			/// line, 2 builds an arc, and every other type is silently dropped.
+			/// </summary>
+			public ClsVectorFig GetAscTextData(ArrayList strList)
+			{
+				ClsVectorFig Figment1	=	new ClsVectorFig();
+				foreach(string str in strList){
+					if(!str.StartsWith("VectorFig")){
+						ClsElm Elm=new ClsElm();
+						Elm.Load(str);
+
+						switch(Elm.FigType){
+							case 1:
+							{
+								ClsAscTextLine line=new ClsAscTextLine();
+								// The raw record is parsed a second time by the type-specific
+								// reader, so ClsElm is only used to choose the type.
+								line.Set(str);
+								ClsLine ln=line.GetLine();
+								Figment1.Add(ln);
+								break;
+							}
+							case 2:
+							{
+								ClsAscTextArc Arc=new ClsAscTextArc();
+								Arc.Set(str);
+								ClsArc ac=Arc.GetArc();
+								Figment1.Add(ac);
+								break;
+							}
+						}
+					}
+				}
+				return Figment1;
+			}
+		}
+	}
+}

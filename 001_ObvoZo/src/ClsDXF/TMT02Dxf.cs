@@ -1,0 +1,125 @@
+namespace ObvoZo.ClsDXF
+{
+    using System;
+
+    /// <summary>
+    /// These are full class names of the entity types, so they must change with any rename or
+    /// namespace move of those classes.
+    /// </summary>
+    public class ClsDxfType
+    {
+        public const string DxfTypeLine = "ObvoZo.ClsDXF.ClsDxfLine";
+        public const string DxfTypeArc = "ObvoZo.ClsDXF.ClsDxfArc";
+        public const string DxfTypeSolid = "ObvoZo.ClsDXF.ClsDxfSolid";
+        public const string DxfTypeVertex = "ObvoZo.ClsDXF.ClsDxfVertex";
+        public const string DxfTypePolyline = "ObvoZo.ClsDXF.ClsDxfPolyLine";
+        public const string DxfTypeLwPolylineSolid = "ObvoZo.ClsDXF.ClsDxfLwPolyLine";
+        public const string DxfTypeText = "ObvoZo.ClsDXF.ClsDxfText";
+        public const string DxfTypeDimension = "ObvoZo.ClsDXF.ClsDxfDimension";
+        public const string DxfTypeSpline = "ObvoZo.ClsDXF.ClsDxfSpline";
+
+        public ClsDxfType()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Pairs a line-type name with its integer code. An empty name and 0 mean unset.
+    /// </summary>
+    public class ClsDxfLineType
+    {
+        public string strLineType;
+        public int LineType;
+        public ClsDxfLineType()
+        {
+            Init();
+        }
+        public void Init()
+        {
+            strLineType = "";
+            LineType = 0;
+        }
+
+        public ClsDxfLineType(string str, int Lt)
+        {
+            strLineType = str;
+            LineType = Lt;
+        }
+        public void Set(String str, int Lt)
+        {
+            strLineType = str;
+            LineType = Lt;
+        }
+    }
+    //---------------------------------------------------
+    public class ClsDxfInsert
+    {
+        public string Name = ""; // 2
+        public ObvoZo.Cls2D.ClsXYZ Sp = new ObvoZo.Cls2D.ClsXYZ(); // 10 20 30
+        /// <summary>
+        /// Scales default to 1 and the angle to 0, so an insert without group codes 41–43 or 50
+        /// stays unscaled and unrotated.
+        /// </summary>
+        public double SclX = 1;	//41
+        public double SclY = 1;	//42
+        public double SclZ = 1;	//43
+        public double Angl = 0;	//50
+
+        public void Init()
+        {
+            Name = "";
+            Sp.Init();
+        }
+        /// <summary>
+        /// Applies one group-code/value pair and ignores unknown codes. It returns this so calls
+        /// can be chained. For example, code 41 with "2.5" sets SclX to 2.5.
+        /// </summary>
+        public ClsDxfInsert DxfSet(int no, String str)
+        {
+            switch (no)
+            {
+                case 2:
+                    Name = str;
+                    break;
+                case 10:
+                    Sp.x = ObvoZo.ClsValue.StrToDouble(str);
+                    break;
+                case 20:
+                    Sp.y = ObvoZo.ClsValue.StrToDouble(str);
+                    break;
+                case 30:
+                    Sp.z = ObvoZo.ClsValue.StrToDouble(str);
+                    break;
+                case 41:
+                    SclX = ObvoZo.ClsValue.StrToDouble(str);
+                    break;
+                case 42:
+                    SclY = ObvoZo.ClsValue.StrToDouble(str);
+                    break;
+                case 43:
+                    SclZ = ObvoZo.ClsValue.StrToDouble(str);
+                    break;
+                case 50:
+                    Angl = ObvoZo.ClsValue.StrToDouble(str);
+                    break;
+                default:
+                    break;
+            }
+            return (this);
+        }
+
+        public void Set(ClsDxfInsert obj)
+        {
+            Name = obj.Name;
+            // Sp is copied field by field, not shared, so later edits to obj.Sp do not reach this
+            // insert.
+            Sp.Set(obj.Sp);
+            Angl = obj.Angl;
+            SclX = obj.SclX;
+            SclY = obj.SclY;
+            SclZ = obj.SclZ;
+        }
+
+
+    }
+}
