@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Microsoft.DirectX.Direct3D;
 using System.IO;
 using System.Collections;
 

@@ -1,7 +1,6 @@
 using ObvoZo.Cls2D;
 using ObvoZo.ClsSET;
 using ObvoZo.ClsVector;
-using ObvoZo.ClsSYS;
 
 namespace ObvoZo
 {

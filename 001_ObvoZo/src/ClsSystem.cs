@@ -77,8 +77,8 @@ namespace ObvoZo
         #region データ入力
         /// <summary>
         /// Returns null, not an empty list, when the file is missing or opening, reading or closing
-        /// fails. A missing file also shows a message box. The reader uses StreamReader's default
-        /// encoding.
+        /// fails. A missing file also shows a message box. The reader uses Encoding.Default, as the
+        /// writers do.
         /// </summary>
         public static ArrayList GetStringData(string FileName)
         {
@@ -95,7 +95,7 @@ namespace ObvoZo
             try
             {
                 // Only FileNotFoundException is caught here; other open errors leave this method.
-                disObj = new StreamReader(FileName.ToString());
+                disObj = new StreamReader(FileName.ToString(), Encoding.Default);
             }
             catch (FileNotFoundException ExcP)
             {

@@ -2,8 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Collections;
 
-using ObvoZo.ClsSYS;
 using ObvoZo.ClsSET;
+using ObvoZo.ClsVector;
 
 namespace ObvoZo
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using ObvoZo.Cls2D;
 using ObvoZo.Cls3D;
 using ObvoZo.ClsVector;
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 
 namespace ObvoZo.CAM
 {

@@ -28,7 +28,7 @@ namespace ObvoZo.Cls2D
         public void Init()
         {
             Em.Init();
-            Em.FigType = ObvoZo.FigT.TEXT;
+            Em.FigType = ClsElmType.Fig_TEXT;
 
             Sp.Init();
             Ft = new Font("Arial", 11);

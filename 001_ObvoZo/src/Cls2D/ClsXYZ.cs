@@ -659,7 +659,7 @@ namespace ObvoZo.Cls2D
 
         public void draw(Graphics Gp, ObvoZo.ClsSET.ClsSetData cp)
         {
-            draw(Gp, cp, (int)drawColor.MAGENDA, 1);
+            draw(Gp, cp, ObvoZo.ClsSET.ClsColor.LColor_MAGENTA, 1);
         }
         #endregion
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-using ObvoZo.ClsSYS;
 using ObvoZo.ClsSET;
 
 namespace ObvoZo.ClsCSV
@@ -330,7 +329,7 @@ namespace ObvoZo.ClsCSV
         private void SetListView()
         {
             // Every path reads row 0, so an empty file throws here before any column is built.
-            ArrayList strl = ClsSYS.ClsSystem.GetStringData(0, strFlnm);
+            ArrayList strl = ClsSystem.GetStringData(0, strFlnm);
             int cmax = 0, cnt = 0;
             // SwColumn 0 treats row 0 as a header whose cells become column titles. Any other
             // value names columns 000, 001, ... and keeps row 0 as data.
@@ -407,7 +406,7 @@ namespace ObvoZo.ClsCSV
             // both are set.
             if (strFrmSizeColumnWidth != "")
             {
-            ArrayList arrFrm = ClsSYS.ClsSystem.GetStringData(strFrmSizeColumnWidth);
+            ArrayList arrFrm = ClsSystem.GetStringData(strFrmSizeColumnWidth);
             string stif = (string)arrFrm[0];
             string[] stifa = stif.Split(',');
             int sw = ClsValue.StrToInt(stifa[0]);
@@ -760,7 +759,7 @@ namespace ObvoZo.ClsCSV
             // The key is built from the window title, so forms that share a title share one saved
             // size and width record.
             stb = Text + ".FrmWidth";
-            ClsSYS.ClsSystem.PutStringData(stb, clw);
+            ClsSystem.PutStringData(stb, clw);
         }
         #endregion
     }

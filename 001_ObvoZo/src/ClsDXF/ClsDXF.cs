@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 using System.Diagnostics;
 
 

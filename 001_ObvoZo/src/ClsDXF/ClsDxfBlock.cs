@@ -36,19 +36,19 @@ namespace ObvoZo.ClsDXF
 			switch( No )
 			{
 				//ブロック名
-				case (int)DxfStatus.BlockName:
+				case 2:
 					Name		= str;		
 					break;
 				//ブロック基点
-				case (int)DxfStatus.SPx:
+				case 10:
 					// The base point is filled one axis at a time as each coordinate code arrives
 					// in the file.
 					Sp.x = ClsValue.StrToDouble( str );	
 					break;
-				case (int)DxfStatus.SPy:
+				case 20:
 					Sp.y = ClsValue.StrToDouble( str );	
 					break;
-				case (int)DxfStatus.SPz:
+				case 30:
 					Sp.z = ClsValue.StrToDouble( str );	
 					break;
 			} // switch

@@ -1,4 +1,3 @@
-using CommonMod.DxfDfn;
 using ObvoZo;
 using ObvoZo.Cls2D;
 

@@ -1,6 +1,5 @@
 using ObvoZo.Cls2D;
 using ObvoZo.ClsSET;
-using ObvoZo.ClsView;
 using ObvoZo.ClsVector;
 using ObvoZo.Plotter;
 using System.Collections;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using CommonMod.MachineObject;
 using ObvoZo.Cls2D;
 using ObvoZo.ClsVector;
 

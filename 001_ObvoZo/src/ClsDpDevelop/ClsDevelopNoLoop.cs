@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using ObvoZo.Cls2D;
-using ObvoZo.ClsDxf;
 using ObvoZo.ClsVector;
 
 namespace ObvoZo.ClsDpDevelop

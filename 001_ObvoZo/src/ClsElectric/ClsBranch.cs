@@ -37,7 +37,7 @@ namespace ObvoZo.ClsElectric
 		{
 			Em.Init();
 			// The FigType is set after Em.Init so the reset does not clear the Branch type tag.
-			Em.FigType	= (int)EmType.Branch;
+			Em.FigType	= ClsElmType.Fig_Branch;
 
 			Sp.Init();
 			Ap.Init();

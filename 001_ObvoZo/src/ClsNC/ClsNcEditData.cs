@@ -3,11 +3,8 @@ using System.Windows.Forms;
 using ObvoZo;
 using ObvoZo.Cls3D;
 using ObvoZo.Cls2D;
-using ObvoZo.ClsSYS;
 
-using ObvoZo.Tool;
 
-using ObvoZo.ClsIO;
 
 namespace ObvoZo.ClsNC
 {

@@ -4,11 +4,8 @@ using System.Drawing.Drawing2D;
 using ObvoZo;
 using ObvoZo.Cls3D;
 using ObvoZo.Cls2D;
-using ObvoZo.ClsSYS;
 
-using ObvoZo.Tool;
 
-using ObvoZo.ClsIO;
 using ObvoZo.ClsNC;
 
 

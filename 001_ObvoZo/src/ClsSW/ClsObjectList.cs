@@ -4,13 +4,8 @@ using System.Drawing.Drawing2D;
 using ObvoZo.Cls3D;
 using ObvoZo.Cls2D;
 
-using ObvoZo.ClsIO;
 using ObvoZo.ClsNC;
-using ObvoZo.ClsSYS;
 using ObvoZo.ClsSW;
-using ObvoZo.DXF;
-using ObvoZo.NKF;
-using ObvoZo.Tool;
 
 namespace ObvoZo.ClsSW
 {

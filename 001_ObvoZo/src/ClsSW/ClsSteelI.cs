@@ -1,5 +1,4 @@
 using System;
-using ObvoZo.ClsDrawLine;
 using ObvoZo.ClsSW;
 using ObvoZo.Cls2D;
 using ObvoZo.ClsVector;

@@ -3440,8 +3440,8 @@ namespace ObvoZo.ClsVector
 					pp3=L3.GetEdgePointOp(pr);
 
 					//-交点を求める（画面付近交点の制限なし）
-					ClsXYZ pf=new ClsXYZ();
-					ClsXYZ pg=new ClsXYZ();
+					ClsLine pf=new ClsLine();
+					ClsLine pg=new ClsLine();
 					pf=L3.getCrossPoint(arrCR,pp3);
 					pg=L4.getCrossPoint(arrCR,p3);
 

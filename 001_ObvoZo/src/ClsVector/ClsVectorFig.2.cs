@@ -1,14 +1,10 @@
 using System.Collections;
 using System.Drawing;
-using ObvoZo.LayoutEditor;
 using ObvoZo.Cls2D;
 using ObvoZo.Chinretsu;
 using ObvoZo.ClsDim;
-using ObvoZo.ClsCAMmemD;
 using ObvoZo.ClsSET;
 using ObvoZo.NC;
-using ObvoZo.Mark;
-using ObvoZo.ClsDXF_IO;
 using ObvoZo.ClsElectric;
 
 

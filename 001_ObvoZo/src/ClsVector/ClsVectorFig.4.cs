@@ -127,49 +127,49 @@ namespace ObvoZo.ClsVector
             // class then parses the full record again.
             ClsElm em = new ClsElm();
             em.Load(str);
-            if (em.FigType == ClsFigType.Point)
+            if (em.FigType == ClsElmType.Fig_POINT)
             {
                 ClsPoint p = new ClsPoint();
                 p.Load(str);
                 obj = p;
             }
-            else if (em.FigType == ClsFigType.Line)
+            else if (em.FigType == ClsElmType.Fig_LINE)
             {
                 ClsLine p = new ClsLine();
                 p.load(str);
                 obj = p;
             }
-            else if (em.FigType == ClsFigType.Arc)
+            else if (em.FigType == ClsElmType.Fig_ARC)
             {
                 ClsArc arc = new ClsArc();
                 arc.Load(str);
                 obj = arc;
             }
-            else if (em.FigType == ClsFigType.Tool)
+            else if (em.FigType == ClsElmType.Fig_NCDT)
             {
                 ClsNcData nc = new ClsNcData();
                 nc.Load(str);
                 obj = nc;
             }
-            else if (em.FigType == ClsFigType.Text)
+            else if (em.FigType == ClsElmType.Fig_TEXT)
             {
                 ClsText p = new ClsText();
                 p.Load(str);
                 obj = p;
             }
-            else if (em.FigType == ClsFigType.Text2)
+            else if (em.FigType == ClsElmType.Fig_TEXT2)
             {
                 ClsText2 p = new ClsText2();
                 p.Load(str);
                 obj = p;
             }
-            else if (em.FigType == ClsFigType.Dim)
+            else if (em.FigType == ClsElmType.Fig_DIM)
             {
                 ClsDimension p = new ClsDimension();
                 p.Load(str);
                 obj = p;
             }
-            else if (em.FigType == ClsFigType.TriAngle)
+            else if (em.FigType == ClsElmType.Fig_TRIANGLE)
             {
                 ClsTriAngle3D p = new ClsTriAngle3D();
                 // Triangles use the Load2/Save2 text format, not Load/Save.
@@ -215,49 +215,49 @@ namespace ObvoZo.ClsVector
                 RC = em.Load(br);
 
                 /// 図形タイプ
-                if (em.FigType == ClsFigType.Point)
+                if (em.FigType == ClsElmType.Fig_POINT)
                 {
                     ClsPoint obj = new ClsPoint();
                     obj.Em.Set(em);
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsFigType.Line)
+                else if (em.FigType == ClsElmType.Fig_LINE)
                 {
                     ClsLine obj = new ClsLine();
                     obj.Em.Set(em);
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsFigType.Arc)
+                else if (em.FigType == ClsElmType.Fig_ARC)
                 {
                     ClsArc obj = new ClsArc();
                     obj.Em.Set(em);
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsFigType.Tool)
+                else if (em.FigType == ClsElmType.Fig_NCDT)
                 {
                     ClsNcData obj = new ClsNcData();
                     obj.Em.Set(em);
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsFigType.Text)
+                else if (em.FigType == ClsElmType.Fig_TEXT)
                 {
                     ClsText obj = new ClsText();
                     obj.Em.Set(em);
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsFigType.Text2)
+                else if (em.FigType == ClsElmType.Fig_TEXT2)
                 {
                     ClsText2 obj = new ClsText2();
                     obj.Em.Set(em);
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsFigType.Tana)
+                else if (em.FigType == ClsElmType.Fig_Tana)
                 {
                     ClsChinretsu obj = new ClsChinretsu();
                     obj.Em.Set(em);
@@ -265,21 +265,21 @@ namespace ObvoZo.ClsVector
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsFigType.Dim)
+                else if (em.FigType == ClsElmType.Fig_DIM)
                 {
                     ClsDimension obj = new ClsDimension();
                     obj.Em.Set(em);
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsFigType.DimX)
+                else if (em.FigType == ClsElmType.Fig_DIMP)
                 {
                     ClsDimension obj = new ClsDimension();
                     obj.Em.Set(em);
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsFigType.VecFig)
+                else if (em.FigType == ClsElmType.Fig_VectorF)
                 {
                     ClsVectorFig obj = new ClsVectorFig();
                     obj.Em.Set(em);

@@ -21,9 +21,9 @@ namespace ObvoZo.ClsVector
 				// Matching uses the exact type name, so subclasses of the listed types are not
 				// picked up.
 				if(obj.GetType().ToString()==ObvoZo.ClsSET.ClsFigType.strClsLine) {
-					if((srchFlg&(int) SrchFlg.Line)>0) flg=1;
+					if((srchFlg&SRCH_LINE)>0) flg=1;
 				} else if(obj.GetType().ToString()==ObvoZo.ClsSET.ClsFigType.strClsArc) {
-					if((srchFlg&(int) SrchFlg.Arc)>0) flg=1;
+					if((srchFlg&SRCH_ARC)>0) flg=1;
 				} else if(obj.GetType().ToString()==ObvoZo.ClsSET.ClsFigType.strClsVecFig) {
 					ClsVectorFig tmpVecFig = (ClsVectorFig) obj;
 					// A nested group is added as one nested ClsVectorFig, even when it is empty,
@@ -654,7 +654,7 @@ namespace ObvoZo.ClsVector
                 {
                     ClsPoint ptA = (ClsPoint)vecObj;
                     // Only top-level points are counted; nested groups are not searched.
-                    if (ptA.tp == (int)enumPoint.RepeatVal)
+                    if (ptA.tp == ClsPoint.NCRepeat)
                     {
                         ii++;
                     }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using ObvoZo.Cls2D;
 using ObvoZo.ClsVector;
-using ObvoZo.ClsMath;
 using ObvoZo.ClsSET;
 
 namespace ObvoZo.NC

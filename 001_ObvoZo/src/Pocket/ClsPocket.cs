@@ -7,7 +7,6 @@ using System.Resources;
 
 using ObvoZo.Cls2D;
 using ObvoZo.ClsSET;
-using ObvoZo.ClsGraph;
 
 namespace ObvoZo.Pocket
 {

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Drawing.Imaging;
 
 using ObvoZo;
-using ObvoZo.ClsSystem;
 using ObvoZo.ClsDateTime;
 using ObvoZo.Print;
 

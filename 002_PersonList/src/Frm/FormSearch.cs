@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using PersonList.ClsDbLib;
 using ObvoZo.ClsStr;
 
-using xls = Microsoft.Office.Interop.Excel;
 
 namespace PersonList.Frm
 {

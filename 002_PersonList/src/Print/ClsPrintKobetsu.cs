@@ -5,15 +5,7 @@ using System.Windows.Forms;
 using System.Collections;
 
 using ObvoZo;
-using ObvoZo.DataBase.ClsSqlDataBase;
-using ObvoZo.Configfile;
-using ObvoZo.ClsDocument;
-using ObvoZo.ClsMessage;
 using ObvoZo.ClsDateTime;
-using ObvoZo.ProductMaster;
-using ObvoZo.PrintPage;
-using ObvoZo.PrintPage.ExcelPrintPage;
-using Excel = Microsoft.Office.Interop.Excel;
 using ObvoZo.Print;
 
 namespace PersonList.Print

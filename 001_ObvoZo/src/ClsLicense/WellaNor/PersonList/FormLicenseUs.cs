@@ -262,7 +262,7 @@ namespace ObvoZo.ClsLicense.WellaNor.PersonList
         {
             ClsTouroku cmd = new ClsTouroku();
             // Registration is keyed on the install ID as displayed.
-            cmd.TourokuListKFix(LblID.Text);
+            cmd.TourokuListValdaDex(LblID.Text);
         }
 
         /// <summary>
