@@ -48,5 +48,20 @@ namespace ObvoZo.Print
                 return;
             }
         }
+
+        public void Save()
+        {
+            ArrayList arrayList = new ArrayList();
+            for (int i = 0; i < 6; i++)
+            {
+                string text = this.Sw[i, 0].ToString();
+                for (int j = 1; j < 10; j++)
+                {
+                    text += "," + this.Sw[i, j];
+                }
+                arrayList.Add(text);
+            }
+            ClsSystem.PutStringData(this.strFlnm, arrayList);
+        }
     }
 }

@@ -17,6 +17,7 @@ namespace PersonList.ClsDbLib
         public const int SwZipCode = 2;                    // 郵便番号参照データ
         public const int SwPerson02List = 3;               // 情報発信リスト
         public const int SwPrintSet = 4;                   // 区域外返戻（線画・個人情報）
+        public enum DATAFILE { PATH, PersonList, ZipCode, Person02List, PRDT }   // strDatFlnm の番号
 
         public string strFlnm = "PersonSet.INI";           // 情報記録ファイル
         public string strPath = "";                        // データフォルダパス

@@ -358,7 +358,7 @@ namespace PersonList.Frm
                 {
                     // Hyphens are stripped before searching; ChkAdrs puts them back when the code
                     // is written into tb06.
-                    zpcd = ClsZipCode.CvtHifnRemove(zpcd);
+                    zpcd = ClsZipCode.ClsZipCode.CvtHifnRemove(zpcd);
                     ZsList = ZpList.GetCodeSrch(zpcd);
                     SetCbAdrs();
                 }
@@ -376,7 +376,7 @@ namespace PersonList.Frm
             // Each entry is "code,pref,city,town"; ChkAdrs splits on the commas to fill the
             // fields. If there are no matches the combo is just emptied and the address boxes keep
             // their text.
-            foreach (ClsZipCode zc in ZsList)
+            foreach (ClsZipCode.ClsZipCode zc in ZsList)
             {
                 string str = zc.strCode2 + "," + zc.strPref + "," + zc.strCity + "," + zc.strTown;
                 cbAdrs.Items.Add(str);
@@ -405,7 +405,7 @@ namespace PersonList.Frm
             // Fewer than four comma-separated parts means the text is not a list entry, for
             // example partly typed text. The address boxes are then left untouched.
             if (ss.Length < 4) return;
-            tb06.Text = ClsZipCode.CvtHifnAdd(ss[0]);
+            tb06.Text = ClsZipCode.ClsZipCode.CvtHifnAdd(ss[0]);
             tb07.Text = ss[1];
             tb08.Text = ss[2];
             tb09.Text = ss[3];

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace TestShared
+{
+    /// <summary>
+    /// Drives a form as a user would: calls its (private) handlers and reads its controls, and
+    /// answers the modal windows (message boxes, dialogs) that the code opens, recording their text.
+    /// </summary>
+    public static class FormDriver
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>
+        /// Calls a handler or method by name; a handler called with no arguments gets (target,
+        /// EventArgs.Empty), e.g. Call(frm, "CmdOK_Click").
+        /// </summary>
+        public static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(name, All);
+            if (args.Length == 0 && m.GetParameters().Length == 2)
+                args = new object[] { target, EventArgs.Empty };
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        /// <summary>Reads a field (a control or any member variable) by name.</summary>
+        public static T Get<T>(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, All);
+                if (f != null) return (T)f.GetValue(target);
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Runs the action; every modal window it opens (message box or dialog) is closed as soon as
+        /// it shows, and its caption and text are returned in order.
+        /// </summary>
+        public static List<string> Answer(Action action, DialogResult result = DialogResult.OK)
+        {
+            List<string> seen = new List<string>();
+            HashSet<Form> before = new HashSet<Form>();
+            foreach (Form f in Application.OpenForms) before.Add(f);
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                {
+                    if (before.Contains(f) || !f.Visible || !f.Modal) continue;
+                    seen.Add(f.Text + ": " + TextOf(f));
+                    f.DialogResult = result;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        static string TextOf(Control c)
+        {
+            string s = "";
+            foreach (Control k in c.Controls) s += k.Text + " " + TextOf(k);
+            // A Mono message box draws its text itself and keeps it in a field.
+            FieldInfo fi = c.GetType().GetField("msgbox_text", All);
+            if (fi != null) s += fi.GetValue(c);
+            return s.Trim();
+        }
+    }
+}
