@@ -39,34 +39,28 @@ namespace Microsoft.DirectX.Direct3D
     {
     }
 
-    /// <summary>A vertex array. The library fills it at once through its Created handler; the stand-in never raises Created.</summary>
-    public class VertexBuffer : IDisposable
+    /// <summary>What vertex and index buffers share: an array the library fills through Lock.</summary>
+    public abstract class BufferBase : IDisposable
     {
         internal readonly Array Data;
 
-        public VertexBuffer(Type vertexType, int numVertices, Device device, Usage usage, VertexFormats format, Pool pool)
+        protected BufferBase(Type type, int count)
         {
-            Data = Array.CreateInstance(vertexType, numVertices);
+            Data = Array.CreateInstance(type, count);
         }
 
+        /// <summary>The library fills a buffer at once through its Created handler; the stand-in never raises Created.</summary>
 #pragma warning disable 67
         public event EventHandler Created;
 #pragma warning restore 67
 
         public bool Disposed { get; private set; }
 
-        /// <summary>Returns the buffer's own array (of the vertex type given at creation): writes to it stay.</summary>
+        /// <summary>Returns the buffer's own array (of the type given at creation): writes to it stay.</summary>
         public Array Lock(int offset, LockFlags flags)
         {
             if (offset != 0) throw new NotSupportedException("stand-in: only offset 0");
             return Data;
-        }
-
-        /// <summary>Returns a stream that writes into the buffer from its start.</summary>
-        public GraphicsStream Lock(int offset, int size, LockFlags flags)
-        {
-            if (offset != 0) throw new NotSupportedException("stand-in: only offset 0");
-            return new GraphicsStream(Data);
         }
 
         public void Unlock()
@@ -79,36 +73,28 @@ namespace Microsoft.DirectX.Direct3D
         }
     }
 
-    /// <summary>An index array, like VertexBuffer.</summary>
-    public class IndexBuffer : IDisposable
+    /// <summary>A vertex array.</summary>
+    public class VertexBuffer : BufferBase
     {
-        internal readonly Array Data;
-
-        public IndexBuffer(Type indexType, int numIndices, Device device, Usage usage, Pool pool)
+        public VertexBuffer(Type vertexType, int numVertices, Device device, Usage usage, VertexFormats format, Pool pool)
+            : base(vertexType, numVertices)
         {
-            Data = Array.CreateInstance(indexType, numIndices);
         }
 
-#pragma warning disable 67
-        public event EventHandler Created;
-#pragma warning restore 67
-
-        public bool Disposed { get; private set; }
-
-        /// <summary>Returns the buffer's own array (of the index type given at creation): writes to it stay.</summary>
-        public Array Lock(int offset, LockFlags flags)
+        /// <summary>Returns a stream that writes into the buffer from its start.</summary>
+        public GraphicsStream Lock(int offset, int size, LockFlags flags)
         {
             if (offset != 0) throw new NotSupportedException("stand-in: only offset 0");
-            return Data;
+            return new GraphicsStream(Data);
         }
+    }
 
-        public void Unlock()
+    /// <summary>An index array.</summary>
+    public class IndexBuffer : BufferBase
+    {
+        public IndexBuffer(Type indexType, int numIndices, Device device, Usage usage, Pool pool)
+            : base(indexType, numIndices)
         {
-        }
-
-        public void Dispose()
-        {
-            Disposed = true;
         }
     }
 
