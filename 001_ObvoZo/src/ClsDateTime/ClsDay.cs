@@ -108,9 +108,8 @@ namespace ObvoZo.ClsDateTime
 					}
 					else
 					{
-						// Only 31 pair lines are read, so a file written by Save, which has 32
-						// pairs starting at day 00, loses its last entry.
-						if (i > 31) break;
+						// Save writes 32 pairs, days 00 to 31, on lines 1 to 32.
+						if (i > DataMax) break;
 						String[] mat = st1.Split(',');
 						int a1 = ClsValue.StrToInt(mat[0]);
 						// The day number in the file is used directly as the array index.
