@@ -379,7 +379,7 @@ namespace ObvoZo.ClsFile
             ArrayList alFiles = new ArrayList();
             foreach (FileInfo fi in di.GetFiles(strFileType))
             {
-                alFiles.Add(fi);
+                alFiles.Add(fi.ToString());
             }
             return alFiles;
         }
