@@ -19,7 +19,7 @@ namespace ObvoZoExample
     static partial class Program
     {
         /// <summary>
-        /// L39 Japanese-era dates: "L39 1990/05/10 9:5 1985/04/01/入社:1990/05/10/異動 昭和 40 4" prints the date
+        /// L39 Japanese-era dates: "L39 1990/05/10 9:05 1985/04/01/入社:1990/05/10/異動 昭和 40 4" prints the date
         /// in era form, its week, a work time, a history in era form, and an era date in Western form.
         /// </summary>
         static void L39(string[] a)
@@ -176,7 +176,7 @@ namespace ObvoZoExample
         }
 
         /// <summary>
-        /// L48 licence dialogs: "L48 ClsLicense|JALMEVEL|Kimono|PersonList|Gartedor|Keyence" opens that product's
+        /// L48 licence dialogs: "L48 ClsLicense|JALMEVEL|Kimono|PersonList|Gartedor|KikiKanri" opens that product's
         /// licence dialog on its licence class (install ID, limit, code entry, 登録手続き).
         /// </summary>
         static void L48(string[] a)
@@ -188,7 +188,7 @@ namespace ObvoZoExample
                 case "Kimono": new ObvoZo.ClsLicense.WellaNor.Kimono.FormLicenseUs(new ObvoZo.ClsLicense.WellaNor.Kimono.ClsEvmedorKimono()).ShowDialog(); break;
                 case "PersonList": new ObvoZo.ClsLicense.WellaNor.PersonList.FormLicenseUs(new ObvoZo.ClsLicense.WellaNor.PersonList.ClsPersonList()).ShowDialog(); break;
                 case "Gartedor": new ObvoZo.ClsGartedorLicense.FormLicenseUs(new ObvoZo.ClsGartedorLicense.ClsGartedorDenjiKaiseki()).ShowDialog(); break;
-                case "Keyence": new ObvoZo.ClsKeyenceLicense.KikiKanri.FormKeyenceKikiKanriUs(new ObvoZo.ClsKeyenceLicense.KikiKanri.ClsKeyenceKikikanri()).ShowDialog(); break;
+                case "KikiKanri": new ObvoZo.ClsKeyenceLicense.KikiKanri.FormKeyenceKikiKanriUs(new ObvoZo.ClsKeyenceLicense.KikiKanri.ClsKeyenceKikikanri()).ShowDialog(); break;
             }
         }
 
@@ -196,7 +196,7 @@ namespace ObvoZoExample
         /// L49 registration letters: "L49 PRODUCT ID" writes the request letter Touroku.TXT in the current folder;
         /// "L49 PRODUCT ID reply.csv" writes the reply letter Return.TXT from reply.csv (line 1 "no,ID,code1,code2,
         /// code3,code4,limit", line 2 "name,company,tel,fax,email"; the user tables' Access files need Jet).
-        /// Notepad shows the letter. PRODUCT: ClsLicense, JALMEVEL, Kimono, PersonList, Gartedor, Keyence.
+        /// Notepad shows the letter. PRODUCT: ClsLicense, JALMEVEL, Kimono, PersonList, Gartedor, KikiKanri.
         /// </summary>
         static void L49(string[] a)
         {
@@ -225,7 +225,7 @@ namespace ObvoZoExample
                     if (r == null) new ObvoZo.ClsGartedorLicense.ClsTouroku().TourokuList(a[1]);
                     else new ObvoZo.ClsGartedorLicense.ClsTouroku().TourokuReturn(dat, new ObvoZo.ClsGartedorLicense.ClsGartedorUserTable { UserName = u[0], Company = u[1], Tel = u[2], Fax = u[3], Email = u[4] });
                     break;
-                case "Keyence":
+                case "KikiKanri":
                     if (r == null) new ObvoZo.ClsKeyenceLicense.KikiKanri.ClsTouroku().TourokuList(a[1]);
                     else new ObvoZo.ClsKeyenceLicense.KikiKanri.ClsTouroku().TourokuReturn(dat, new ObvoZo.ClsKeyenceLicense.KikiKanri.ClsUserTable { UserName = u[0], Company = u[1], Tel = u[2], Fax = u[3], Email = u[4] });
                     break;
