@@ -33,7 +33,7 @@ namespace ObvoZo.ClsLicense
 				m_InstID = (string)key.GetValue("InstID", "");
 				if (m_InstID.Length == 0)
 				{
-					m_InstID = Guid.NewGuid().ToString("N").Substring(0, 12).ToUpper();
+					m_InstID = Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
 					key.SetValue("InstID", m_InstID);
 				}
 				LimitDay = Convert.ToDouble(key.GetValue("LimitDay", "0"));
