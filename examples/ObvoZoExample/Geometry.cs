@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ObvoZo;
 using ObvoZo.Cls2D;
 
@@ -6,9 +7,40 @@ namespace ObvoZoExample
 {
     static partial class Program
     {
-        /// <summary>L1 2D intersections: "L1 x1 y1 x2 y2 x3 y3 x4 y4" crosses two lines.</summary>
+        /// <summary>
+        /// L1 2D intersections: "L1 x1 y1 x2 y2 x3 y3 x4 y4" crosses two lines (crsll);
+        /// "L1 lr x1 y1 x2 y2 cx cy r" a line and a circle (ClsLine.crslr, ClsArc.crsrl);
+        /// "L1 rr cx cy r cx cy r" two circles (crsrr); "L1 3p x1 y1 x2 y2 x3 y3" the arc through three points (Arc3p).
+        /// </summary>
         static void L1(string[] a)
         {
+            if (a[0] == "lr")
+            {
+                double[] w = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
+                ClsLine ln = new ClsLine(new ClsXYZ(w[0], w[1], 0), new ClsXYZ(w[2], w[3], 0));
+                ClsArc c = new ClsArc();
+                c.Set(new ClsXYZ(w[4], w[5], 0), w[6]);
+                Console.WriteLine("crslr:" + ln.crslr(c).toString());
+                Console.WriteLine("crsrl:" + c.crsrl(ln).toString());
+                return;
+            }
+            if (a[0] == "rr")
+            {
+                double[] w = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
+                ClsArc c1 = new ClsArc();
+                c1.Set(new ClsXYZ(w[0], w[1], 0), w[2]);
+                ClsArc c2 = new ClsArc();
+                c2.Set(new ClsXYZ(w[3], w[4], 0), w[5]);
+                Console.WriteLine("crsrr:" + c1.crsrr(c2).toString());
+                return;
+            }
+            if (a[0] == "3p")
+            {
+                double[] w = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
+                object fig = new ClsArc().Arc3p(new ClsXYZ(w[0], w[1], 0), new ClsXYZ(w[2], w[3], 0), new ClsXYZ(w[4], w[5], 0));
+                Console.WriteLine(fig is ClsArc ? "arc " + ((ClsArc)fig).toString() : "line " + ((ClsLine)fig).toString());
+                return;
+            }
             double[] v = Array.ConvertAll(a, double.Parse);
             ClsLine l1 = new ClsLine();
             l1.Set(new ClsXYZ(v[0], v[1], 0), new ClsXYZ(v[2], v[3], 0));
@@ -16,6 +48,61 @@ namespace ObvoZoExample
             l2.Set(new ClsXYZ(v[4], v[5], 0), new ClsXYZ(v[6], v[7], 0));
             ClsCrossPoint cp = l1.crsll(l2);
             Console.WriteLine(cp.cf > 0 ? "cross " + cp.pa.toString() : "no crossing");
+        }
+
+        /// <summary>
+        /// L2 offset, trim and corner of a line or an arc. The figure is "line x1 y1 x2 y2" or "arc cx cy r sa ea"
+        /// (degrees, counter-clockwise). "L2 off FIG d px py" offsets by d toward (px,py) (offSet) and to both sides
+        /// (offSet(d), Offset(+1/-1, d)); "L2 trim FIG ax ay bx by" cuts out the part between a and b (GetTrim);
+        /// "L2 corner FIG cx cy px py" moves the end at the crossing c to p (GetCornerA).
+        /// </summary>
+        static void L2(string[] a)
+        {
+            object fig = Fig(a, 1);
+            double[] v = Array.ConvertAll(a.Skip(a[1] == "line" ? 6 : 7).ToArray(), double.Parse);
+            ClsXYZ p1 = new ClsXYZ(v[0], v[1], 0);
+            ClsXYZ p2 = v.Length > 3 ? new ClsXYZ(v[2], v[3], 0) : null;
+            ClsLine ln = fig as ClsLine;
+            ClsArc arc = fig as ClsArc;
+            if (a[0] == "off")
+            {
+                Console.WriteLine("offSet toward p: " + Str(ln != null ? (object)ln.offSet(v[0], new ClsXYZ(v[1], v[2], 0)) : arc.offSet(v[0], new ClsXYZ(v[1], v[2], 0))));
+                Console.WriteLine("offSet(d):       " + Str(ln != null ? (object)ln.offSet(v[0]) : arc.offSet(v[0])));
+                Console.WriteLine("Offset(+1, d):   " + Str(ln != null ? (object)ln.Offset(1, v[0]) : arc.Offset(1, v[0])));
+                Console.WriteLine("Offset(-1, d):   " + Str(ln != null ? (object)ln.Offset(-1, v[0]) : arc.Offset(-1, v[0])));
+            }
+            else if (a[0] == "trim")
+            {
+                ClsCrossPoint cq = new ClsCrossPoint();
+                cq.cf = 2;
+                cq.pa.Set(p1);
+                cq.pb.Set(p2);
+                foreach (object o in ln != null ? ln.GetTrim(cq) : arc.GetTrim(cq, p1))
+                    Console.WriteLine("kept: " + Str(o));
+            }
+            else
+            {
+                Console.WriteLine("corner: " + Str(ln != null ? (object)ln.GetCornerA(p1, p2) : arc.GetCornerA(p1, p2)));
+            }
+        }
+
+        /// <summary>Reads "line x1 y1 x2 y2" or "arc cx cy r sa ea" (degrees) from a[i].</summary>
+        static object Fig(string[] a, int i)
+        {
+            double[] v = Array.ConvertAll(a.Skip(i + 1).Take(a[i] == "line" ? 4 : 5).ToArray(), double.Parse);
+            if (a[i] == "line")
+                return new ClsLine(new ClsXYZ(v[0], v[1], 0), new ClsXYZ(v[2], v[3], 0));
+            return new ClsArc(new ClsXYZ(v[0], v[1], 0), v[2], v[3] * Math.PI / 180, v[4] * Math.PI / 180);
+        }
+
+        /// <summary>A line as "line (sp)-(ep)", an arc as "arc c=(cp) r=rr (sp)-(ep)".</summary>
+        static string Str(object o)
+        {
+            if (o is ClsLine)
+                return "line " + ((ClsLine)o).Sp.toString3() + "-" + ((ClsLine)o).Ep.toString3();
+            if (o is ClsArc)
+                return "arc c=" + ((ClsArc)o).Cp.toString3() + " r=" + ((ClsArc)o).rr.ToString("0.###") + " " + ((ClsArc)o).Sp.toString3() + "-" + ((ClsArc)o).Ep.toString3();
+            return o == null ? "(none)" : o.ToString();
         }
     }
 }

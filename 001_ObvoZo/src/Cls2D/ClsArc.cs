@@ -3248,7 +3248,7 @@ namespace ObvoZo.Cls2D {
 			}
 			else if(wa.Ep.Distance3D(CrossP)<ClsCrossPoint.EPSS)
 			{
-				wa.Sp.Set(pp);
+				wa.Ep.Set(pp);
 			}
 			else
 			{
