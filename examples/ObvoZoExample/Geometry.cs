@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using ObvoZo;
 using ObvoZo.Cls2D;
+using ObvoZo.ClsVector;
 
 namespace ObvoZoExample
 {
@@ -86,10 +87,54 @@ namespace ObvoZoExample
             }
         }
 
-        /// <summary>Reads "line x1 y1 x2 y2" or "arc cx cy r sa ea" (degrees) from a[i].</summary>
+        /// <summary>
+        /// L3 tangent circles and biarcs. A figure is "point x y", "line x1 y1 x2 y2", "circle cx cy r" or
+        /// "arc cx cy r sa ea". "L3 rff r FIG FIG": circles of radius r tangent to two figures (CalcTanCircRFF);
+        /// "L3 rpf r px py FIG": through a point and tangent to a figure (CalcTanCircRPF); "L3 fff FIG FIG FIG":
+        /// tangent to three figures (CalcTanCircFFF); "L3 biarc x0 y0 x1 y1 x2 y2 x3 y3": two arcs from p1 to p2
+        /// tangent to p0-p1 and p2-p3 (ClsEnkoHokan).
+        /// </summary>
+        static void L3(string[] a)
+        {
+            ClsTangentCircle tc = new ClsTangentCircle();
+            ClsVectorFig res;
+            if (a[0] == "biarc")
+            {
+                double[] v = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
+                ClsEnkoHokan eh = new ClsEnkoHokan();
+                eh.Set(new ClsXYZ(v[0], v[1], 0), new ClsXYZ(v[2], v[3], 0), new ClsXYZ(v[4], v[5], 0), new ClsXYZ(v[6], v[7], 0));
+                res = eh.EnkoHokan();
+            }
+            else if (a[0] == "rpf")
+                res = tc.CalcTanCircRPF(double.Parse(a[1]), new ClsXYZ(double.Parse(a[2]), double.Parse(a[3]), 0), Figs(a, 4));
+            else if (a[0] == "rff")
+                res = tc.CalcTanCircRFF(double.Parse(a[1]), Figs(a, 2));
+            else
+                res = tc.CalcTanCircFFF(Figs(a, 1));
+            Console.WriteLine(res.Count + " figures");
+            foreach (object o in res)
+                Console.WriteLine(Str(o));
+        }
+
+        /// <summary>Reads the figures from a[i] on (see Fig) into a ClsVectorFig.</summary>
+        static ClsVectorFig Figs(string[] a, int i)
+        {
+            ClsVectorFig vf = new ClsVectorFig();
+            for (; i < a.Length; i += a[i] == "line" ? 5 : a[i] == "arc" ? 6 : a[i] == "circle" ? 4 : 3)
+                vf.Add(Fig(a, i));
+            return vf;
+        }
+
+        /// <summary>Reads "point x y", "line x1 y1 x2 y2", "circle cx cy r" or "arc cx cy r sa ea" (degrees) from a[i].</summary>
         static object Fig(string[] a, int i)
         {
-            double[] v = Array.ConvertAll(a.Skip(i + 1).Take(a[i] == "line" ? 4 : 5).ToArray(), double.Parse);
+            double[] v = Array.ConvertAll(a.Skip(i + 1).Take(a[i] == "line" ? 4 : a[i] == "arc" ? 5 : a[i] == "circle" ? 3 : 2).ToArray(), double.Parse);
+            ClsPoint pt = new ClsPoint();
+            pt.Set(new ClsXYZ(v[0], v[1], 0));
+            if (a[i] == "point")
+                return pt;
+            if (a[i] == "circle")
+                return new ClsArc(new ClsXYZ(v[0], v[1], 0), v[2]);
             if (a[i] == "line")
                 return new ClsLine(new ClsXYZ(v[0], v[1], 0), new ClsXYZ(v[2], v[3], 0));
             return new ClsArc(new ClsXYZ(v[0], v[1], 0), v[2], v[3] * Math.PI / 180, v[4] * Math.PI / 180);
@@ -102,6 +147,8 @@ namespace ObvoZoExample
                 return "line " + ((ClsLine)o).Sp.toString3() + "-" + ((ClsLine)o).Ep.toString3();
             if (o is ClsArc)
                 return "arc c=" + ((ClsArc)o).Cp.toString3() + " r=" + ((ClsArc)o).rr.ToString("0.###") + " " + ((ClsArc)o).Sp.toString3() + "-" + ((ClsArc)o).Ep.toString3();
+            if (o is ClsPoint)
+                return "point " + ((ClsPoint)o).Sp.toString3();
             return o == null ? "(none)" : o.ToString();
         }
     }
