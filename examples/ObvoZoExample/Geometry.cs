@@ -3,6 +3,7 @@ using System.Linq;
 using ObvoZo;
 using ObvoZo.Cls2D;
 using ObvoZo.ClsVector;
+using ObvoZo.Gear;
 
 namespace ObvoZoExample
 {
@@ -113,6 +114,28 @@ namespace ObvoZoExample
                 res = tc.CalcTanCircFFF(Figs(a, 1));
             Console.WriteLine(res.Count + " figures");
             foreach (object o in res)
+                Console.WriteLine(Str(o));
+        }
+
+        /// <summary>
+        /// L4 involute spur gear: "L4 m z alf mod teeth" (alf in degrees; mod 0 = pitch/tip/root circles,
+        /// 1 = flanks as lines, 2 = flanks as arcs; teeth = how many teeth to draw).
+        /// </summary>
+        static void L4(string[] a)
+        {
+            ClsGear g = new ClsGear();
+            g.Init();
+            g.Module = double.Parse(a[0]);
+            g.Hasuu = int.Parse(a[1]);
+            g.alf = double.Parse(a[2]) * Math.PI / 180;
+            g.GetTcrBcr();
+            g.GearSet();
+            g.DrawHa = int.Parse(a[4]);
+            Console.WriteLine("pitch r=" + g.pcr + " base r=" + g.bsr.ToString("0.###") + " tip r=" + g.tcr + " root r=" + g.bcr);
+            Console.WriteLine("half tooth angle at tip=" + g.tcs.ToString("0.#####") + " at root=" + g.bcs.ToString("0.#####") + " rad");
+            ClsVectorFig figs = g.Draw(int.Parse(a[3]), g.GetPit());
+            Console.WriteLine(figs.Count + " figures");
+            foreach (object o in figs)
                 Console.WriteLine(Str(o));
         }
 
