@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using ObvoZo;
 using ObvoZo.Cls2D;
+using ObvoZo.ClsSW;
 using ObvoZo.ClsVector;
 using ObvoZo.Gear;
 
@@ -134,6 +135,39 @@ namespace ObvoZoExample
             Console.WriteLine("pitch r=" + g.pcr + " base r=" + g.bsr.ToString("0.###") + " tip r=" + g.tcr + " root r=" + g.bcr);
             Console.WriteLine("half tooth angle at tip=" + g.tcs.ToString("0.#####") + " at root=" + g.bcs.ToString("0.#####") + " rad");
             ClsVectorFig figs = g.Draw(int.Parse(a[3]), g.GetPit());
+            Console.WriteLine(figs.Count + " figures");
+            foreach (object o in figs)
+                Console.WriteLine(Str(o));
+        }
+
+        /// <summary>
+        /// L5 steel sections: "L5 list" prints the catalogue (ClsWcmbList); "L5 pick" opens the picker (FormSwData)
+        /// and draws the chosen section; "L5 LINE" draws the section of a picker line "type,kind,numbers...,length",
+        /// e.g. "H鋼,H-100x100x6x8,100,100,6,8,8,1500" (ClsSteelH/L/C/I.Set + GetFigList).
+        /// </summary>
+        static void L5(string[] a)
+        {
+            if (a[0] == "list")
+            {
+                ClsWcmbList list = new ClsWcmbList();
+                list.SetSteelData();
+                foreach (ClsCList c in list)
+                    Console.WriteLine(c.Name + ": " + string.Join(" | ", c.dList.ToArray()));
+                return;
+            }
+            string line = a[0];
+            if (a[0] == "pick")
+            {
+                FormSwData frm = new FormSwData();
+                frm.ShowDialog();
+                line = frm.strRet;
+                Console.WriteLine("picked: " + line);
+            }
+            ClsVectorFig figs;
+            if (line.StartsWith("H")) { ClsSteelH h = new ClsSteelH(); h.Set(line); figs = h.GetFigList(); }
+            else if (line.StartsWith("L")) { ClsSteelL l = new ClsSteelL(); l.Set(line); figs = l.GetFigList(); }
+            else if (line.StartsWith("[")) { ClsSteelC c = new ClsSteelC(); c.Set(line); figs = c.GetFigList(); }
+            else { ClsSteelI i = new ClsSteelI(); i.Set(line); figs = i.GetFigList(); }
             Console.WriteLine(figs.Count + " figures");
             foreach (object o in figs)
                 Console.WriteLine(Str(o));
