@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using ObvoZo;
 using ObvoZo.Cls2D;
+using ObvoZo.ClsFunc;
 using ObvoZo.ClsSW;
 using ObvoZo.ClsVector;
 using ObvoZo.Gear;
@@ -169,6 +170,48 @@ namespace ObvoZoExample
             else if (line.StartsWith("[")) { ClsSteelC c = new ClsSteelC(); c.Set(line); figs = c.GetFigList(); }
             else { ClsSteelI i = new ClsSteelI(); i.Set(line); figs = i.GetFigList(); }
             Console.WriteLine(figs.Count + " figures");
+            foreach (object o in figs)
+                Console.WriteLine(Str(o));
+        }
+
+        /// <summary>
+        /// L6 curves and shapes: "L6 spline n x y z x y z ..." interpolates n points per span (Cls3DSpline.GetPointList;
+        /// the first and last points only guide); "L6 npoly n side|in|out value startDeg" a regular n-gon about the origin
+        /// from its side, inscribed or circumscribed radius (ClsNpoly); "L6 square x1 y1 x2 y2" a rectangle from two
+        /// corners, "L6 square cx cy width height deg" one about a centre (ClsSquare).
+        /// </summary>
+        static void L6(string[] a)
+        {
+            double[] v = Array.ConvertAll(a.Skip(a[0] == "npoly" ? 3 : 1).ToArray(), double.Parse);
+            if (a[0] == "spline")
+            {
+                Cls3DSpline sp = new Cls3DSpline();
+                for (int i = 1; i + 2 < v.Length; i += 3)
+                    sp.pList.Add(new ClsXYZ(v[i], v[i + 1], v[i + 2]));
+                foreach (ClsXYZ p in sp.GetPointList((int)v[0]))
+                    Console.WriteLine(p.toString3());
+                return;
+            }
+            ClsVectorFig figs;
+            if (a[0] == "npoly")
+            {
+                ClsNpoly np = new ClsNpoly();
+                int n = int.Parse(a[1]);
+                if (a[2] == "side") np.SetLenN(n, v[0]);
+                else if (a[2] == "in") np.SetInrN(n, v[0]);
+                else np.SetOtrN(n, v[0]);
+                Console.WriteLine("side=" + np.len.ToString("0.####") + " in r=" + np.InR.ToString("0.####") + " out r=" + np.OtR.ToString("0.####"));
+                figs = np.Draw(v[1] * Math.PI / 180, new ClsXYZ());
+            }
+            else
+            {
+                ClsSquare sq = new ClsSquare();
+                if (v.Length == 4)
+                    sq.Set(new ClsXYZ(v[0], v[1], 0), new ClsXYZ(v[2], v[3], 0), 0);
+                else
+                    sq.Set(new ClsXYZ(v[0], v[1], 0), v[2], v[3], v[4] * Math.PI / 180);
+                figs = sq.GetLineList();
+            }
             foreach (object o in figs)
                 Console.WriteLine(Str(o));
         }
