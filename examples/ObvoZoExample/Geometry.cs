@@ -216,6 +216,33 @@ namespace ObvoZoExample
                 Console.WriteLine(Str(o));
         }
 
+        /// <summary>
+        /// L7 affine transforms: "L7 OP... at x y z" or "L7 OP... FIG" (a line, arc or circle as in L2). The OPs are
+        /// applied in order: "scale s", "move dx dy dz", "rotx deg", "roty deg", "rotz deg" (ClsAffine); the point or
+        /// figure is then converted (ClsXYZ/ClsLine/ClsArc.Affine).
+        /// </summary>
+        static void L7(string[] a)
+        {
+            ClsAffine af = new ClsAffine();
+            int i = 0;
+            for (; a[i] != "at" && a[i] != "line" && a[i] != "arc" && a[i] != "circle"; i += a[i] == "move" ? 4 : 2)
+            {
+                double v = double.Parse(a[i + 1]);
+                if (a[i] == "scale") af.SetScale(v);
+                else if (a[i] == "move") af.SetPararell(new ClsXYZ(v, double.Parse(a[i + 2]), double.Parse(a[i + 3])));
+                else if (a[i] == "rotx") af.SetRotateX(v * Math.PI / 180);
+                else if (a[i] == "roty") af.SetRotateY(v * Math.PI / 180);
+                else af.SetRotateZ(v * Math.PI / 180);
+            }
+            if (a[i] == "at")
+            {
+                Console.WriteLine(new ClsXYZ(double.Parse(a[i + 1]), double.Parse(a[i + 2]), double.Parse(a[i + 3])).Affine(af).toString3());
+                return;
+            }
+            object fig = Fig(a, i);
+            Console.WriteLine(Str(fig is ClsLine ? (object)((ClsLine)fig).Affine(af) : ((ClsArc)fig).Affine(af)));
+        }
+
         /// <summary>Reads the figures from a[i] on (see Fig) into a ClsVectorFig.</summary>
         static ClsVectorFig Figs(string[] a, int i)
         {
