@@ -155,8 +155,8 @@ namespace ObvoZo
             ObvoZo.ClsVector.ClsVectorFig vlst = cf.GetLinkFigList(wkS, wkE);
 
             // Old figures are handed to the undo list before the moved copies are added to vecFig.
-            vecFig.UndoDelCmd(vlst);
             ObvoZo.ClsVector.ClsVectorFig vFig = vlst.Move2(wkS, wkE, dwkp);
+            vecFig.UndoDelCmd(vlst);
             if (vFig.Count > 0)
             {
                 vecFig.Add(vFig);
@@ -166,8 +166,8 @@ namespace ObvoZo
             wkE.Set(Dat.Ep);
             ObvoZo.ClsVector.ClsVectorFig vlst0 = cf.GetLinkFigList(wkS, wkE);
 
-            vecFig.UndoDelCmd(vlst0);
             ObvoZo.ClsVector.ClsVectorFig vFig0 = vlst0.Move2(wkS, wkE, dwkp);
+            vecFig.UndoDelCmd(vlst0);
             if (vFig0.Count > 0)
             {
                 vecFig.Add(vFig0);

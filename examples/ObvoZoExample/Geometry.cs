@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using ObvoZo;
 using ObvoZo.Cls2D;
+using ObvoZo.ClsDim;
+using ObvoZo.ClsFile;
 using ObvoZo.ClsFunc;
 using ObvoZo.ClsSW;
 using ObvoZo.ClsVector;
@@ -241,6 +243,51 @@ namespace ObvoZoExample
             }
             object fig = Fig(a, i);
             Console.WriteLine(Str(fig is ClsLine ? (object)((ClsLine)fig).Affine(af) : ((ClsArc)fig).Affine(af)));
+        }
+
+        /// <summary>
+        /// L8 dimensions: "L8 lin x1 y1 x2 y2 ox oy deg" a length dimension between two points, its line through o at
+        /// the angle (ClsDimension.Set); "L8 ang cx cy x1 y1 x2 y2 ox oy" an angle at c (SetAng); "L8 pos x y ox oy deg"
+        /// a position dimension (SetPos); "L8 set DIR skima mojiH mojiW col msKan fmt pos" saves the dimension settings
+        /// to DIR\Dimension.SET and loads them back (ClsDimensionSet.Save/Load); "L8 edit x1 y1 x2 y2 ox oy deg FIG..."
+        /// opens the value editor (FormDimensionEdit) on that length dimension of the figures (as in L3); it moves them.
+        /// </summary>
+        static void L8(string[] a)
+        {
+            if (a[0] == "set")
+            {
+                ClsDimensionSet ds = new ClsDimensionSet();
+                ds.skima = double.Parse(a[2]); ds.mojiH = double.Parse(a[3]); ds.mojiW = double.Parse(a[4]);
+                ds.Col = int.Parse(a[5]); ds.msKan = double.Parse(a[6]); ds.StrFmt = int.Parse(a[7]); ds.StrPos = int.Parse(a[8]);
+                ds.Save(a[1]);
+                ClsDimensionSet back = new ClsDimensionSet();
+                back.Load(a[1]);
+                Console.WriteLine("wrote " + ClsFlnmData.MakeFlnm(a[1], ds.strFlnm) + "; loaded back: " + back.toString());
+                return;
+            }
+            double[] v = Array.ConvertAll(a.Skip(1).Take(a[0] == "ang" ? 8 : a[0] == "pos" ? 5 : 7).ToArray(), double.Parse);
+            ClsDimension dim = new ClsDimension();
+            if (a[0] == "ang")
+                dim.SetAng(new ClsXYZ(v[0], v[1], 0), new ClsXYZ(v[2], v[3], 0), new ClsXYZ(v[4], v[5], 0), new ClsXYZ(v[6], v[7], 0));
+            else if (a[0] == "pos")
+                dim.SetPos(new ClsXYZ(v[0], v[1], 0), new ClsXYZ(v[2], v[3], 0), v[4] * Math.PI / 180);
+            else
+                dim.Set(new ClsXYZ(v[0], v[1], 0), new ClsXYZ(v[2], v[3], 0), new ClsXYZ(v[4], v[5], 0), v[6] * Math.PI / 180);
+            if (a[0] == "edit")
+            {
+                FormDimensionEdit frm = new FormDimensionEdit();
+                frm.Dat = dim;
+                frm.vecFig = Figs(a, 8);
+                frm.ShowDialog();
+                foreach (object o in frm.vecFig.getSrchFigLC())
+                    Console.WriteLine("figure " + Str(o));
+            }
+            Console.WriteLine("text \"" + dim.St + "\" at " + dim.strSp.Sp.toString3());
+            Console.WriteLine("dimension " + Str(dim.LineM));
+            Console.WriteLine("extension " + Str(dim.LineS));
+            Console.WriteLine("extension " + Str(dim.LineE));
+            if (a[0] == "ang")
+                Console.WriteLine("dimension " + Str(dim.DArc));
         }
 
         /// <summary>Reads the figures from a[i] on (see Fig) into a ClsVectorFig.</summary>
