@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using ObvoZo;
 using ObvoZo.Cls2D;
+using ObvoZo.ClsAscText;
 using ObvoZo.ClsDim;
 using ObvoZo.ClsFile;
 using ObvoZo.ClsFunc;
@@ -288,6 +289,20 @@ namespace ObvoZoExample
             Console.WriteLine("extension " + Str(dim.LineE));
             if (a[0] == "ang")
                 Console.WriteLine("dimension " + Str(dim.DArc));
+        }
+
+        /// <summary>
+        /// L9 ASCII figure import: "L9 asc FILE" reads records "P,x,y,z", "L,x1,y1,z1,x2,y2,z2", "C,cx,cy,cz,r",
+        /// "A,cx,cy,cz,r,sx,sy,sz,ex,ey,ez" (or with (x,y,z) groups) (ClsAsc.GetAscTextData); "L9 text FILE" reads the
+        /// figures' own text records "type,layer,colour,linetype,width,(x,y,z),(x,y,z)..." (ClsAscText.GetAscTextData).
+        /// </summary>
+        static void L9(string[] a)
+        {
+            System.Collections.ArrayList lines = ClsSystem.GetStringData(a[1]);
+            ClsVectorFig figs = a[0] == "asc" ? new ClsAsc().GetAscTextData(lines) : new ClsAscText().GetAscTextData(lines);
+            Console.WriteLine(figs.Count + " figures");
+            foreach (object o in figs)
+                Console.WriteLine(Str(o));
         }
 
         /// <summary>Reads the figures from a[i] on (see Fig) into a ClsVectorFig.</summary>
