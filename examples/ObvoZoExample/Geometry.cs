@@ -305,6 +305,27 @@ namespace ObvoZoExample
                 Console.WriteLine(Str(o));
         }
 
+        /// <summary>
+        /// L10 snap to the nearest point: "L10 MODES px py dist FIG..." with MODES names from the mode list joined by
+        /// commas (e.g. "Edge,Middle"; ClsHitModeArray), the cursor (px,py), the search distance and the figures (as in
+        /// L3) (ClsNearPoints.srchFig). cf: 0 nothing found, 1 foot of a perpendicular, 2 another snap point.
+        /// </summary>
+        static void L10(string[] a)
+        {
+            ClsHitModeArray modes = new ClsHitModeArray();
+            ClsNearPoints near = new ClsNearPoints();
+            for (int i = 0; i < modes.Count; i++)
+                if (a[0].Split(',').Contains(modes.GetModeName(i)))
+                    near.CHitMode.HitMode |= modes.GetModeNo(i);
+            Console.WriteLine("modes " + a[0] + " = HitMode " + near.CHitMode.HitMode);
+            ClsXYZ pp = new ClsXYZ(double.Parse(a[1]), double.Parse(a[2]), 0);
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(10, 10)))
+            {
+                ClsCrossPoint cp = near.srchFig(g, pp, double.Parse(a[3]), Figs(a, 4), new ObvoZo.ClsSET.ClsSetData());
+                Console.WriteLine("cf=" + cp.cf + " " + cp.pa.toString3());
+            }
+        }
+
         /// <summary>Reads the figures from a[i] on (see Fig) into a ClsVectorFig.</summary>
         static ClsVectorFig Figs(string[] a, int i)
         {
