@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using ObvoZo;
 using ObvoZo.Cls2D;
+using ObvoZo.Cls3D;
 using ObvoZo.ClsAscText;
 using ObvoZo.ClsDim;
 using ObvoZo.ClsFile;
@@ -323,6 +324,49 @@ namespace ObvoZoExample
             {
                 ClsCrossPoint cp = near.srchFig(g, pp, double.Parse(a[3]), Figs(a, 4), new ObvoZo.ClsSET.ClsSetData());
                 Console.WriteLine("cf=" + cp.cf + " " + cp.pa.toString3());
+            }
+        }
+
+        /// <summary>
+        /// L11 3D triangles and planes: "L11 tri x1 y1 z1 x2 y2 z2 x3 y3 z3 z" the triangle's normal and its cut at height
+        /// z (ClsTriAngle3D.GetNormalVector, GetPosZLine); "L11 plane px py pz nx ny nz x1 y1 z1 x2 y2 z2" where the line
+        /// p1-p2 meets the plane through p with normal n, and p1 projected on it (ClsPlane.Cross, Projection);
+        /// "L11 nurbs cx cy sx sy ex ey" the rational cubic control points of the arc from s to e about c, counter-clockwise
+        /// in the xy plane (ClsNurbsArc.CalcAngle, CreateCircleValue).
+        /// </summary>
+        static void L11(string[] a)
+        {
+            double[] v = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
+            if (a[0] == "tri")
+            {
+                ClsTriAngle3D tri = new ClsTriAngle3D();
+                tri.Set(new ClsXYZ(v[0], v[1], v[2]), new ClsXYZ(v[3], v[4], v[5]), new ClsXYZ(v[6], v[7], v[8]), 9);
+                Console.WriteLine("normal " + tri.GetNormalVector().toString3());
+                ClsLine cut = tri.GetPosZLine(v[9]);
+                Console.WriteLine("cut at z=" + v[9] + ": " + (cut == null ? "none" : Str(cut)));
+            }
+            else if (a[0] == "plane")
+            {
+                ClsPlane pl = new ClsPlane();
+                pl.pC.Set(new ClsXYZ(v[0], v[1], v[2]));
+                pl.vN.Set(new ClsXYZ(v[3], v[4], v[5]));
+                ClsXYZ p1 = new ClsXYZ(v[6], v[7], v[8]);
+                Console.WriteLine("crossing " + pl.Cross(p1, new ClsXYZ(v[9], v[10], v[11])).toString3());
+                Console.WriteLine("projection of p1 " + pl.Projection(p1).toString3());
+            }
+            else
+            {
+                ClsNurbsArc na = new ClsNurbsArc();
+                ClsXYZ nz = new ClsXYZ(0, 0, 1);
+                na.pC.Set(new ClsXYZ(v[0], v[1], 0));
+                na.pS.Set(new ClsXYZ(v[2], v[3], 0));
+                na.pE.Set(new ClsXYZ(v[4], v[5], 0));
+                na.rr = na.pC.Distance3D(na.pS);
+                na.ang = na.CalcAngle(nz);
+                Console.WriteLine("angle " + (na.ang * 180 / Math.PI).ToString("0.###") + " deg");
+                na.CreateCircleValue(nz);
+                for (int i = 0; i < na.cPoints.Count; i++)
+                    Console.WriteLine("control " + ((ClsXYZ)na.cPoints[i]).toString3() + " weight " + ((double)na.weights[i]).ToString("0.####"));
             }
         }
 

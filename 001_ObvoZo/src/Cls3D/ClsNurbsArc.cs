@@ -99,7 +99,7 @@ namespace ObvoZo.Cls3D
 			weights.Add((2.0 * ww[1] + ww[2]) / 3.0);
 			weights.Add(ww[2]);
 
-			ClsXYZ[] pp = new ClsXYZ[3];
+			ClsXYZ[] pp = { new ClsXYZ(), new ClsXYZ(), new ClsXYZ() };
 			pp[0].Set(pS);
 			pp[2].Set(pE);
 
@@ -143,7 +143,7 @@ namespace ObvoZo.Cls3D
 			w01.Multiple(2.0 * ww[1] / (ww[0] + 2.0 * ww[1]));
 
 			ClsXYZ w011 = new ClsXYZ();
-			w011 = w011.average(w00, w01);
+			w011 = new ClsXYZ(w00).plus(w01);
 			cPoints.Add(w011);
 
 			w01.Set(pp[1]);
@@ -153,7 +153,7 @@ namespace ObvoZo.Cls3D
 			w02.Set(pp[2]);
 			w02.Multiple(ww[2] / (2.0 * ww[1] + ww[2]));
 
-			w011 = w011.average(w01, w02);
+			w011 = new ClsXYZ(w01).plus(w02);
 			cPoints.Add(w011);
 			cPoints.Add(pp[2]);
 		}
