@@ -5,6 +5,7 @@ using ObvoZo.Cls2D;
 using ObvoZo.Cls3D;
 using ObvoZo.ClsAscText;
 using ObvoZo.ClsDim;
+using ObvoZo.ClsDpDevelop;
 using ObvoZo.ClsFile;
 using ObvoZo.ClsFunc;
 using ObvoZo.ClsSW;
@@ -368,6 +369,33 @@ namespace ObvoZoExample
                 for (int i = 0; i < na.cPoints.Count; i++)
                     Console.WriteLine("control " + ((ClsXYZ)na.cPoints[i]).toString3() + " weight " + ((double)na.weights[i]).ToString("0.####"));
             }
+        }
+
+        /// <summary>
+        /// L12 unfold the surface between two 3D outlines: "L12 UPPER LOWER sw" with UPPER and LOWER files of "x,y,z"
+        /// lines (closed rings, same turning direction); sw 1 draws every fold line, 0 only those between faces that
+        /// are not flat (ClsDevelop: SetUpper, SetLower, GetWeightCenter, Move, SetMinimumPoint, MakeMatrix, Search,
+        /// Check, MakeDevelop).
+        /// </summary>
+        static void L12(string[] a)
+        {
+            ClsXYZList up = new ClsXYZList();
+            up.Set(ClsSystem.GetStringData(a[0]));
+            ClsXYZList low = new ClsXYZList();
+            low.Set(ClsSystem.GetStringData(a[1]));
+            ClsDevelop dev = new ClsDevelop();
+            dev.SetUpper(up);
+            dev.SetLower(low);
+            dev.GetWeightCenter();
+            dev.Move();
+            dev.SetMinimumPoint();
+            dev.MakeMatrix();
+            Console.WriteLine("steps (1 upper, 0 lower): " + dev.Search() + " check " + dev.Check());
+            ClsVectorFig fig = dev.MakeDevelop(int.Parse(a[2]));
+            foreach (object o in (ClsVectorFig)fig[0])
+                Console.WriteLine("outline " + Str(o));
+            foreach (object o in (ClsVectorFig)fig[1])
+                Console.WriteLine("fold    " + Str(o));
         }
 
         /// <summary>Reads the figures from a[i] on (see Fig) into a ClsVectorFig.</summary>

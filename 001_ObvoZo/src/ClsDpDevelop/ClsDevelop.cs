@@ -339,10 +339,10 @@ ClsXYZ qqN = (ClsXYZ)  q2List[j];
 				if ( mX==1 )
 				{
 					p1 = (ClsXYZ)  pList[pp];
-					// pp+1 can reach pN on the last step. This assumes pList accepts that index.
-					p2 = (ClsXYZ)  pList[pp+1];
-					q1 = (ClsXYZ)  qList[qq];
-					q2 = (ClsXYZ)  qList[qq+1];
+					// pp+1, and in the last steps pp or qq, can reach the end of its ring; Get wraps it to the first point.
+					p2 = pList.Get(pp+1);
+					q1 = qList.Get(qq);
+					q2 = qList.Get(qq+1);
 					pp++;
 					h = p1.Distance3D(p2);
 					ClsArc a1 = new ClsArc(pp0, h);
@@ -403,10 +403,10 @@ ClsXYZ qqN = (ClsXYZ)  q2List[j];
 				}
 				else
 				{
-					p1 = (ClsXYZ)  pList[pp];
-					p2 = (ClsXYZ)  pList[pp+1];
+					p1 = pList.Get(pp);
+					p2 = pList.Get(pp+1);
 					q1 = (ClsXYZ)  qList[qq];
-					q2 = (ClsXYZ)  qList[qq+1];
+					q2 = qList.Get(qq+1);
 					qq++;
 					h = p1.Distance3D(q2);
 					ClsArc a1 = new ClsArc(pp0, h);
