@@ -398,6 +398,26 @@ namespace ObvoZoExample
                 Console.WriteLine("fold    " + Str(o));
         }
 
+        /// <summary>
+        /// L13 arithmetic expressions: "L13 EXPR" prints each step of ClsMathFormula.Calc (one bracket level at a time)
+        /// until the value stays; "L13 flat EXPR" works an expression without brackets at once (CalcNonKakko).
+        /// </summary>
+        static void L13(string[] a)
+        {
+            ClsMathFormula mf = new ClsMathFormula();
+            if (a[0] == "flat")
+            {
+                Console.WriteLine(mf.CalcNonKakko(a[1]));
+                return;
+            }
+            for (string s = a[0], t = mf.Calc(s); ; s = t, t = mf.Calc(s))
+            {
+                Console.WriteLine(t);
+                if (t == s)
+                    break;
+            }
+        }
+
         /// <summary>Reads the figures from a[i] on (see Fig) into a ClsVectorFig.</summary>
         static ClsVectorFig Figs(string[] a, int i)
         {
