@@ -418,6 +418,60 @@ namespace ObvoZoExample
             }
         }
 
+        /// <summary>
+        /// L14 3D display on a Direct3D device (the stand-in records each draw call): "L14 FIG..." with figures as in L3
+        /// plus "tri x1 y1 z1 x2 y2 z2 x3 y3 z3" (ClsTriAngle3D) and "cube cx cy cz lx ly lz" (ClsCube), put in a
+        /// ClsVectorFig (CreateBuffer, Render); "L14 nc FILE" an NC program (ClsVectorNcData.Load, CreateBuffer, Render).
+        /// Prints each draw call with its vertices.
+        /// </summary>
+        static void L14(string[] a)
+        {
+            Microsoft.DirectX.Direct3D.Device dev = new Microsoft.DirectX.Direct3D.Device();
+            if (a[0] == "nc")
+            {
+                ClsVectorNcData nc = new ClsVectorNcData();
+                nc.Load(ClsSystem.GetStringData(a[1]));
+                nc.CreateBuffer(dev);
+                nc.Render(dev);
+            }
+            else
+            {
+                ClsVectorFig vf = new ClsVectorFig();
+                for (int i = 0; i < a.Length; )
+                {
+                    double[] v = a[i] == "tri" || a[i] == "cube" ? Array.ConvertAll(a.Skip(i + 1).Take(a[i] == "tri" ? 9 : 6).ToArray(), double.Parse) : null;
+                    if (a[i] == "tri")
+                    {
+                        ClsTriAngle3D t = new ClsTriAngle3D();
+                        t.Set(new ClsXYZ(v[0], v[1], v[2]), new ClsXYZ(v[3], v[4], v[5]), new ClsXYZ(v[6], v[7], v[8]), 9);
+                        vf.Add(t);
+                        i += 10;
+                    }
+                    else if (a[i] == "cube")
+                    {
+                        ClsCube c = new ClsCube();
+                        c.Set(new ClsXYZ(v[0], v[1], v[2]), v[3], v[4], v[5], 9);
+                        vf.Add(c);
+                        i += 7;
+                    }
+                    else
+                    {
+                        vf.Add(Fig(a, i));
+                        i += a[i] == "line" ? 5 : a[i] == "arc" ? 6 : a[i] == "circle" ? 4 : 3;
+                    }
+                }
+                vf.CreateBuffer(dev);
+                vf.Render(dev);
+            }
+            foreach (Microsoft.DirectX.Direct3D.DrawRecord r in dev.Draws)
+            {
+                Console.Write(r.Type + " x" + r.PrimitiveCount + (r.Indexed ? " indexed " + string.Join(",", r.Indices) : "") + ":");
+                foreach (Microsoft.DirectX.Direct3D.CustomVertex.PositionColored p in r.Vertices)
+                    Console.Write(" (" + p.X.ToString("0.###") + "," + p.Y.ToString("0.###") + "," + p.Z.ToString("0.###") + ")");
+                Console.WriteLine();
+            }
+        }
+
         /// <summary>Reads the figures from a[i] on (see Fig) into a ClsVectorFig.</summary>
         static ClsVectorFig Figs(string[] a, int i)
         {

@@ -1540,8 +1540,7 @@ namespace ObvoZo.Cls2D
             ClsXYZ pp = new ClsXYZ();
 
             pp.x = Cp.x + x;
-            // y is subtracted while x and z are added.
-            pp.y = Cp.y - y;
+            pp.y = Cp.y + y;
             pp.z = Cp.z + z;
             return pp;
         }

@@ -89,8 +89,6 @@ namespace ObvoZo.Cls3D
             ClsXYZ len = new ClsXYZ();                      // ３面体距離
             ClsXYZ pc = new ClsXYZ();                       // 境界中央座標値
 
-            // Each vertex is passed through GetCenter with a zero-length ClsXYZ, so the drawn
-            // position comes from that call rather than straight from Pa, Pb or Pc.
             pc = Pa.GetCenter(len);
             vertices[0].X = (float)pc.x;
             vertices[0].Y = (float)pc.y;
