@@ -47,7 +47,7 @@ namespace ObvoZoExample
             {
                 double[] w = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
                 object fig = new ClsArc().Arc3p(new ClsXYZ(w[0], w[1], 0), new ClsXYZ(w[2], w[3], 0), new ClsXYZ(w[4], w[5], 0));
-                Console.WriteLine(fig is ClsArc ? "arc " + ((ClsArc)fig).toString() : "line " + ((ClsLine)fig).toString());
+                Console.WriteLine(GeoStr(fig));
                 return;
             }
             double[] v = Array.ConvertAll(a, double.Parse);
@@ -67,7 +67,7 @@ namespace ObvoZoExample
         /// </summary>
         static void L2(string[] a)
         {
-            object fig = Fig(a, 1);
+            object fig = GeoFig(a, 1);
             double[] v = Array.ConvertAll(a.Skip(a[1] == "line" ? 6 : 7).ToArray(), double.Parse);
             ClsXYZ p1 = new ClsXYZ(v[0], v[1], 0);
             ClsXYZ p2 = v.Length > 3 ? new ClsXYZ(v[2], v[3], 0) : null;
@@ -75,10 +75,10 @@ namespace ObvoZoExample
             ClsArc arc = fig as ClsArc;
             if (a[0] == "off")
             {
-                Console.WriteLine("offSet toward p: " + Str(ln != null ? (object)ln.offSet(v[0], new ClsXYZ(v[1], v[2], 0)) : arc.offSet(v[0], new ClsXYZ(v[1], v[2], 0))));
-                Console.WriteLine("offSet(d):       " + Str(ln != null ? (object)ln.offSet(v[0]) : arc.offSet(v[0])));
-                Console.WriteLine("Offset(+1, d):   " + Str(ln != null ? (object)ln.Offset(1, v[0]) : arc.Offset(1, v[0])));
-                Console.WriteLine("Offset(-1, d):   " + Str(ln != null ? (object)ln.Offset(-1, v[0]) : arc.Offset(-1, v[0])));
+                Console.WriteLine("offSet toward p: " + GeoStr(ln != null ? (object)ln.offSet(v[0], new ClsXYZ(v[1], v[2], 0)) : arc.offSet(v[0], new ClsXYZ(v[1], v[2], 0))));
+                Console.WriteLine("offSet(d):       " + GeoStr(ln != null ? (object)ln.offSet(v[0]) : arc.offSet(v[0])));
+                Console.WriteLine("Offset(+1, d):   " + GeoStr(ln != null ? (object)ln.Offset(1, v[0]) : arc.Offset(1, v[0])));
+                Console.WriteLine("Offset(-1, d):   " + GeoStr(ln != null ? (object)ln.Offset(-1, v[0]) : arc.Offset(-1, v[0])));
             }
             else if (a[0] == "trim")
             {
@@ -87,11 +87,11 @@ namespace ObvoZoExample
                 cq.pa.Set(p1);
                 cq.pb.Set(p2);
                 foreach (object o in ln != null ? ln.GetTrim(cq) : arc.GetTrim(cq, p1))
-                    Console.WriteLine("kept: " + Str(o));
+                    Console.WriteLine("kept: " + GeoStr(o));
             }
             else
             {
-                Console.WriteLine("corner: " + Str(ln != null ? (object)ln.GetCornerA(p1, p2) : arc.GetCornerA(p1, p2)));
+                Console.WriteLine("corner: " + GeoStr(ln != null ? (object)ln.GetCornerA(p1, p2) : arc.GetCornerA(p1, p2)));
             }
         }
 
@@ -114,14 +114,14 @@ namespace ObvoZoExample
                 res = eh.EnkoHokan();
             }
             else if (a[0] == "rpf")
-                res = tc.CalcTanCircRPF(double.Parse(a[1]), new ClsXYZ(double.Parse(a[2]), double.Parse(a[3]), 0), Figs(a, 4));
+                res = tc.CalcTanCircRPF(double.Parse(a[1]), new ClsXYZ(double.Parse(a[2]), double.Parse(a[3]), 0), GeoFigs(a, 4));
             else if (a[0] == "rff")
-                res = tc.CalcTanCircRFF(double.Parse(a[1]), Figs(a, 2));
+                res = tc.CalcTanCircRFF(double.Parse(a[1]), GeoFigs(a, 2));
             else
-                res = tc.CalcTanCircFFF(Figs(a, 1));
+                res = tc.CalcTanCircFFF(GeoFigs(a, 1));
             Console.WriteLine(res.Count + " figures");
             foreach (object o in res)
-                Console.WriteLine(Str(o));
+                Console.WriteLine(GeoStr(o));
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace ObvoZoExample
             ClsVectorFig figs = g.Draw(int.Parse(a[3]), g.GetPit());
             Console.WriteLine(figs.Count + " figures");
             foreach (object o in figs)
-                Console.WriteLine(Str(o));
+                Console.WriteLine(GeoStr(o));
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace ObvoZoExample
             else { ClsSteelI i = new ClsSteelI(); i.Set(line); figs = i.GetFigList(); }
             Console.WriteLine(figs.Count + " figures");
             foreach (object o in figs)
-                Console.WriteLine(Str(o));
+                Console.WriteLine(GeoStr(o));
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace ObvoZoExample
                 figs = sq.GetLineList();
             }
             foreach (object o in figs)
-                Console.WriteLine(Str(o));
+                Console.WriteLine(GeoStr(o));
         }
 
         /// <summary>
@@ -244,8 +244,8 @@ namespace ObvoZoExample
                 Console.WriteLine(new ClsXYZ(double.Parse(a[i + 1]), double.Parse(a[i + 2]), double.Parse(a[i + 3])).Affine(af).toString3());
                 return;
             }
-            object fig = Fig(a, i);
-            Console.WriteLine(Str(fig is ClsLine ? (object)((ClsLine)fig).Affine(af) : ((ClsArc)fig).Affine(af)));
+            object fig = GeoFig(a, i);
+            Console.WriteLine(GeoStr(fig is ClsLine ? (object)((ClsLine)fig).Affine(af) : ((ClsArc)fig).Affine(af)));
         }
 
         /// <summary>
@@ -280,17 +280,17 @@ namespace ObvoZoExample
             {
                 FormDimensionEdit frm = new FormDimensionEdit();
                 frm.Dat = dim;
-                frm.vecFig = Figs(a, 8);
+                frm.vecFig = GeoFigs(a, 8);
                 frm.ShowDialog();
                 foreach (object o in frm.vecFig.getSrchFigLC())
-                    Console.WriteLine("figure " + Str(o));
+                    Console.WriteLine("figure " + GeoStr(o));
             }
             Console.WriteLine("text \"" + dim.St + "\" at " + dim.strSp.Sp.toString3());
-            Console.WriteLine("dimension " + Str(dim.LineM));
-            Console.WriteLine("extension " + Str(dim.LineS));
-            Console.WriteLine("extension " + Str(dim.LineE));
+            Console.WriteLine("dimension " + GeoStr(dim.LineM));
+            Console.WriteLine("extension " + GeoStr(dim.LineS));
+            Console.WriteLine("extension " + GeoStr(dim.LineE));
             if (a[0] == "ang")
-                Console.WriteLine("dimension " + Str(dim.DArc));
+                Console.WriteLine("dimension " + GeoStr(dim.DArc));
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace ObvoZoExample
             ClsVectorFig figs = a[0] == "asc" ? new ClsAsc().GetAscTextData(lines) : new ClsAscText().GetAscTextData(lines);
             Console.WriteLine(figs.Count + " figures");
             foreach (object o in figs)
-                Console.WriteLine(Str(o));
+                Console.WriteLine(GeoStr(o));
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ namespace ObvoZoExample
             ClsXYZ pp = new ClsXYZ(double.Parse(a[1]), double.Parse(a[2]), 0);
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(10, 10)))
             {
-                ClsCrossPoint cp = near.srchFig(g, pp, double.Parse(a[3]), Figs(a, 4), new ObvoZo.ClsSET.ClsSetData());
+                ClsCrossPoint cp = near.srchFig(g, pp, double.Parse(a[3]), GeoFigs(a, 4), new ObvoZo.ClsSET.ClsSetData());
                 Console.WriteLine("cf=" + cp.cf + " " + cp.pa.toString3());
             }
         }
@@ -344,7 +344,7 @@ namespace ObvoZoExample
                 tri.Set(new ClsXYZ(v[0], v[1], v[2]), new ClsXYZ(v[3], v[4], v[5]), new ClsXYZ(v[6], v[7], v[8]), 9);
                 Console.WriteLine("normal " + tri.GetNormalVector().toString3());
                 ClsLine cut = tri.GetPosZLine(v[9]);
-                Console.WriteLine("cut at z=" + v[9] + ": " + (cut == null ? "none" : Str(cut)));
+                Console.WriteLine("cut at z=" + v[9] + ": " + (cut == null ? "none" : GeoStr(cut)));
             }
             else if (a[0] == "plane")
             {
@@ -393,9 +393,9 @@ namespace ObvoZoExample
             Console.WriteLine("steps (1 upper, 0 lower): " + dev.Search() + " check " + dev.Check());
             ClsVectorFig fig = dev.MakeDevelop(int.Parse(a[2]));
             foreach (object o in (ClsVectorFig)fig[0])
-                Console.WriteLine("outline " + Str(o));
+                Console.WriteLine("outline " + GeoStr(o));
             foreach (object o in (ClsVectorFig)fig[1])
-                Console.WriteLine("fold    " + Str(o));
+                Console.WriteLine("fold    " + GeoStr(o));
         }
 
         /// <summary>
@@ -419,8 +419,8 @@ namespace ObvoZoExample
         }
 
         /// <summary>
-        /// L14 3D display on a Direct3D device (the stand-in records each draw call): "L14 FIG..." with figures as in L3
-        /// plus "tri x1 y1 z1 x2 y2 z2 x3 y3 z3" (ClsTriAngle3D) and "cube cx cy cz lx ly lz" (ClsCube), put in a
+        /// L14 3D display on a Direct3D device (the stand-in records each draw call): "L14 FIG..." with lines, arcs,
+        /// circles, "tri x1 y1 z1 x2 y2 z2 x3 y3 z3" (ClsTriAngle3D) and "cube cx cy cz lx ly lz" (ClsCube) put in a
         /// ClsVectorFig (CreateBuffer, Render); "L14 nc FILE" an NC program (ClsVectorNcData.Load, CreateBuffer, Render).
         /// Prints each draw call with its vertices.
         /// </summary>
@@ -436,30 +436,7 @@ namespace ObvoZoExample
             }
             else
             {
-                ClsVectorFig vf = new ClsVectorFig();
-                for (int i = 0; i < a.Length; )
-                {
-                    double[] v = a[i] == "tri" || a[i] == "cube" ? Array.ConvertAll(a.Skip(i + 1).Take(a[i] == "tri" ? 9 : 6).ToArray(), double.Parse) : null;
-                    if (a[i] == "tri")
-                    {
-                        ClsTriAngle3D t = new ClsTriAngle3D();
-                        t.Set(new ClsXYZ(v[0], v[1], v[2]), new ClsXYZ(v[3], v[4], v[5]), new ClsXYZ(v[6], v[7], v[8]), 9);
-                        vf.Add(t);
-                        i += 10;
-                    }
-                    else if (a[i] == "cube")
-                    {
-                        ClsCube c = new ClsCube();
-                        c.Set(new ClsXYZ(v[0], v[1], v[2]), v[3], v[4], v[5], 9);
-                        vf.Add(c);
-                        i += 7;
-                    }
-                    else
-                    {
-                        vf.Add(Fig(a, i));
-                        i += a[i] == "line" ? 5 : a[i] == "arc" ? 6 : a[i] == "circle" ? 4 : 3;
-                    }
-                }
+                ClsVectorFig vf = GeoFigs(a, 0);
                 vf.CreateBuffer(dev);
                 vf.Render(dev);
             }
@@ -472,23 +449,46 @@ namespace ObvoZoExample
             }
         }
 
-        /// <summary>Reads the figures from a[i] on (see Fig) into a ClsVectorFig.</summary>
-        static ClsVectorFig Figs(string[] a, int i)
+        /// <summary>Reads the figures from a[i] on (see GeoFig) into a ClsVectorFig.</summary>
+        static ClsVectorFig GeoFigs(string[] a, int i)
         {
             ClsVectorFig vf = new ClsVectorFig();
-            for (; i < a.Length; i += a[i] == "line" ? 5 : a[i] == "arc" ? 6 : a[i] == "circle" ? 4 : 3)
-                vf.Add(Fig(a, i));
+            for (; i < a.Length; i += 1 + GeoCount(a[i]))
+                vf.Add(GeoFig(a, i));
             return vf;
         }
 
-        /// <summary>Reads "point x y", "line x1 y1 x2 y2", "circle cx cy r" or "arc cx cy r sa ea" (degrees) from a[i].</summary>
-        static object Fig(string[] a, int i)
+        /// <summary>How many numbers follow a figure's name.</summary>
+        static int GeoCount(string name)
         {
-            double[] v = Array.ConvertAll(a.Skip(i + 1).Take(a[i] == "line" ? 4 : a[i] == "arc" ? 5 : a[i] == "circle" ? 3 : 2).ToArray(), double.Parse);
-            ClsPoint pt = new ClsPoint();
-            pt.Set(new ClsXYZ(v[0], v[1], 0));
+            return name == "line" ? 4 : name == "arc" ? 5 : name == "circle" ? 3 : name == "tri" ? 9 : name == "cube" ? 6 : 2;
+        }
+
+        /// <summary>
+        /// Reads "point x y", "line x1 y1 x2 y2", "circle cx cy r", "arc cx cy r sa ea" (degrees),
+        /// "tri x1 y1 z1 x2 y2 z2 x3 y3 z3" or "cube cx cy cz lx ly lz" from a[i].
+        /// </summary>
+        static object GeoFig(string[] a, int i)
+        {
+            double[] v = Array.ConvertAll(a.Skip(i + 1).Take(GeoCount(a[i])).ToArray(), double.Parse);
             if (a[i] == "point")
+            {
+                ClsPoint pt = new ClsPoint();
+                pt.Set(new ClsXYZ(v[0], v[1], 0));
                 return pt;
+            }
+            if (a[i] == "tri")
+            {
+                ClsTriAngle3D t = new ClsTriAngle3D();
+                t.Set(new ClsXYZ(v[0], v[1], v[2]), new ClsXYZ(v[3], v[4], v[5]), new ClsXYZ(v[6], v[7], v[8]), 9);
+                return t;
+            }
+            if (a[i] == "cube")
+            {
+                ClsCube c = new ClsCube();
+                c.Set(new ClsXYZ(v[0], v[1], v[2]), v[3], v[4], v[5], 9);
+                return c;
+            }
             if (a[i] == "circle")
                 return new ClsArc(new ClsXYZ(v[0], v[1], 0), v[2]);
             if (a[i] == "line")
@@ -497,7 +497,7 @@ namespace ObvoZoExample
         }
 
         /// <summary>A line as "line (sp)-(ep)", an arc as "arc c=(cp) r=rr (sp)-(ep)".</summary>
-        static string Str(object o)
+        static string GeoStr(object o)
         {
             if (o is ClsLine)
                 return "line " + ((ClsLine)o).Sp.toString3() + "-" + ((ClsLine)o).Ep.toString3();
