@@ -3068,8 +3068,8 @@ namespace ObvoZo.ClsVector
                         // a Clear, so the contents seen here are what each of them is handed.
                         ClsVectorFig vNcList = new ClsVectorFig();
                         ClsVectorFig vOrgList = new ClsVectorFig();
-                        vNcList.Add(NcList);
-                        vOrgList.Add(T0PList);
+                        vNcList.AddList(NcList);
+                        vOrgList.AddList(T0PList);
 
                         // 仮加工・本加工データを作成
                         cTmpFiles.MakeTmpFiles(0, NcEnv.strTmpDir, NcList, T0PList);
@@ -3077,15 +3077,15 @@ namespace ObvoZo.ClsVector
                         T0PList.Clear();
 
                         // ソートしたデータを再入力
-                        NcList.Add(vNcList);
-                        T0PList.Add(vOrgList);
+                        NcList.AddList(vNcList);
+                        T0PList.AddList(vOrgList);
 
                         cTmpFiles.MakeCutFiles(0, NcEnv.strTmpDir, NcList, T0PList);
                         NcList.Clear();
                         T0PList.Clear();
 
-                        NcList.Add(vNcList);
-                        T0PList.Add(vOrgList);
+                        NcList.AddList(vNcList);
+                        T0PList.AddList(vOrgList);
 
                         cTmpFiles.NcOutCtRpt2nd(0, NcEnv.strTmpDir, NcList, T0PList);
 
@@ -3174,7 +3174,7 @@ namespace ObvoZo.ClsVector
 					if (cf == 21)	// NCﾃﾞ-ﾀ作成
 					{
 						ncD.NcDef.NcType=21;
-						NcTmpFList = ncD.NcOut2DTaperF(0,NcEnv.strTmpDir,vecFigElm,chkB,chkA);
+						NcTmpFList = ncD.NcOut2DTaperF(0,NcEnv.strTmpDir,vecFigElm,chkA,chkB);
 					}
 					if (NcTmpFList != null)
 					{
