@@ -462,7 +462,7 @@ namespace ObvoZo.ClsNC
 				{
 					ClsGArc	nn	= (ClsGArc)obj;
 
-					mm.Set(nn.Sp);
+					mm.Set(Gtype == 2 ? nn.Ep : nn.Sp);
 					mm = mm.meterToMM();
 				}
 				
@@ -505,7 +505,7 @@ namespace ObvoZo.ClsNC
 				{
 					ClsGArc	nn	= (ClsGArc)obj;
 					
-					mm.Set(nn.Ep);
+					mm.Set(Gtype == 2 ? nn.Sp : nn.Ep);
 					mm = mm.meterToMM();
 				}
 				
