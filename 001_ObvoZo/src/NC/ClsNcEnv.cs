@@ -212,8 +212,8 @@ namespace ObvoZo.NC
 				WTaper.Load(aList);
 			}
 
-			// Each test is one higher than the line it reads needs, so the last line of the file
-			// is never read. With end 28 and a file of 29 lines, NcTaperCode is not loaded.
+			// The first three tests are one higher than the line they read needs. With end 28 and a
+			// file of 29 lines, NcTaperCode is not loaded.
 			if (strList.Count > end + 1)
 			{
 				NcTaperCode = ClsValue.StrToInt((string)strList[end]);
@@ -226,7 +226,7 @@ namespace ObvoZo.NC
 			{
 				NcDef.OvCut = ClsValue.StrToDouble((string)strList[end + 2]);
 			}
-			if (strList.Count > end + 4)
+			if (strList.Count > end + 3)
 			{
 				SwGcodeModal = ClsValue.StrToInt((string)strList[end + 3]);
 			}
