@@ -54,13 +54,13 @@ namespace ObvoZo.Pocket
                     xy1 = Cp.polarToRect(rr, yy1);
                     // The 2D point is stored as X,0,Z, so the arc's Y becomes the Z coordinate of
                     // the output.
-                    xy2.Set(xy1.x, 0, xy1.y);
+                    xy2 = new ClsXYZ(xy1.x, 0, xy1.y);
                     r.Add(xy2);
                     yy1 += pit1;
                 }
                 // The exact end point is always appended, so the list is never empty even when the
                 // pitch exceeds the arc.
-                xy2.Set(Ep.x, 0, Ep.y);
+                xy2 = new ClsXYZ(Ep.x, 0, Ep.y);
                 r.Add(xy2);
             }
             else
@@ -71,11 +71,11 @@ namespace ObvoZo.Pocket
                 while (yy2 > yy1)
                 {
                     xy1 = Cp.polarToRect(rr, yy2);
-                    xy2.Set(xy1.x, 0, xy1.y);
+                    xy2 = new ClsXYZ(xy1.x, 0, xy1.y);
                     r.Add(xy2);
                     yy2 -= pit1;
                 }
-                xy2.Set(Sp.x, 0, Sp.y);
+                xy2 = new ClsXYZ(Sp.x, 0, Sp.y);
                 r.Add(xy2);
             }
             return r;

@@ -50,11 +50,11 @@ namespace ObvoZo.Pocket
 				while (S < E)
 				{
 					ptx = this.Cp.polarToRect(this.rr,S);
-					p.Set(ptx.x,0,ptx.y);
+					p = new ClsXYZ(ptx.x,0,ptx.y);
 					lst.Add(p);
 					S += K;
 				}
-                p.Set(this.Ep.x, 0, this.Ep.y);
+                p = new ClsXYZ(this.Ep.x, 0, this.Ep.y);
 				lst.Add(p);
 			}
 			else
@@ -68,11 +68,11 @@ namespace ObvoZo.Pocket
 				while (E > S)
 				{
 					ptx = this.Cp.polarToRect(this.rr,E);
-					p.Set(ptx.x,0,ptx.y);
+					p = new ClsXYZ(ptx.x,0,ptx.y);
 					lst.Add(p);
 					E -= K;
 				}
-                p.Set(this.Sp.x, 0, this.Sp.y);
+                p = new ClsXYZ(this.Sp.x, 0, this.Sp.y);
 				lst.Add(p);				
 			}
 

@@ -780,11 +780,11 @@ namespace ObvoZo.Pocket
 				}
 				else if (cname == strClsG02){
 					ClsG02	g02	= (ClsG02)obj;
-					buff	= "G02,"+g02.Sp.toString6()+","+g02.Cp.toString6()+g02.rr.ToString("0.000000")+Dely;
+					buff	= "G02,"+g02.Sp.toString6()+","+g02.Cp.toString6()+","+g02.rr.ToString("0.000000")+Dely;
 				}
 				else if (cname == strClsG03){
 					ClsG03	g03	= (ClsG03)obj;
-					buff	= "G03,"+g03.Ep.toString6()+","+g03.Cp.toString6()+g03.rr.ToString("0.000000")+Dely;
+					buff	= "G03,"+g03.Ep.toString6()+","+g03.Cp.toString6()+","+g03.rr.ToString("0.000000")+Dely;
 				}
 				tmpList.Add(buff);
 			}
