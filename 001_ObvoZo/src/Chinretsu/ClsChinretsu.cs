@@ -174,16 +174,15 @@ namespace ObvoZo.Chinretsu {
 
                 // 棚
                 int Max = strList.Count;
-                // The first field of the second line is read as a shelf count t, which caps the
-                // shelf lines at t+1 entries. That line is itself loaded as a shelf, and strList
-                // needs at least two lines.
+                // The first field of the second line is the shelf count t, which caps the shelf
+                // lines that follow it at t entries.
                 string p = (string)strList[1];
                 String[] q = p.Split(',');
                 int t = ClsValue.StrToInt(q[0]);
                 if ((t + 2) < Max) {
                     Max = t + 2;
                 }
-                for (int i = 1 ; i < Max ; i++) {
+                for (int i = 2 ; i < Max ; i++) {
                     string Str = (string)strList[i];
                     ClsTana tana = new ClsTana();
                     tana.LoadStr(Str);

@@ -61,9 +61,10 @@ namespace ObvoZo.Chinretsu {
             Height = ClsValue.StrToDouble(strAry[2]);
 
             int lg = strAry.Length;
-            // Index 3 is the count, which is not read. Products are taken as groups of four fields
-            // and added to the current list.
-            for (int n = 4; n < lg; n += 4) {
+            // Index 3 is the count, which is not read. SaveStr ends each product's four fields
+            // with an extra comma, so products are taken five fields apart and added to the
+            // current list; the last field is the empty one after the final comma.
+            for (int n = 4; n < lg - 1; n += 5) {
                 ClsProduct obj = new ClsProduct(); //製品
                 obj.Set(strAry[n], strAry[n + 1], strAry[n + 2], strAry[n + 3]);
                 ProductList.Add(obj);
