@@ -93,7 +93,7 @@ namespace ObvoZo.ClsVector
                 {
                     ClsNode w = new ClsNode();
                     w = (ClsNode)v;
-                    w.Draw(g, csData, CLayer, w.Arc.Em.FigColor, w.Arc.Em.LineWidth);
+                    w.Draw(g, csData, CLayer, w.Em.FigColor, w.Em.LineWidth);
                 }
                 else if (v.GetType().ToString() == ClsFigType.strClsBranch)
                 {
@@ -301,8 +301,8 @@ namespace ObvoZo.ClsVector
             {
                 ClsNode This_ = new ClsNode();
                 This_ = (ClsNode)ob;
-                if (col > -1) cc = This_.Arc.Em.GetFigCol(Csd);
-                This_.Draw(gp, csData, CLayer,  cc,  This_.Arc.Em.LineWidth);
+                if (col > -1) cc = This_.Em.GetFigCol(Csd);
+                This_.Draw(gp, csData, CLayer,  cc,  This_.Em.LineWidth);
             }
             else if (ob.GetType().ToString() == ClsFigType.strClsBranch)
             {
@@ -492,7 +492,7 @@ namespace ObvoZo.ClsVector
                 {
                     ClsNode This_ = new ClsNode();
                     This_ = (ClsNode)ob;
-                    Width = This_.Arc.Em.LineWidth;
+                    Width = This_.Em.LineWidth;
                     This_.Draw(gp, csData, CLayer, Col, Width);
                 }
                 else if (ob.GetType().ToString() == ClsFigType.strClsBranch)
