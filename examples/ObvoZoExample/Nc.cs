@@ -17,7 +17,9 @@ namespace ObvoZoExample
         }
 
         /// <summary>L26 wire-EDM contour NC: "L26 sx,sy px,py x1,y1 x2,y2 ..." cuts the closed contour
-        /// through the vertices from the start hole sx,sy, entering on the figure under px,py.</summary>
+        /// through the vertices from the start hole sx,sy, entering on the figure under px,py. The NC jobs
+        /// L26-L29 run in the program's folder, which holds the header/footer template WIRE(SEIBU).PAI
+        /// the default settings name, and write their TMP files and O2000.NC there.</summary>
         static void L26(string[] a)
         {
             ClsVecFigElm cad = new ClsVecFigElm();
@@ -30,9 +32,10 @@ namespace ObvoZoExample
                 cad.figNcdt(g, 0, new ClsSetData(), new ClsLayer(), env, Pt(a[0]), Pt(a[1]), Pt(a[1]), 11, 0);
             Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
         }
-    
-        /// <summary>L27 multi-pass repeat cutting: "L27 cf passes sx,sy px,py x1,y1 x2,y2 ..." (cf 64 normal,
-        /// 68 symmetry, 65 back cut, 72-78 fixed) cuts the closed contour the given number of passes.</summary>
+
+        /// <summary>L27 multi-pass repeat cutting: "L27 cf passes tab sx,sy px,py x1,y1 x2,y2 ..." (cf 64 normal,
+        /// 68 symmetry, 65 back cut, 72-78 fixed) cuts the closed contour the given number of passes,
+        /// leaving a tab of the given length that the last part cuts off.</summary>
         static void L27(string[] a)
         {
             ClsVecFigElm cad = new ClsVecFigElm();
@@ -47,7 +50,7 @@ namespace ObvoZoExample
                 cad.figNcdt2(g, new ClsSetData(), new ClsLayer(), env, Pt(a[3]), Pt(a[4]), Pt(a[4]), int.Parse(a[0]), 0);
             Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
         }
-    
+
         /// <summary>L28 wire taper NC: "L28 sx,sy pa.x,pa.y pb.x,pb.y x1,y1 ... / u1,v1 ..." cuts the lower
         /// contour (layer 1, entered under pa) with the upper contour (layer 2, entered under pb).</summary>
         static void L28(string[] a)
@@ -71,16 +74,19 @@ namespace ObvoZoExample
                 cad.figNcdtTp(g, new ClsSetData(), new ClsLayer(), env, Pt(a[0]), Pt(a[1]), Pt(a[2]), 21);
             Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
         }
-    
-        /// <summary>L29 Z-stepped NC: "L29 3D|3DZ x1,y1,z1 x2,y2,z2 ..." writes the path through the points
-        /// (NcMake3D cuts every move at the cutting depth, NcMake3DZ keeps each point's own z).</summary>
+
+        /// <summary>L29 Z-stepped NC: "L29 3D|3DZ startZ cutZ x1,y1,z1 x2,y2,z2 ..." writes the path through the
+        /// points, starting and ending at startZ (NcMake3D cuts every move at cutZ, NcMake3DZ keeps each
+        /// point's own z).</summary>
         static void L29(string[] a)
         {
             ClsVectorFig path = new ClsVectorFig();
-            for (int i = 2; i < a.Length; i++)
+            for (int i = 4; i < a.Length; i++)
                 path.Add(new ClsLine(Pt3(a[i - 1]), Pt3(a[i])));
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             ClsNcEnv env = new ClsNcEnv();
+            env.StartZ = double.Parse(a[1]);
+            env.CutZ = double.Parse(a[2]);
             ClsNcMake make = new ClsNcMake();
             ObvoZo.ClsSystem.PutStringData("Tmp3D.Tmp", make.NcData.NcTmpOut3D(path));
             if (a[0] == "3D")
@@ -95,21 +101,8 @@ namespace ObvoZoExample
             string[] v = s.Split(',');
             return new ClsXYZ(double.Parse(v[0]), double.Parse(v[1]), double.Parse(v[2]));
         }
-    
-        /// <summary>L31 read and edit an NC program: "L31 file.NC abs|inc|move [dx,dy,dz]" prints the
-        /// program converted to absolute (G90), to incremental (G91) or moved by dx,dy,dz, and its lengths.</summary>
-        static void L31(string[] a)
-        {
-            ClsVectorNcData nc = new ClsVectorNcData();
-            nc.Load(ObvoZo.ClsSystem.GetStringData(a[0]));
-            ClsVectorNcData len = nc.LoadState(nc);
-            Console.WriteLine("length all " + len.LenAll * 1000 + " cut " + len.LenCut * 1000);
-            ClsVectorNcData chg = a[1] == "abs" ? nc.ChgIncAbs(3) : a[1] == "inc" ? nc.ChgAbsInc(3) : nc.ChgMove(3, 0, Pt3(a[2]));
-            foreach (string line in chg.Save())
-                Console.WriteLine(line);
-        }
-    
-        /// <summary>L30 NC settings: "L30 absinc offset cutno nokosi gcodemodal taperlayer-lower,upper" saves
+
+        /// <summary>L30 NC settings: "L30 absinc offset passes tab gcodemodal lowerlayer,upperlayer" saves
         /// NcData.INI in the current folder and prints what loads back from it.</summary>
         static void L30(string[] a)
         {
@@ -131,6 +124,19 @@ namespace ObvoZoExample
             Console.WriteLine("HFP file " + back.HfpFlnm() + ", NC file " + back.NcFlnm());
         }
 
+        /// <summary>L31 read and edit an NC program: "L31 file.NC abs|inc|move [dx,dy,dz]" prints the
+        /// program converted to absolute (G90), to incremental (G91) or moved by dx,dy,dz, and its lengths.</summary>
+        static void L31(string[] a)
+        {
+            ClsVectorNcData nc = new ClsVectorNcData();
+            nc.Load(ObvoZo.ClsSystem.GetStringData(a[0]));
+            ClsVectorNcData len = nc.LoadState(nc);
+            Console.WriteLine("length all " + len.LenAll * 1000 + " cut " + len.LenCut * 1000);
+            ClsVectorNcData chg = a[1] == "abs" ? nc.ChgIncAbs(3) : a[1] == "inc" ? nc.ChgAbsInc(3) : nc.ChgMove(3, 0, Pt3(a[2]));
+            foreach (string line in chg.Save())
+                Console.WriteLine(line);
+        }
+
         /// <summary>L32 hole-position NC: "L32 cx,cy,r[,layer,colour] ..." lists a G00 move to each circle
         /// centre, grouped by layer, colour and radius, each group with its subprogram call.</summary>
         static void L32(string[] a)
@@ -150,7 +156,7 @@ namespace ObvoZoExample
             foreach (string line in ana.GetPosList())
                 Console.WriteLine(line);
         }
-    
+
         /// <summary>L33 pocket tool paths: "L33 contour.Tmp pitch count offset" offsets the closed contour of a
         /// TMP file (as L26 writes it) inward count times by pitch (offset 1 left, -1 right) and writes
         /// the paths to POCKET.TMP.</summary>
@@ -165,7 +171,7 @@ namespace ObvoZoExample
             foreach (string line in ObvoZo.ClsSystem.GetStringData("POCKET.TMP"))
                 Console.WriteLine(line);
         }
-    
+
         /// <summary>L34 cam profile: "L34 curve step offset ang,rad ..." divides the profile every step degrees
         /// along the cam curve (ClsCamCurve type 0-10), prints the points (angle, radius, x, y, z), the points
         /// of the follower offset by offset, and how many lines and arcs draw the profile.</summary>
@@ -187,7 +193,7 @@ namespace ObvoZoExample
                 Console.WriteLine(d.toString());
             Console.WriteLine(div.DisplayLine().Count + " lines, " + div.GetArcPartsData().Count + " arcs");
         }
-    
+
         /// <summary>Draws the figures black on white into a PNG of the given width, fitted to their extent.</summary>
         static void Png(ClsVectorFig fig, string file, int width)
         {
@@ -234,7 +240,7 @@ namespace ObvoZoExample
                     Console.WriteLine(line);
             }
         }
-    
+
         /// <summary>L36 RS-232C settings: "L36 port bps bit parity stopbit term xonoff code" (list indexes) saves
         /// them to RS232C.INI in the current folder and prints the values read back from it.</summary>
         static void L36(string[] a)
