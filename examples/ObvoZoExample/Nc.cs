@@ -16,38 +16,50 @@ namespace ObvoZoExample
             return new ClsXYZ(double.Parse(v[0]), double.Parse(v[1]), 0);
         }
 
+        /// <summary>Adds the closed polygon through the points a[from] ... a[to - 1] to the drawing, on the layer.</summary>
+        static ClsVecFigElm Polygon(ClsVecFigElm cad, int layer, string[] a, int from, int to)
+        {
+            for (int i = from; i < to; i++)
+            {
+                ClsLine l = new ClsLine(Pt(a[i]), Pt(a[i + 1 < to ? i + 1 : from]));
+                l.Em.Layer = layer;
+                cad.vecFigElm.Add(l);
+            }
+            return cad;
+        }
+
+        /// <summary>The CAD commands draw their preview as they work; this gives them a small bitmap.</summary>
+        static void OnScreen(Action<Graphics> draw)
+        {
+            using (Bitmap bmp = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(bmp))
+                draw(g);
+        }
+
         /// <summary>L26 wire-EDM contour NC: "L26 sx,sy px,py x1,y1 x2,y2 ..." cuts the closed contour
         /// through the vertices from the start hole sx,sy, entering on the figure under px,py. The NC jobs
         /// L26-L29 run in the program's folder, which holds the header/footer template WIRE(SEIBU).PAI
         /// the default settings name, and write their TMP files and O2000.NC there.</summary>
         static void L26(string[] a)
         {
-            ClsVecFigElm cad = new ClsVecFigElm();
-            for (int i = 2; i < a.Length; i++)
-                cad.vecFigElm.Add(new ClsLine(Pt(a[i]), Pt(a[i + 1 < a.Length ? i + 1 : 2])));
+            ClsVecFigElm cad = Polygon(new ClsVecFigElm(), 0, a, 2, a.Length);
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             ClsNcEnv env = new ClsNcEnv();
-            using (Bitmap bmp = new Bitmap(10, 10))
-            using (Graphics g = Graphics.FromImage(bmp))
-                cad.figNcdt(g, 0, new ClsSetData(), new ClsLayer(), env, Pt(a[0]), Pt(a[1]), Pt(a[1]), 11, 0);
+            OnScreen(g => cad.figNcdt(g, 0, new ClsSetData(), new ClsLayer(), env, Pt(a[0]), Pt(a[1]), Pt(a[1]), ClsNcType.NC_2D, 0));
             Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
         }
 
-        /// <summary>L27 multi-pass repeat cutting: "L27 cf passes tab sx,sy px,py x1,y1 x2,y2 ..." (cf 64 normal,
-        /// 68 symmetry, 65 back cut, 72-78 fixed) cuts the closed contour the given number of passes,
-        /// leaving a tab of the given length that the last part cuts off.</summary>
+        /// <summary>L27 multi-pass repeat cutting: "L27 cf passes tab sx,sy px,py x1,y1 x2,y2 ..." (cf 64
+        /// normal, 68 symmetry, 72 fixed, 74 fixed with return, 76 fixed symmetry) cuts the closed contour
+        /// the given number of passes, leaving a tab of the given length that the last part cuts off.</summary>
         static void L27(string[] a)
         {
-            ClsVecFigElm cad = new ClsVecFigElm();
-            for (int i = 5; i < a.Length; i++)
-                cad.vecFigElm.Add(new ClsLine(Pt(a[i]), Pt(a[i + 1 < a.Length ? i + 1 : 5])));
+            ClsVecFigElm cad = Polygon(new ClsVecFigElm(), 0, a, 5, a.Length);
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             ClsNcEnv env = new ClsNcEnv();
             env.NcDef.CutNo = int.Parse(a[1]);
             env.NcDef.Nokosi = double.Parse(a[2]);
-            using (Bitmap bmp = new Bitmap(10, 10))
-            using (Graphics g = Graphics.FromImage(bmp))
-                cad.figNcdt2(g, new ClsSetData(), new ClsLayer(), env, Pt(a[3]), Pt(a[4]), Pt(a[4]), int.Parse(a[0]), 0);
+            OnScreen(g => cad.figNcdt2(g, new ClsSetData(), new ClsLayer(), env, Pt(a[3]), Pt(a[4]), Pt(a[4]), int.Parse(a[0]), 0));
             Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
         }
 
@@ -55,23 +67,13 @@ namespace ObvoZoExample
         /// contour (layer 1, entered under pa) with the upper contour (layer 2, entered under pb).</summary>
         static void L28(string[] a)
         {
-            ClsVecFigElm cad = new ClsVecFigElm();
             int up = Array.IndexOf(a, "/");
-            for (int i = 3; i < a.Length; i++)
-            {
-                if (i == up) continue;
-                int first = i < up ? 3 : up + 1, last = i < up ? up - 1 : a.Length - 1;
-                ClsLine l = new ClsLine(Pt(a[i]), Pt(a[i < last ? i + 1 : first]));
-                l.Em.Layer = i < up ? 1 : 2;
-                cad.vecFigElm.Add(l);
-            }
+            ClsVecFigElm cad = Polygon(Polygon(new ClsVecFigElm(), 1, a, 3, up), 2, a, up + 1, a.Length);
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             ClsNcEnv env = new ClsNcEnv();
             env.WTaper.bLayer = 1;
             env.WTaper.aLayer = 2;
-            using (Bitmap bmp = new Bitmap(10, 10))
-            using (Graphics g = Graphics.FromImage(bmp))
-                cad.figNcdtTp(g, new ClsSetData(), new ClsLayer(), env, Pt(a[0]), Pt(a[1]), Pt(a[2]), 21);
+            OnScreen(g => cad.figNcdtTp(g, new ClsSetData(), new ClsLayer(), env, Pt(a[0]), Pt(a[1]), Pt(a[2]), ClsNcType.NC_2DTaper));
             Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
         }
 
