@@ -14,9 +14,8 @@ namespace ObvoZo.Tests
     /// <summary>
     /// NC and CAM jobs L26-L38. The NC code writes its TMP and NC files in the current folder and
     /// reads the header/footer template from there, so each test runs in a temp folder holding the
-    /// shipped template (other classes that move the current folder can join the collection).
+    /// shipped template.
     /// </summary>
-    [Collection("CurrentDirectory")]
     public class NcTests : IDisposable
     {
         readonly string home = Environment.CurrentDirectory;
