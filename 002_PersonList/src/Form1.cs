@@ -125,6 +125,8 @@ namespace PersonList
             // The print-item file path is the data folder joined with the PRDT entry of the data
             // file names.
             SetPrintDt.Load(DbFile.strPath + DbFile.strDatFlnm[(int)(ClsDbLib.ClsDBFile.DATAFILE.PRDT)]);
+            // FormPrintSet2 saves to strFlnm, which Set hands on to its PSetArray.
+            SetPrintDt.strFlnm = DbFile.strPath + DbFile.strDatFlnm[(int)(ClsDbLib.ClsDBFile.DATAFILE.PRDT)];
 
             PersonList.Frm.FormPrintSet2 Frm = new PersonList.Frm.FormPrintSet2();
             Frm.PSetArray.Set(SetPrintDt);

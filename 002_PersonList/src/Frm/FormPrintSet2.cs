@@ -3,25 +3,31 @@ using System;
 using System.Windows.Forms;
 
 namespace PersonList.Frm {
-  public partial class FormPrintSet : Form {
+  public partial class FormPrintSet2 : Form {
 
 #pragma warning disable IDE0055, IDE0051
     private ClsSetPrint SetPrint = new ClsSetPrint();
 #pragma warning restore IDE0055, IDE0051
+    /// <summary>
+    /// The print items the caller loaded from the print-item file; OK saves them back to its strFlnm.
+    /// </summary>
+    public ClsSetPrint3Array PSetArray = new ClsSetPrint3Array();
 
 
     /// <summary>
     /// コンストラクタ
     /// </summary>
-    public FormPrintSet ( ) {
+    public FormPrintSet2 ( ) {
       InitializeComponent ( );
     }
     /// <summary>
     /// dlg prt set [ Load ] 
     /// </summary>
     private void FormPrintSet_Load ( System.Object sender, EventArgs e ) {
-      // The profile must be loaded before SetData, which copies Sw into the checkboxes.
-      SetPrint.Load ( );
+      // The switches must be taken from PSetArray before SetData, which copies Sw into the checkboxes.
+      for ( int i = 0; i < 6; i++ )
+        for ( int j = 0; j < 10; j++ )
+          SetPrint.Sw [ i, j ] = PSetArray.PSetArray [ i, j ].Sw;
 
       //set data
       SetData ( );
@@ -41,6 +47,10 @@ namespace PersonList.Frm {
       // instead of the current checkboxes.
       GetData ( );
       SetPrint.Save ( );
+      for ( int i = 0; i < 6; i++ )
+        for ( int j = 0; j < 10; j++ )
+          PSetArray.SetSw ( i, j, SetPrint.Sw [ i, j ] );
+      PSetArray.Save ( );
       Dispose ( );
     }
     /// <summary>

@@ -1,5 +1,5 @@
 namespace PersonList.Frm {
-  partial class FormPrintSet {
+  partial class FormPrintSet2 {
 
     /// <summary>
     /// Required designer variable.
