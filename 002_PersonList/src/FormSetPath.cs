@@ -48,7 +48,7 @@ namespace PersonList
             // Load. File name slots change only through the 参照 buttons.
             DbFile.strPath = tbPath.Text;
             DbFile.strDatFlnm[0] = DbFile.strPath;
-            DbFile.Save(Application.StartupPath);
+            DbFile.Save();
             this.Dispose();
         }
 
