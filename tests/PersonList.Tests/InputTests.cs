@@ -11,7 +11,6 @@ using Xunit;
 
 namespace PersonList.Tests
 {
-    [Collection("PersonList forms")]
     public class InputTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "plinput_" + Path.GetRandomFileName());

@@ -9,7 +9,6 @@ using Xunit;
 
 namespace PersonList.Tests
 {
-    [Collection("PersonList forms")]
     public class StartTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "plstart_" + Path.GetRandomFileName());
