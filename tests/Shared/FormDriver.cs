@@ -49,12 +49,16 @@ namespace TestShared
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in new List<Form>(OpenForms()))
+                // The innermost window (the last opened) is closed first, one a tick.
+                List<Form> open = new List<Form>(OpenForms());
+                open.Reverse();
+                foreach (Form f in open)
                 {
                     if (before.Contains(f) || !f.Visible || !f.Modal) continue;
                     seen.Add(f.Text + ": " + TextOf(f));
                     f.DialogResult = result;
                     f.Close();
+                    break;
                 }
             };
             timer.Start();
