@@ -16,7 +16,7 @@ namespace ObvoZo.ClsVector
     public partial class ClsVectorFig : System.Collections.ArrayList
     {
         /// <summary>
-        /// Rebuilds the nested figure tree from text records starting two lines after index no. A
+        /// Rebuilds the nested figure tree from text records starting at index no. A
         /// "VectorFig,..." record opens a child group and "VectorFig,END" closes it. The finished
         /// root group replaces this list's contents through Set.
         /// </summary>
@@ -32,7 +32,7 @@ namespace ObvoZo.ClsVector
             ClsVectorFig[] vecFig = new ClsVectorFig[Cnt];
             vecFig[Level] = new ClsVectorFig();
 
-            for (int i = no + 2; i < strList.Count; i++)
+            for (int i = no; i < strList.Count; i++)
             {
                 Str = (string)strList[i];
                 if (Str.StartsWith("VectorFig"))
@@ -89,7 +89,7 @@ namespace ObvoZo.ClsVector
         }
 
         /// <summary>
-        /// Returns the maximum open-group depth seen from index no+2, using the same record markers
+        /// Returns the maximum open-group depth seen from index no, using the same record markers
         /// as Load. Cnt is the current depth and Level is the highest value it reached, so
         /// unbalanced END records can only make the depth smaller.
         /// </summary>
@@ -97,7 +97,7 @@ namespace ObvoZo.ClsVector
         {
             int Level = 0;
             int Cnt = 0;
-            for (int i = no + 2; i < strList.Count; i++)
+            for (int i = no; i < strList.Count; i++)
             {
                 string Str = (string)strList[i];
                 if (Str.StartsWith("VectorFig"))
