@@ -3176,7 +3176,7 @@ namespace ObvoZo.Cls2D {
 			else
 				Ary.Add("CIRCLE");
 			Ary.Add("  8");
-			ss = "_0-"+Em.Layer+"_"+Em.Layer;
+			ss = "_0-"+Em.Layer+"__"+Em.Layer;
 			Ary.Add(ss);
 			Ary.Add("  6");
 			ss = wClDxf.DxfLT.GetDxfLineType(Em.LineType);

@@ -2965,7 +2965,7 @@ namespace ObvoZo.Cls2D
             DX.Add("  8");
             // DXF group codes: 0 starts the entity, 8 is the layer name, 6 the linetype, 62 the
             // colour, 10/20/30 the start point and 11/21/31 the end point.
-            buf = "_0-" + Em.Layer + "_" + Em.Layer;
+            buf = "_0-" + Em.Layer + "__" + Em.Layer;
             DX.Add(buf);
             DX.Add("  6");
             buf = CDxf.DxfLT.GetDxfLineType(Em.LineType);

@@ -399,9 +399,9 @@ namespace ObvoZo.Cls2D
             Al.Add("  0");
             Al.Add("TEXT");
             Al.Add("  8");
-            // The layer name has the form "_0-" + layer + "_" + layer, for example layer 3 gives
-            // "_0-3_3".
-            String Str = "_0-" + Em.Layer + "_" + Em.Layer;
+            // The layer name has the form "_0-" + layer + "__" + layer, for example layer 3 gives
+            // "_0-3__3", as declared in the LAYER table.
+            String Str = "_0-" + Em.Layer + "__" + Em.Layer;
             Al.Add(Str);
             Al.Add("  6");
             Str = dxf.DxfLT.GetDxfLineType(Em.LineType);

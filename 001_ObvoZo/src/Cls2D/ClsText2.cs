@@ -630,7 +630,7 @@ namespace ObvoZo.Cls2D
 			DXFLD.Add( "  8" );
 
 			string str;
-			str = "_0-" + Em.Layer + "_" + Em.Layer;
+			str = "_0-" + Em.Layer + "__" + Em.Layer;
 			DXFLD.Add( str );
 
 			DXFLD.Add( "  6" );
