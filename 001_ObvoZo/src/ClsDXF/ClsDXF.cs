@@ -143,6 +143,26 @@ namespace ObvoZo.ClsDXF
                 }
                 return sd;
             }
+            if (obj.GetType().ToString() == "ObvoZo.ClsDXF.ClsDxfPoint")
+            {
+                ClsDxfPoint pt = (ClsDxfPoint)obj;
+                switch (no)
+                {
+                    case 6:
+                        pt.Em.LineType = DxfLT.GetLineType(strB);
+                        break;
+                    case 8:
+                        pt.Em.Layer = GetDxfLayerNo(strB);
+                        break;
+                    case 62:
+                        pt.Em.FigColor = DxfLC.GetDxfColorNo(strB);
+                        break;
+                    default:
+                        pt.DxfSet(no, strB);
+                        break;
+                }
+                return pt;
+            }
             if (obj.GetType().ToString() == "ObvoZo.ClsDXF.ClsDxfVertex")
             {
                 ClsDxfVertex vt = (ClsDxfVertex)obj;

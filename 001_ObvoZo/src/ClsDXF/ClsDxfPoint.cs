@@ -184,6 +184,7 @@ namespace ObvoZo.ClsDXF
 			if( pA.l == 0 ) {
 				ObvoZo.Cls2D.ClsLine tmp = new ObvoZo.Cls2D.ClsLine();
 				tmp.Em.Set(this.Em);
+				tmp.Em.FigType = ClsElmType.Fig_LINE;
 				tmp.Sp.Set( pA.getXYZ() );
 				tmp.Ep.Set( pB.getXYZ() );
 				ret = tmp;

@@ -104,6 +104,7 @@ namespace ObvoZo.ClsDXF
             {
                 ClsLine sLine = new ClsLine();
                 sLine.Em.Set(vSp.Em);
+                sLine.Em.FigType = ClsElmType.Fig_LINE;
                 sLine.Sp.Set(vSp.Sp);
                 sLine.Ep.Set(vEp.Sp);
                 VecFig.Add(sLine);

@@ -57,15 +57,15 @@ namespace ObvoZo.ClsDXF
             ClsLine obj2 = new ClsLine();
             obj2.Em = Em;
             // The edges follow the exchange file corner order, where the third and fourth corners
-            // are swapped: Sp-Ep, Ep-Lp, Sp-Mp and Lp-Mp.
-            obj2.Sp = Lp;
+            // are swapped: Sp-Ep, Ep-Mp, Sp-Lp and Lp-Mp (Lp is corner 12, Mp corner 13).
+            obj2.Sp = Mp;
             obj2.Ep = Ep;
             ret.Add(obj2);
 
             ClsLine obj3 = new ClsLine();
             obj3.Em = Em;
             obj3.Sp = Sp;
-            obj3.Ep = Mp;
+            obj3.Ep = Lp;
             ret.Add(obj3);
 
             // When the third and fourth corners coincide the solid is a triangle, and the
