@@ -279,6 +279,16 @@ namespace ObvoZo.ClsVector
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
+                else if (em.FigType == ClsElmType.Fig_TRIANGLE)
+                {
+                    ClsTriAngle3D obj = new ClsTriAngle3D();
+                    obj.Em.Set(em);
+                    obj.Col = em.FigColor;
+                    RC = obj.Pa.Load(br);
+                    if (RC == 0) RC = obj.Pb.Load(br);
+                    if (RC == 0) RC = obj.Pc.Load(br);
+                    if (RC == 0) this.Add(obj);
+                }
                 else if (em.FigType == ClsElmType.Fig_VectorF)
                 {
                     ClsVectorFig obj = new ClsVectorFig();
@@ -478,8 +488,7 @@ namespace ObvoZo.ClsVector
                 else if (obj.GetType().ToString() == ClsFigType.strClsTriAngle)
                 {
                     ClsTriAngle3D p1 = (ClsTriAngle3D)this[i];
-                    // Triangles are written based on SwCrtOn, not the delete flag. LoadSub has no
-                    // triangle branch, so they cannot be read back.
+                    // Triangles are written based on SwCrtOn, not the delete flag.
                     if (p1.SwCrtOn == true) p1.Save(bw);
                 }
                 else if (obj.GetType().ToString() == ClsFigType.strClsTana)
