@@ -143,6 +143,10 @@ namespace ObvoZo.ClsVector
 					else if(obj.GetType().ToString() == ClsFigType.strClsVecFig)	{
 						ClsVectorFig vecFig = (ClsVectorFig)obj;
 						ClsMaxMin	mmm = vecFig.GetMaxMin();
+						if(cf == 0)	{
+							mm.Set(mmm);
+							cf++;
+						}
 						mm.ChkMaxMin(mmm);
 					}
 					
