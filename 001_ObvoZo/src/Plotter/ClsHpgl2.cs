@@ -58,7 +58,7 @@ namespace ObvoZo.Plotter
                     // Pen, then line type, then geometry: the plotter keeps pen and line type as
                     // state, so they must come before the geometry they apply to.
                     string fc1 = HpNewPen(l1.Em.FigColor);
-                    string lt1 = HpLineType(l1.Em.FigType, 5);
+                    string lt1 = HpLineType(l1.Em.LineType, 5);
                     string ln1 = l1.Hpgl2(Scl, Org);
 
                     lis.Add(fc1);
@@ -71,7 +71,7 @@ namespace ObvoZo.Plotter
 
                     Cls2D.ClsArc ar1 = (ObvoZo.Cls2D.ClsArc)o1;
                     string fc1 = HpNewPen(ar1.Em.FigColor);
-                    string lt1 = HpLineType(ar1.Em.FigType, 5);
+                    string lt1 = HpLineType(ar1.Em.LineType, 5);
                     string ln1 = ar1.Hpgl2(Scl, Org);
 
                     lis.Add(fc1);
@@ -84,7 +84,7 @@ namespace ObvoZo.Plotter
 
                     Cls2D.ClsPoint p1 = (ObvoZo.Cls2D.ClsPoint)o1;
                     string fc1 = HpNewPen(p1.Em.FigColor);
-                    string lt1 = HpLineType(p1.Em.FigType, 5);
+                    string lt1 = HpLineType(p1.Em.LineType, 5);
                     string ln1 = p1.Hpgl2(Scl, Org);
 
                     lis.Add(fc1);
