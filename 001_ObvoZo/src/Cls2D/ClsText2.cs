@@ -402,16 +402,15 @@ namespace ObvoZo.Cls2D
 		// 文字列から読込
 		public ClsText2 Load(string str)
 		{
-			// Fields are comma separated: the string at field 8, heights at 17-18 and mode at 19;
-			// font and format sit in bracketed parts 0 and 1.
+			// Fields are comma separated: the string at field 8, angle at 16, heights at 17-18 and
+			// mode at 19; font and format sit in bracketed parts 0 and 1.
 			Em.Load( str );
 			Sp.Load( 0, str );
-			// Angle is not read back here, so a text loaded from this form keeps its previous
-			// angle.
 			this.str = ClsValue.GetStrCommaPos(str, 8);
 			Ft = GetFont( ClsValue.GetKagiKakkoData(0, str) );
 			Df = GetStringFormat( ClsValue.GetKagiKakkoData(1, str) );
 			Bs = new SolidBrush( ClsSET.ClsColor.DefColor[Em.FigColor] );
+			Angle = ClsValue.GetDoubleCommaPos(str, 16);
 			mh = ClsValue.GetDoubleCommaPos(str, 17);
 			mw = ClsValue.GetDoubleCommaPos(str, 18);
 			Sm = ClsValue.GetIntCommaPos(str, 19);

@@ -586,21 +586,21 @@ namespace ObvoZo.ClsDim {
             return figs;
         }
         public string GetStr(string str) {
-            // The saved text fields sit at fixed comma positions: value at 26, upper tolerance at
-            // 27, lower tolerance at 28 and angle at 29. Save must keep this field order.
-            string st = ClsValue.GetStrCommaPos(str, 26);
-            return st;
-        }
-        public string GetStrKousaUp(string str) {
+            // The saved text fields sit at fixed comma positions: value at 27, upper tolerance at
+            // 28, lower tolerance at 29 and angle at 30. Save must keep this field order.
             string st = ClsValue.GetStrCommaPos(str, 27);
             return st;
         }
-        public string GetStrKousaLow(string str) {
+        public string GetStrKousaUp(string str) {
             string st = ClsValue.GetStrCommaPos(str, 28);
             return st;
         }
-        public double GetTh(string str) {
+        public string GetStrKousaLow(string str) {
             string st = ClsValue.GetStrCommaPos(str, 29);
+            return st;
+        }
+        public double GetTh(string str) {
+            string st = ClsValue.GetStrCommaPos(str, 30);
             return ClsValue.StrToDouble(st); ;
         }
         /// <summary>
