@@ -165,8 +165,14 @@ namespace ObvoZo.Tests
                 vf.Save(0, bw);
             }
             ClsVectorFig fromBin = new ClsVectorFig();
-            using (BinaryReader br = new BinaryReader(File.OpenRead(bin)))
-                Assert.Equal(0, fromBin.Load(br.ReadInt32(), br));
+            int rc = -1;
+            var seen = FormDriver.Answer(() =>
+            {
+                using (BinaryReader br = new BinaryReader(File.OpenRead(bin)))
+                    rc = fromBin.Load(br.ReadInt32(), br);
+            });
+            Assert.Empty(seen);
+            Assert.Equal(0, rc);
 
             Assert.Equal(vf.Save().ToArray(), fromText.Save().ToArray());
             Assert.Equal(vf.Save().ToArray(), fromBin.Save().ToArray());
