@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using ObvoZo;
 using ObvoZo.Cls2D;
 using ObvoZo.ClsDim;
@@ -97,31 +98,31 @@ namespace ObvoZoExample
         /// crossings of each figure with the others, then the figures moved by (dx,dy) and offset by dist toward (px,py).</summary>
         static void L20(string[] a)
         {
-            double[] v = Array.ConvertAll(a, s => s == a[0] ? 0 : double.Parse(s));
+            double[] v = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
             ClsVectorFig vf = LoadFigs(a[0]);
             ClsMaxMin mm = vf.GetMaxMin();
             Console.WriteLine("max " + mm.Max.toString3() + " min " + mm.Min.toString3());
             Console.WriteLine("length " + vf.GetTotalLength().ToString("0.###"));
-            Console.WriteLine("area " + vf.GetArea(v[1], mm.Max, mm.Min).ToString("0.###"));
+            Console.WriteLine("area " + vf.GetArea(v[0], mm.Max, mm.Min).ToString("0.###"));
             for (int i = 0; i < vf.Count; i++)
                 foreach (ClsXYZ p in vf.getVectorCrossPoint(i)) Console.WriteLine("figure " + i + " crosses at " + p.toString3());
-            vf.Move(new ClsXYZ(v[2], v[3], 0));
+            vf.Move(new ClsXYZ(v[1], v[2], 0));
             Console.WriteLine("moved:");
             foreach (string s in vf.Save()) Console.WriteLine(s);
             Console.WriteLine("offset:");
-            foreach (string s in vf.offSet(v[4], new ClsXYZ(v[5], v[6], 0)).Save()) Console.WriteLine(s);
+            foreach (string s in vf.offSet(v[3], new ClsXYZ(v[4], v[5], 0)).Save()) Console.WriteLine(s);
         }
 
         /// <summary>L21 slice a triangle mesh and offset the cut: "L21 mesh.txt z px py r" (mesh in metres, TriAngle records)
         /// prints the cut lines at height z and the cut offset by r millimetres toward (px,py).</summary>
         static void L21(string[] a)
         {
-            double[] v = Array.ConvertAll(a, s => s == a[0] ? 0 : double.Parse(s));
+            double[] v = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
             ClsVectorFig mesh = new ClsVectorFig().Load(ClsSystem.GetStringData(a[0]));
             Console.WriteLine("cut:");
-            foreach (string s in mesh.SetTriAngleLine(v[1]).Save()) Console.WriteLine(s);
+            foreach (string s in mesh.SetTriAngleLine(v[0]).Save()) Console.WriteLine(s);
             Console.WriteLine("offset:");
-            foreach (string s in mesh.GetOffsetList(new ClsXYZ(v[2], v[3], v[1]), v[4]).Save()) Console.WriteLine(s);
+            foreach (string s in mesh.GetOffsetList(new ClsXYZ(v[1], v[2], v[0]), v[3]).Save()) Console.WriteLine(s);
         }
 
         /// <summary>L22 CAD edits of a drawing: "L22 drawing.txt OP ..." runs the edits in order and prints the drawing after each
@@ -176,10 +177,10 @@ namespace ObvoZoExample
         /// to (ox,oy) (ClsHpgl2.PlotOut; colour n is plotted with pen n+1).</summary>
         static void L23(string[] a)
         {
-            double[] v = Array.ConvertAll(a, s => s == a[0] ? 0 : double.Parse(s));
+            double[] v = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
             ClsHpgl2 hp = new ClsHpgl2();
-            hp.Scl = v[1];
-            hp.SetOrg(new ClsXYZ(v[2], v[3], 0));
+            hp.Scl = v[0];
+            hp.SetOrg(new ClsXYZ(v[1], v[2], 0));
             for (int i = 0; i < hp.PenNo.Length; i++) hp.PenNo[i] = i + 1;
             foreach (string s in hp.PlotOut(LoadFigs(a[0]))) Console.Write(s);
         }
