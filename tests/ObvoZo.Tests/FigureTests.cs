@@ -22,7 +22,6 @@ namespace ObvoZo.Tests
     /// Figure and file jobs L15-L25. The DXF reader and checker write Tmp.TXT, DxfError.TXT and
     /// DXF.CHK in the current folder, so each test runs in a temp folder of its own.
     /// </summary>
-    [Collection("CurrentDirectory")]
     public class FigureTests : IDisposable
     {
         readonly string home = Environment.CurrentDirectory;
