@@ -172,9 +172,9 @@ namespace PersonList.Frm
             this.tb02.Name = "tb02";
             this.tb02.Size = new System.Drawing.Size(120, 19);
             this.tb02.TabIndex = 1;
-            this.tb02.Leave += new System.EventHandler(this.tb02_Leave);
-            this.tb02.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb02_KeyPress);
-            this.tb02.Enter += new System.EventHandler(this.tb02_Enter);
+            this.tb02.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb02.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb02.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label2
             // 
@@ -191,9 +191,9 @@ namespace PersonList.Frm
             this.tb03.Name = "tb03";
             this.tb03.Size = new System.Drawing.Size(120, 19);
             this.tb03.TabIndex = 3;
-            this.tb03.Leave += new System.EventHandler(this.tb03_Leave);
-            this.tb03.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb03_KeyPress);
-            this.tb03.Enter += new System.EventHandler(this.tb03_Enter);
+            this.tb03.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb03.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb03.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label3
             // 
@@ -229,9 +229,9 @@ namespace PersonList.Frm
             this.tb05.Name = "tb05";
             this.tb05.Size = new System.Drawing.Size(120, 19);
             this.tb05.TabIndex = 7;
-            this.tb05.Leave += new System.EventHandler(this.tb05_Leave);
-            this.tb05.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb05_KeyPress);
-            this.tb05.Enter += new System.EventHandler(this.tb05_Enter);
+            this.tb05.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb05.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb05.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label5
             // 
@@ -248,9 +248,9 @@ namespace PersonList.Frm
             this.tb06.Name = "tb06";
             this.tb06.Size = new System.Drawing.Size(70, 19);
             this.tb06.TabIndex = 9;
-            this.tb06.Leave += new System.EventHandler(this.tb06_Leave);
+            this.tb06.Leave += new System.EventHandler(this.tb_Leave);
             this.tb06.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb06_KeyPress);
-            this.tb06.Enter += new System.EventHandler(this.tb06_Enter);
+            this.tb06.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // cbAdrs
             // 
@@ -276,9 +276,9 @@ namespace PersonList.Frm
             this.tb07.Name = "tb07";
             this.tb07.Size = new System.Drawing.Size(120, 19);
             this.tb07.TabIndex = 12;
-            this.tb07.Leave += new System.EventHandler(this.tb07_Leave);
-            this.tb07.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb07_KeyPress);
-            this.tb07.Enter += new System.EventHandler(this.tb07_Enter);
+            this.tb07.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb07.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb07.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label7
             // 
@@ -295,9 +295,9 @@ namespace PersonList.Frm
             this.tb08.Name = "tb08";
             this.tb08.Size = new System.Drawing.Size(120, 19);
             this.tb08.TabIndex = 14;
-            this.tb08.Leave += new System.EventHandler(this.tb08_Leave);
-            this.tb08.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb08_KeyPress);
-            this.tb08.Enter += new System.EventHandler(this.tb08_Enter);
+            this.tb08.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb08.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb08.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label8
             // 
@@ -314,9 +314,9 @@ namespace PersonList.Frm
             this.tb09.Name = "tb09";
             this.tb09.Size = new System.Drawing.Size(120, 19);
             this.tb09.TabIndex = 16;
-            this.tb09.Leave += new System.EventHandler(this.tb09_Leave);
-            this.tb09.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb09_KeyPress);
-            this.tb09.Enter += new System.EventHandler(this.tb09_Enter);
+            this.tb09.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb09.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb09.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label9
             // 
@@ -333,9 +333,9 @@ namespace PersonList.Frm
             this.tb10.Name = "tb10";
             this.tb10.Size = new System.Drawing.Size(200, 19);
             this.tb10.TabIndex = 18;
-            this.tb10.Leave += new System.EventHandler(this.tb10_Leave);
-            this.tb10.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb10_KeyPress);
-            this.tb10.Enter += new System.EventHandler(this.tb10_Enter);
+            this.tb10.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb10.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb10.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label10
             // 
@@ -352,9 +352,9 @@ namespace PersonList.Frm
             this.tb30.Name = "tb30";
             this.tb30.Size = new System.Drawing.Size(120, 19);
             this.tb30.TabIndex = 20;
-            this.tb30.Leave += new System.EventHandler(this.tb30_Leave);
-            this.tb30.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb30_KeyPress);
-            this.tb30.Enter += new System.EventHandler(this.tb30_Enter);
+            this.tb30.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb30.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb30.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label11
             // 
@@ -371,9 +371,9 @@ namespace PersonList.Frm
             this.tb31.Name = "tb31";
             this.tb31.Size = new System.Drawing.Size(120, 19);
             this.tb31.TabIndex = 22;
-            this.tb31.Leave += new System.EventHandler(this.tb31_Leave);
-            this.tb31.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb31_KeyPress);
-            this.tb31.Enter += new System.EventHandler(this.tb31_Enter);
+            this.tb31.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb31.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb31.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label12
             // 
@@ -390,9 +390,9 @@ namespace PersonList.Frm
             this.tb32.Name = "tb32";
             this.tb32.Size = new System.Drawing.Size(120, 19);
             this.tb32.TabIndex = 24;
-            this.tb32.Leave += new System.EventHandler(this.tb32_Leave);
-            this.tb32.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb32_KeyPress);
-            this.tb32.Enter += new System.EventHandler(this.tb32_Enter);
+            this.tb32.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb32.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb32.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label13
             // 
@@ -409,9 +409,9 @@ namespace PersonList.Frm
             this.tb33.Name = "tb33";
             this.tb33.Size = new System.Drawing.Size(200, 19);
             this.tb33.TabIndex = 26;
-            this.tb33.Leave += new System.EventHandler(this.tb33_Leave);
-            this.tb33.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb33_KeyPress);
-            this.tb33.Enter += new System.EventHandler(this.tb33_Enter);
+            this.tb33.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb33.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb33.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label14
             // 
@@ -428,9 +428,9 @@ namespace PersonList.Frm
             this.tb11.Name = "tb11";
             this.tb11.Size = new System.Drawing.Size(120, 19);
             this.tb11.TabIndex = 28;
-            this.tb11.Leave += new System.EventHandler(this.tb11_Leave);
-            this.tb11.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb11_KeyPress);
-            this.tb11.Enter += new System.EventHandler(this.tb11_Enter);
+            this.tb11.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb11.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb11.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label15
             // 
@@ -447,9 +447,9 @@ namespace PersonList.Frm
             this.tb12.Name = "tb12";
             this.tb12.Size = new System.Drawing.Size(120, 19);
             this.tb12.TabIndex = 30;
-            this.tb12.Leave += new System.EventHandler(this.tb12_Leave);
-            this.tb12.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb12_KeyPress);
-            this.tb12.Enter += new System.EventHandler(this.tb12_Enter);
+            this.tb12.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb12.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb12.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label16
             // 
@@ -466,9 +466,9 @@ namespace PersonList.Frm
             this.tb34.Name = "tb34";
             this.tb34.Size = new System.Drawing.Size(200, 19);
             this.tb34.TabIndex = 32;
-            this.tb34.Leave += new System.EventHandler(this.tb34_Leave);
-            this.tb34.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb34_KeyPress);
-            this.tb34.Enter += new System.EventHandler(this.tb34_Enter);
+            this.tb34.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb34.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb34.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label17
             // 
@@ -533,9 +533,9 @@ namespace PersonList.Frm
             this.tb16.Name = "tb16";
             this.tb16.Size = new System.Drawing.Size(120, 19);
             this.tb16.TabIndex = 40;
-            this.tb16.Leave += new System.EventHandler(this.tb16_Leave);
-            this.tb16.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb16_KeyPress);
-            this.tb16.Enter += new System.EventHandler(this.tb16_Enter);
+            this.tb16.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb16.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb16.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label21
             // 
@@ -552,9 +552,9 @@ namespace PersonList.Frm
             this.tb17.Name = "tb17";
             this.tb17.Size = new System.Drawing.Size(120, 19);
             this.tb17.TabIndex = 42;
-            this.tb17.Leave += new System.EventHandler(this.tb17_Leave);
-            this.tb17.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb17_KeyPress);
-            this.tb17.Enter += new System.EventHandler(this.tb17_Enter);
+            this.tb17.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb17.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb17.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label22
             // 
@@ -571,9 +571,9 @@ namespace PersonList.Frm
             this.tb18.Name = "tb18";
             this.tb18.Size = new System.Drawing.Size(120, 19);
             this.tb18.TabIndex = 44;
-            this.tb18.Leave += new System.EventHandler(this.tb18_Leave);
-            this.tb18.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb18_KeyPress);
-            this.tb18.Enter += new System.EventHandler(this.tb18_Enter);
+            this.tb18.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb18.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb18.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label23
             // 
@@ -609,9 +609,9 @@ namespace PersonList.Frm
             this.tb20.Name = "tb20";
             this.tb20.Size = new System.Drawing.Size(120, 19);
             this.tb20.TabIndex = 48;
-            this.tb20.Leave += new System.EventHandler(this.tb20_Leave);
-            this.tb20.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb20_KeyPress);
-            this.tb20.Enter += new System.EventHandler(this.tb20_Enter);
+            this.tb20.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb20.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb20.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label25
             // 
@@ -628,9 +628,9 @@ namespace PersonList.Frm
             this.tb21.Name = "tb21";
             this.tb21.Size = new System.Drawing.Size(120, 19);
             this.tb21.TabIndex = 50;
-            this.tb21.Leave += new System.EventHandler(this.tb21_Leave);
-            this.tb21.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb21_KeyPress);
-            this.tb21.Enter += new System.EventHandler(this.tb21_Enter);
+            this.tb21.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb21.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb21.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label26
             // 
@@ -647,9 +647,9 @@ namespace PersonList.Frm
             this.tb22.Name = "tb22";
             this.tb22.Size = new System.Drawing.Size(200, 19);
             this.tb22.TabIndex = 52;
-            this.tb22.Leave += new System.EventHandler(this.tb22_Leave);
-            this.tb22.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb22_KeyPress);
-            this.tb22.Enter += new System.EventHandler(this.tb22_Enter);
+            this.tb22.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb22.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb22.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label27
             // 
@@ -666,9 +666,9 @@ namespace PersonList.Frm
             this.tb23.Name = "tb23";
             this.tb23.Size = new System.Drawing.Size(120, 19);
             this.tb23.TabIndex = 54;
-            this.tb23.Leave += new System.EventHandler(this.tb23_Leave);
-            this.tb23.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb23_KeyPress);
-            this.tb23.Enter += new System.EventHandler(this.tb23_Enter);
+            this.tb23.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb23.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb23.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label28
             // 
@@ -685,9 +685,9 @@ namespace PersonList.Frm
             this.tb24.Name = "tb24";
             this.tb24.Size = new System.Drawing.Size(120, 19);
             this.tb24.TabIndex = 56;
-            this.tb24.Leave += new System.EventHandler(this.tb24_Leave);
-            this.tb24.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb24_KeyPress);
-            this.tb24.Enter += new System.EventHandler(this.tb24_Enter);
+            this.tb24.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb24.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb24.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label29
             // 
@@ -704,9 +704,9 @@ namespace PersonList.Frm
             this.tb25.Name = "tb25";
             this.tb25.Size = new System.Drawing.Size(120, 19);
             this.tb25.TabIndex = 58;
-            this.tb25.Leave += new System.EventHandler(this.tb25_Leave);
-            this.tb25.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb25_KeyPress);
-            this.tb25.Enter += new System.EventHandler(this.tb25_Enter);
+            this.tb25.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb25.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb25.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label30
             // 
@@ -723,9 +723,9 @@ namespace PersonList.Frm
             this.tb26.Name = "tb26";
             this.tb26.Size = new System.Drawing.Size(120, 19);
             this.tb26.TabIndex = 60;
-            this.tb26.Leave += new System.EventHandler(this.tb26_Leave);
-            this.tb26.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb26_KeyPress);
-            this.tb26.Enter += new System.EventHandler(this.tb26_Enter);
+            this.tb26.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb26.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb26.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label31
             // 
@@ -742,9 +742,9 @@ namespace PersonList.Frm
             this.tb27.Name = "tb27";
             this.tb27.Size = new System.Drawing.Size(120, 19);
             this.tb27.TabIndex = 62;
-            this.tb27.Leave += new System.EventHandler(this.tb27_Leave);
-            this.tb27.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb27_KeyPress);
-            this.tb27.Enter += new System.EventHandler(this.tb27_Enter);
+            this.tb27.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb27.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb27.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label32
             // 
@@ -761,9 +761,9 @@ namespace PersonList.Frm
             this.tb29.Name = "tb29";
             this.tb29.Size = new System.Drawing.Size(200, 19);
             this.tb29.TabIndex = 64;
-            this.tb29.Leave += new System.EventHandler(this.tb29_Leave);
-            this.tb29.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb29_KeyPress);
-            this.tb29.Enter += new System.EventHandler(this.tb29_Enter);
+            this.tb29.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb29.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb29.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label33
             // 
@@ -780,9 +780,9 @@ namespace PersonList.Frm
             this.tb35.Name = "tb35";
             this.tb35.Size = new System.Drawing.Size(200, 19);
             this.tb35.TabIndex = 66;
-            this.tb35.Leave += new System.EventHandler(this.tb35_Leave);
-            this.tb35.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb35_KeyPress);
-            this.tb35.Enter += new System.EventHandler(this.tb35_Enter);
+            this.tb35.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb35.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb35.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // CmdEND
             // 

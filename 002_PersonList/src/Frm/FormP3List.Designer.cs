@@ -126,9 +126,9 @@ namespace PersonList.Frm
             this.tb01.Name = "tb01";
             this.tb01.Size = new System.Drawing.Size(150, 19);
             this.tb01.TabIndex = 2;
-            this.tb01.Leave += new System.EventHandler(this.tb01_Leave);
-            this.tb01.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb01_KeyPress);
-            this.tb01.Enter += new System.EventHandler(this.tb01_Enter);
+            this.tb01.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb01.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb01.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label02
             // 
@@ -146,9 +146,9 @@ namespace PersonList.Frm
             this.tb02.Name = "tb02";
             this.tb02.Size = new System.Drawing.Size(150, 19);
             this.tb02.TabIndex = 4;
-            this.tb02.Leave += new System.EventHandler(this.tb02_Leave);
-            this.tb02.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb02_KeyPress);
-            this.tb02.Enter += new System.EventHandler(this.tb02_Enter);
+            this.tb02.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb02.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb02.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label03
             // 
@@ -166,9 +166,9 @@ namespace PersonList.Frm
             this.tb03.Name = "tb03";
             this.tb03.Size = new System.Drawing.Size(150, 19);
             this.tb03.TabIndex = 6;
-            this.tb03.Leave += new System.EventHandler(this.tb03_Leave);
-            this.tb03.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb03_KeyPress);
-            this.tb03.Enter += new System.EventHandler(this.tb03_Enter);
+            this.tb03.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb03.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb03.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label04
             // 
@@ -186,9 +186,9 @@ namespace PersonList.Frm
             this.tb04.Name = "tb04";
             this.tb04.Size = new System.Drawing.Size(150, 19);
             this.tb04.TabIndex = 8;
-            this.tb04.Leave += new System.EventHandler(this.tb04_Leave);
-            this.tb04.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb04_KeyPress);
-            this.tb04.Enter += new System.EventHandler(this.tb04_Enter);
+            this.tb04.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb04.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb04.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label05
             // 
@@ -206,9 +206,9 @@ namespace PersonList.Frm
             this.tb05.Name = "tb05";
             this.tb05.Size = new System.Drawing.Size(150, 19);
             this.tb05.TabIndex = 10;
-            this.tb05.Leave += new System.EventHandler(this.tb05_Leave);
-            this.tb05.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb05_KeyPress);
-            this.tb05.Enter += new System.EventHandler(this.tb05_Enter);
+            this.tb05.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb05.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb05.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label06
             // 
@@ -226,9 +226,9 @@ namespace PersonList.Frm
             this.tb06.Name = "tb06";
             this.tb06.Size = new System.Drawing.Size(150, 19);
             this.tb06.TabIndex = 12;
-            this.tb06.Leave += new System.EventHandler(this.tb06_Leave);
-            this.tb06.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb06_KeyPress);
-            this.tb06.Enter += new System.EventHandler(this.tb06_Enter);
+            this.tb06.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb06.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb06.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label07
             // 
@@ -246,9 +246,9 @@ namespace PersonList.Frm
             this.tb07.Name = "tb07";
             this.tb07.Size = new System.Drawing.Size(150, 19);
             this.tb07.TabIndex = 14;
-            this.tb07.Leave += new System.EventHandler(this.tb07_Leave);
-            this.tb07.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb07_KeyPress);
-            this.tb07.Enter += new System.EventHandler(this.tb07_Enter);
+            this.tb07.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb07.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb07.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label08
             // 
@@ -266,9 +266,9 @@ namespace PersonList.Frm
             this.tb08.Name = "tb08";
             this.tb08.Size = new System.Drawing.Size(150, 19);
             this.tb08.TabIndex = 16;
-            this.tb08.Leave += new System.EventHandler(this.tb08_Leave);
-            this.tb08.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb08_KeyPress);
-            this.tb08.Enter += new System.EventHandler(this.tb08_Enter);
+            this.tb08.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb08.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb08.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label09
             // 
@@ -286,9 +286,9 @@ namespace PersonList.Frm
             this.tb09.Name = "tb09";
             this.tb09.Size = new System.Drawing.Size(150, 19);
             this.tb09.TabIndex = 18;
-            this.tb09.Leave += new System.EventHandler(this.tb09_Leave);
-            this.tb09.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb09_KeyPress);
-            this.tb09.Enter += new System.EventHandler(this.tb09_Enter);
+            this.tb09.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb09.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb09.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label10
             // 
@@ -306,9 +306,9 @@ namespace PersonList.Frm
             this.tb10.Name = "tb10";
             this.tb10.Size = new System.Drawing.Size(150, 19);
             this.tb10.TabIndex = 20;
-            this.tb10.Leave += new System.EventHandler(this.tb10_Leave);
-            this.tb10.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb10_KeyPress);
-            this.tb10.Enter += new System.EventHandler(this.tb10_Enter);
+            this.tb10.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb10.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb10.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label11
             // 
@@ -326,9 +326,9 @@ namespace PersonList.Frm
             this.tb11.Name = "tb11";
             this.tb11.Size = new System.Drawing.Size(150, 19);
             this.tb11.TabIndex = 22;
-            this.tb11.Leave += new System.EventHandler(this.tb11_Leave);
-            this.tb11.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb11_KeyPress);
-            this.tb11.Enter += new System.EventHandler(this.tb11_Enter);
+            this.tb11.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb11.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb11.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label12
             // 
@@ -346,9 +346,9 @@ namespace PersonList.Frm
             this.tb12.Name = "tb12";
             this.tb12.Size = new System.Drawing.Size(150, 19);
             this.tb12.TabIndex = 24;
-            this.tb12.Leave += new System.EventHandler(this.tb12_Leave);
-            this.tb12.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb12_KeyPress);
-            this.tb12.Enter += new System.EventHandler(this.tb12_Enter);
+            this.tb12.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb12.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb12.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label13
             // 
@@ -366,9 +366,9 @@ namespace PersonList.Frm
             this.tb13.Name = "tb13";
             this.tb13.Size = new System.Drawing.Size(150, 19);
             this.tb13.TabIndex = 26;
-            this.tb13.Leave += new System.EventHandler(this.tb13_Leave);
-            this.tb13.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb13_KeyPress);
-            this.tb13.Enter += new System.EventHandler(this.tb13_Enter);
+            this.tb13.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb13.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb13.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label14
             // 
@@ -386,9 +386,9 @@ namespace PersonList.Frm
             this.tb14.Name = "tb14";
             this.tb14.Size = new System.Drawing.Size(150, 19);
             this.tb14.TabIndex = 28;
-            this.tb14.Leave += new System.EventHandler(this.tb14_Leave);
-            this.tb14.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb14_KeyPress);
-            this.tb14.Enter += new System.EventHandler(this.tb14_Enter);
+            this.tb14.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb14.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb14.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label15
             // 
@@ -406,9 +406,9 @@ namespace PersonList.Frm
             this.tb15.Name = "tb15";
             this.tb15.Size = new System.Drawing.Size(150, 19);
             this.tb15.TabIndex = 30;
-            this.tb15.Leave += new System.EventHandler(this.tb15_Leave);
-            this.tb15.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb15_KeyPress);
-            this.tb15.Enter += new System.EventHandler(this.tb15_Enter);
+            this.tb15.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb15.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb15.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label16
             // 
@@ -426,9 +426,9 @@ namespace PersonList.Frm
             this.tb16.Name = "tb16";
             this.tb16.Size = new System.Drawing.Size(150, 19);
             this.tb16.TabIndex = 32;
-            this.tb16.Leave += new System.EventHandler(this.tb16_Leave);
-            this.tb16.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb16_KeyPress);
-            this.tb16.Enter += new System.EventHandler(this.tb16_Enter);
+            this.tb16.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb16.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb16.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label17
             // 
@@ -446,9 +446,9 @@ namespace PersonList.Frm
             this.tb17.Name = "tb17";
             this.tb17.Size = new System.Drawing.Size(150, 19);
             this.tb17.TabIndex = 34;
-            this.tb17.Leave += new System.EventHandler(this.tb17_Leave);
-            this.tb17.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb17_KeyPress);
-            this.tb17.Enter += new System.EventHandler(this.tb17_Enter);
+            this.tb17.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb17.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb17.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label18
             // 
@@ -466,9 +466,9 @@ namespace PersonList.Frm
             this.tb18.Name = "tb18";
             this.tb18.Size = new System.Drawing.Size(150, 19);
             this.tb18.TabIndex = 36;
-            this.tb18.Leave += new System.EventHandler(this.tb18_Leave);
-            this.tb18.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb18_KeyPress);
-            this.tb18.Enter += new System.EventHandler(this.tb18_Enter);
+            this.tb18.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb18.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb18.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label19
             // 
@@ -486,9 +486,9 @@ namespace PersonList.Frm
             this.tb19.Name = "tb19";
             this.tb19.Size = new System.Drawing.Size(150, 19);
             this.tb19.TabIndex = 38;
-            this.tb19.Leave += new System.EventHandler(this.tb19_Leave);
-            this.tb19.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb19_KeyPress);
-            this.tb19.Enter += new System.EventHandler(this.tb19_Enter);
+            this.tb19.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb19.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb19.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label20
             // 
@@ -506,9 +506,9 @@ namespace PersonList.Frm
             this.tb20.Name = "tb20";
             this.tb20.Size = new System.Drawing.Size(150, 19);
             this.tb20.TabIndex = 40;
-            this.tb20.Leave += new System.EventHandler(this.tb20_Leave);
-            this.tb20.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb20_KeyPress);
-            this.tb20.Enter += new System.EventHandler(this.tb20_Enter);
+            this.tb20.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb20.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb20.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label21
             // 
@@ -526,9 +526,9 @@ namespace PersonList.Frm
             this.tb21.Name = "tb21";
             this.tb21.Size = new System.Drawing.Size(150, 19);
             this.tb21.TabIndex = 42;
-            this.tb21.Leave += new System.EventHandler(this.tb21_Leave);
-            this.tb21.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb21_KeyPress);
-            this.tb21.Enter += new System.EventHandler(this.tb21_Enter);
+            this.tb21.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb21.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb21.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label22
             // 
@@ -546,9 +546,9 @@ namespace PersonList.Frm
             this.tb22.Name = "tb22";
             this.tb22.Size = new System.Drawing.Size(150, 19);
             this.tb22.TabIndex = 44;
-            this.tb22.Leave += new System.EventHandler(this.tb22_Leave);
-            this.tb22.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb22_KeyPress);
-            this.tb22.Enter += new System.EventHandler(this.tb22_Enter);
+            this.tb22.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb22.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb22.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label23
             // 
@@ -566,9 +566,9 @@ namespace PersonList.Frm
             this.tb23.Name = "tb23";
             this.tb23.Size = new System.Drawing.Size(150, 19);
             this.tb23.TabIndex = 46;
-            this.tb23.Leave += new System.EventHandler(this.tb23_Leave);
-            this.tb23.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb23_KeyPress);
-            this.tb23.Enter += new System.EventHandler(this.tb23_Enter);
+            this.tb23.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb23.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb23.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label24
             // 
@@ -586,9 +586,9 @@ namespace PersonList.Frm
             this.tb24.Name = "tb24";
             this.tb24.Size = new System.Drawing.Size(150, 19);
             this.tb24.TabIndex = 48;
-            this.tb24.Leave += new System.EventHandler(this.tb24_Leave);
-            this.tb24.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb24_KeyPress);
-            this.tb24.Enter += new System.EventHandler(this.tb24_Enter);
+            this.tb24.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb24.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb24.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label25
             // 
@@ -606,9 +606,9 @@ namespace PersonList.Frm
             this.tb25.Name = "tb25";
             this.tb25.Size = new System.Drawing.Size(150, 19);
             this.tb25.TabIndex = 50;
-            this.tb25.Leave += new System.EventHandler(this.tb25_Leave);
-            this.tb25.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb25_KeyPress);
-            this.tb25.Enter += new System.EventHandler(this.tb25_Enter);
+            this.tb25.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb25.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb25.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label26
             // 
@@ -626,9 +626,9 @@ namespace PersonList.Frm
             this.tb26.Name = "tb26";
             this.tb26.Size = new System.Drawing.Size(150, 19);
             this.tb26.TabIndex = 52;
-            this.tb26.Leave += new System.EventHandler(this.tb26_Leave);
-            this.tb26.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb26_KeyPress);
-            this.tb26.Enter += new System.EventHandler(this.tb26_Enter);
+            this.tb26.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb26.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb26.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label27
             // 
@@ -646,9 +646,9 @@ namespace PersonList.Frm
             this.tb27.Name = "tb27";
             this.tb27.Size = new System.Drawing.Size(150, 19);
             this.tb27.TabIndex = 54;
-            this.tb27.Leave += new System.EventHandler(this.tb27_Leave);
-            this.tb27.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb27_KeyPress);
-            this.tb27.Enter += new System.EventHandler(this.tb27_Enter);
+            this.tb27.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb27.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb27.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label28
             // 
@@ -666,9 +666,9 @@ namespace PersonList.Frm
             this.tb28.Name = "tb28";
             this.tb28.Size = new System.Drawing.Size(150, 19);
             this.tb28.TabIndex = 56;
-            this.tb28.Leave += new System.EventHandler(this.tb28_Leave);
-            this.tb28.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb28_KeyPress);
-            this.tb28.Enter += new System.EventHandler(this.tb28_Enter);
+            this.tb28.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb28.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb28.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label29
             // 
@@ -686,9 +686,9 @@ namespace PersonList.Frm
             this.tb29.Name = "tb29";
             this.tb29.Size = new System.Drawing.Size(150, 19);
             this.tb29.TabIndex = 58;
-            this.tb29.Leave += new System.EventHandler(this.tb29_Leave);
-            this.tb29.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb29_KeyPress);
-            this.tb29.Enter += new System.EventHandler(this.tb29_Enter);
+            this.tb29.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb29.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb29.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label30
             // 
@@ -706,9 +706,9 @@ namespace PersonList.Frm
             this.tb30.Name = "tb30";
             this.tb30.Size = new System.Drawing.Size(150, 19);
             this.tb30.TabIndex = 60;
-            this.tb30.Leave += new System.EventHandler(this.tb30_Leave);
-            this.tb30.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb30_KeyPress);
-            this.tb30.Enter += new System.EventHandler(this.tb30_Enter);
+            this.tb30.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb30.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb30.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label31
             // 
@@ -726,9 +726,9 @@ namespace PersonList.Frm
             this.tb31.Name = "tb31";
             this.tb31.Size = new System.Drawing.Size(150, 19);
             this.tb31.TabIndex = 62;
-            this.tb31.Leave += new System.EventHandler(this.tb31_Leave);
-            this.tb31.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb31_KeyPress);
-            this.tb31.Enter += new System.EventHandler(this.tb31_Enter);
+            this.tb31.Leave += new System.EventHandler(this.tb_Leave);
+            this.tb31.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
+            this.tb31.Enter += new System.EventHandler(this.tb_Enter);
             // 
             // label32
             // 
