@@ -22,22 +22,9 @@ namespace ObvoZo.Tests
     /// Figure and file jobs L15-L25. The DXF reader and checker write Tmp.TXT, DxfError.TXT and
     /// DXF.CHK in the current folder, so each test runs in a temp folder of its own.
     /// </summary>
-    public class FigureTests : IDisposable
+    public class FigureTests : TempFolder
     {
-        readonly string home = Environment.CurrentDirectory;
-        readonly string dir = Path.Combine(Path.GetTempPath(), "FigureTests_" + Path.GetRandomFileName());
-
-        public FigureTests()
-        {
-            Directory.CreateDirectory(dir);
-            Environment.CurrentDirectory = dir;
-        }
-
-        public void Dispose()
-        {
-            Environment.CurrentDirectory = home;
-            Directory.Delete(dir, true);
-        }
+        public FigureTests() { Enter(); }
 
         static ClsXYZ P(double x, double y, double z = 0) { return new ClsXYZ(x, y, z); }
 

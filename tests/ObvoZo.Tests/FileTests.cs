@@ -13,11 +13,8 @@ using Xunit;
 namespace ObvoZo.Tests
 {
     [Collection("CurrentDirectory")]
-    public class FileTests : IDisposable
+    public class FileTests : TempFolder
     {
-        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "File_" + Path.GetRandomFileName())).FullName;
-
-        public void Dispose() { Directory.Delete(dir, true); }
 
         [Fact]
         public void L41_TextLinesWrittenAreReadBack()

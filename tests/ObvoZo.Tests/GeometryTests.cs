@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ObvoZo.Tests
 {
-    public class GeometryTests
+    public partial class GeometryTests
     {
         static ClsXYZ P(double x, double y, double z = 0) { return new ClsXYZ(x, y, z); }
 

@@ -15,17 +15,8 @@ using Xunit;
 
 namespace ObvoZo.Tests
 {
-    public class GeometryTests2
+    public partial class GeometryTests
     {
-        static ClsXYZ P(double x, double y, double z = 0) { return new ClsXYZ(x, y, z); }
-
-        static void Near(ClsXYZ p, double x, double y, double z = 0)
-        {
-            Assert.Equal(x, p.x, 3);
-            Assert.Equal(y, p.y, 3);
-            Assert.Equal(z, p.z, 3);
-        }
-
         [Fact]
         public void L8_LengthDimensionBetweenTwoPoints()
         {

@@ -14,18 +14,14 @@ namespace ObvoZo.Tests
     /// so each test runs in a temp folder of its own.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class LicenceTests : IDisposable
+    public class LicenceTests : TempFolder
     {
-        readonly string old = Environment.CurrentDirectory;
-        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Lic_" + Path.GetRandomFileName())).FullName;
+        public LicenceTests() { Enter(); }
 
-        public LicenceTests() { Environment.CurrentDirectory = dir; }
-
-        public void Dispose()
+        public override void Dispose()
         {
-            Environment.CurrentDirectory = old;
             Thread.Sleep(300);  // the Notepad stand-in reads the letter after Process.Start returns
-            Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         /// <summary>Each dialog on its licence class, as the product's menu opens it.</summary>

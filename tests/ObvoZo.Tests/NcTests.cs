@@ -7,6 +7,7 @@ using ObvoZo.Cls2D;
 using ObvoZo.ClsSET;
 using ObvoZo.ClsVector;
 using ObvoZo.NC;
+using TestShared;
 using Xunit;
 
 namespace ObvoZo.Tests
@@ -16,23 +17,9 @@ namespace ObvoZo.Tests
     /// reads the header/footer template from there, so each test runs in a temp folder holding the
     /// shipped template.
     /// </summary>
-    public class NcTests : IDisposable
+    public class NcTests : TempFolder
     {
-        readonly string home = Environment.CurrentDirectory;
-        readonly string dir = Path.Combine(Path.GetTempPath(), "NcTests_" + Path.GetRandomFileName());
-
-        public NcTests()
-        {
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WIRE(SEIBU).PAI"), Path.Combine(dir, "WIRE(SEIBU).PAI"));
-            Environment.CurrentDirectory = dir;
-        }
-
-        public void Dispose()
-        {
-            Environment.CurrentDirectory = home;
-            Directory.Delete(dir, true);
-        }
+        public NcTests() { Enter("WIRE(SEIBU).PAI"); }
 
         static ClsXYZ P(double x, double y, double z = 0) { return new ClsXYZ(x, y, z); }
 

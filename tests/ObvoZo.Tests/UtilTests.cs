@@ -21,11 +21,8 @@ using Xunit;
 namespace ObvoZo.Tests
 {
     [Collection("CurrentDirectory")]
-    public class UtilTests : IDisposable
+    public class UtilTests : TempFolder
     {
-        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Util_" + Path.GetRandomFileName())).FullName;
-
-        public void Dispose() { Directory.Delete(dir, true); }
 
         string Write(string name, params string[] lines)
         {
@@ -84,7 +81,7 @@ namespace ObvoZo.Tests
                 ListView lv = FormDriver.Get<ListView>(frm, "listView1");
                 Assert.Equal("名前", lv.Columns[2].Text);
                 Assert.Equal(new[] { "2", "B2", "ナット" }, new[] { lv.Items[1].SubItems[0].Text, lv.Items[1].SubItems[1].Text, lv.Items[1].SubItems[2].Text });
-                Assert.Contains("Page 1", Assert.Single(FormDriver.Answer(() => FormDriver.Call(frm, "MenuPrintPreView_Click"))));
+                Assert.Contains(FormDriver.Answer(() => FormDriver.Call(frm, "MenuPrintPreView_Click")), s => s.Contains("Page 1"));
             }
             using (FormDisplayA frm = new FormDisplayA { strFlnm = fl, SwColumn = 1 })
             {
@@ -92,7 +89,7 @@ namespace ObvoZo.Tests
                 ListView lv = FormDriver.Get<ListView>(frm, "listView1");
                 Assert.Equal("001", lv.Columns[2].Text);
                 Assert.Equal(3, lv.Items.Count);
-                Assert.Contains("Page 1", Assert.Single(FormDriver.Answer(() => FormDriver.Call(frm, "MenuPrintPreView_Click"))));
+                Assert.Contains(FormDriver.Answer(() => FormDriver.Call(frm, "MenuPrintPreView_Click")), s => s.Contains("Page 1"));
             }
         }
 

@@ -11,25 +11,18 @@ using Xunit;
 
 namespace PersonList.Tests
 {
-    public class InputTests : IDisposable
+    public class InputTests : TempFolder
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "plinput_" + Path.GetRandomFileName());
         readonly ClsDBFile db = new ClsDBFile();
         string PersonFile { get { return Path.Combine(dir, "Person03.csv"); } }
 
         public InputTests()
         {
-            Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "ZipCode.csv"),
                 "13101,\"100  \",\"1000005\",\"ﾄｳｷｮｳﾄ\",\"ﾁﾖﾀﾞｸ\",\"ﾏﾙﾉｳﾁ\",\"東京都\",\"千代田区\",\"丸の内\",0,0,1,0,0,0\n");
             db.strPath = dir + "\\";
             db.strDatFlnm[ClsDBFile.SwZipCode] = "ZipCode.csv";
             db.strDatFlnm[ClsDBFile.SwPerson02List] = "Person03.csv";
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
         }
 
         /// <summary>Opens the form as Form1 does and waits for the 郵便番号 file its Load reads in a thread.</summary>

@@ -9,25 +9,10 @@ using Xunit;
 
 namespace PersonList.Tests
 {
-    public class StartTests : IDisposable
+    public class StartTests : TempFolder
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "plstart_" + Path.GetRandomFileName());
-        readonly string oldDir = Environment.CurrentDirectory;
-
         /// <summary>A first start: the settings the build puts beside the exe, in a folder of its own.</summary>
-        public StartTests()
-        {
-            Directory.CreateDirectory(dir);
-            foreach (string f in new[] { "PersonSet.INI", "PrintSet.INI", "PrintSet.PrnINI3", "Person03.csv" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(dir, f));
-            Environment.CurrentDirectory = dir;
-        }
-
-        public void Dispose()
-        {
-            Environment.CurrentDirectory = oldDir;
-            Directory.Delete(dir, true);
-        }
+        public StartTests() { Enter("PersonSet.INI", "PrintSet.INI", "PrintSet.PrnINI3", "Person03.csv"); }
 
         Form1 Start()
         {
