@@ -49,13 +49,13 @@ namespace PersonList
             DbFile.strPath = tbPath.Text;
             DbFile.strDatFlnm[0] = DbFile.strPath;
             DbFile.Save();
-            this.Dispose();
+            this.Close();
         }
 
         private void CmdEND_Click(object sender, EventArgs e)
         {
             // Nothing is written, but changes already made by the 参照 buttons stay in DbFile.
-            this.Dispose();
+            this.Close();
         }
 
         private void CmdRef01_Click(object sender, EventArgs e)

@@ -56,6 +56,10 @@ namespace PersonList.Tests
             Type(uc, "tbYear", "2001");
             Type(uc, "textBox1", "普通免許");
             FormDriver.Call(uc, "CmdADD_Click");
+            uc = FormDriver.Get<UcInputHistry>(frm, "ucSports");
+            Type(uc, "tbYear", "1990");
+            Type(uc, "textBox1", "テニス");
+            FormDriver.Call(uc, "CmdADD_Click");
             FormDriver.Answer(() => FormDriver.Call(frm, "CmdOK_Click")); // the file is new: "File Not Exists"
 
             frm = Open();
@@ -73,8 +77,8 @@ namespace PersonList.Tests
             list.Load(PersonFile);
             Assert.Equal(2, list.Count);
             ClsPerson03 p1 = (ClsPerson03)list[0], p2 = (ClsPerson03)list[1];
-            Assert.Equal(new[] { "0001", "山田太郎", "男", "丸の内", "2001年01月普通免許:", "0" },
-                new[] { p1.Code, p1.Name, p1.Sex, p1.Town, p1.License, p1.Partner.ToString() });
+            Assert.Equal(new[] { "0001", "山田太郎", "男", "丸の内", "2001年01月普通免許:", "1990年01月テニス:", "0" },
+                new[] { p1.Code, p1.Name, p1.Sex, p1.Town, p1.License, p1.Sports, p1.Partner.ToString() });
             Assert.Equal(new[] { "0002", "鈴木花子", "女", "大阪府", "1", "1.5" },
                 new[] { p2.Code, p2.Name, p2.Sex, p2.Pref, p2.Partner.ToString(), p2.GoTime.ToString() });
             Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd"), p2.Date);

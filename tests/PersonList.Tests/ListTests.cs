@@ -132,6 +132,12 @@ namespace PersonList.Tests
             return (Bitmap[])pages.ToArray(typeof(Bitmap));
         }
 
+        /// <summary>The preview's page orientation (Mono's getter wants a printer; the field is what was set).</summary>
+        static bool Landscape(FormP3List frm)
+        {
+            return FormDriver.Get<bool>(FormDriver.Get<PrintDocument>(frm, "printDocument1").DefaultPageSettings, "landscape");
+        }
+
         static bool Differ(Bitmap a, Bitmap b, int y0, int y1)
         {
             for (int y = y0; y < y1; y++)
@@ -151,6 +157,7 @@ namespace PersonList.Tests
             Select(frm, 1);
             Bitmap[] b = PrintPages(frm, "CmdPrint_Click");
             Assert.Single(a);
+            Assert.False(Landscape(frm));
             Assert.True(Differ(a[0], b[0], 105, 124));
 
             // The list: the chosen items only, at the x positions the settings give, 和暦 dates.
@@ -162,6 +169,7 @@ namespace PersonList.Tests
             Assert.Equal(3, lines.Count);
             // A 50-unit margin holds the title and two rows: the third goes on a second page.
             Assert.Equal(2, pages.Length);
+            Assert.True(Landscape(frm));
         }
     }
 }

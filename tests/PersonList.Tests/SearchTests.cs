@@ -38,6 +38,8 @@ namespace PersonList.Tests
                 P("0002", "鈴木花子", "東京都", "1985/06/15"),
                 P("0003", "佐藤次郎", "大阪府", "1990/12/31"),
             };
+            ((ClsPerson03)list[1]).Partner = 1;
+            ((ClsPerson03)list[2]).OutDate = "";   // still employed
             list.Save(Path.Combine(dir, "Person.csv"));
 
             FormP3Search frm = new FormP3Search();
@@ -60,6 +62,17 @@ namespace PersonList.Tests
             FormDriver.Get<TextBox>(frm, "tbPrefecture").Text = "北海道";
             FormDriver.Call(frm, "CmdSrch_Click");
             Assert.Empty(Names(frm));
+
+            // 退社日: the one without it falls outside the range; 配偶者 有 is the list's second entry.
+            foreach (string tb in new[] { "tbPrefecture", "tbBirthdaySt", "tbBirthdayEd" })
+                FormDriver.Get<TextBox>(frm, tb).Text = "";
+            FormDriver.Get<TextBox>(frm, "tbTaisyaSt").Text = "1900/01/01";
+            FormDriver.Get<TextBox>(frm, "tbTaisyaEd").Text = "2100/12/31";
+            FormDriver.Call(frm, "CmdSrch_Click");
+            Assert.Equal(new[] { "山田太郎", "鈴木花子" }, Names(frm));
+            FormDriver.Get<ComboBox>(frm, "cbPartner").SelectedIndex = 1;
+            FormDriver.Call(frm, "CmdSrch_Click");
+            Assert.Equal(new[] { "鈴木花子" }, Names(frm));
             frm.Dispose();
             Directory.Delete(dir, true);
         }

@@ -62,22 +62,14 @@ namespace PersonList.Tests
             // A print-item file of another name than ClsSetPrint3Array's own default
             File.Move(Path.Combine(dir, "PrintSet.PrnINI3"), Path.Combine(dir, "Items.PrnINI3"));
             FormDriver.Get<ClsDBFile>(frm, "DbFile").strDatFlnm[(int)ClsDBFile.DATAFILE.PRDT] = "Items.PrnINI3";
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
+            FormDriver.When<FormPrintSet2>(() => FormDriver.Call(frm, "MenuSetPrint_Click"), f =>
             {
-                foreach (Form f in Application.OpenForms)
-                    if (f is FormPrintSet2 && f.Visible)
-                    {
-                        t.Stop();
-                        FormDriver.Get<CheckBox>(f, "Chk01").Checked = false;
-                        FormDriver.Get<CheckBox>(f, "Chk44").Checked = true;
-                        FormDriver.Call(f, "CmdOK_Click");
-                        return;
-                    }
-            };
-            t.Start();
-            FormDriver.Call(frm, "MenuSetPrint_Click");
-            t.Dispose();
+                FormDriver.Get<CheckBox>(f, "Chk01").Checked = false;
+                FormDriver.Get<CheckBox>(f, "Chk44").Checked = true;
+                for (int i = 40; i < 45; i++)
+                    if (FormDriver.Get<CheckBox>(f, "Chk" + i).Text == "管理職名") FormDriver.Get<CheckBox>(f, "Chk" + i).Checked = true;
+                FormDriver.Call(f, "CmdOK_Click");
+            });
 
             ClsSetPrint3Array back = new ClsSetPrint3Array();
             back.Load(Path.Combine(dir, "Items.PrnINI3"));
@@ -85,6 +77,11 @@ namespace PersonList.Tests
             Assert.Equal(1, back.PSetArray[0, 1].Sw);
             Assert.Equal(1, back.PSetArray[4, 4].Sw);
             Assert.Equal(110, back.PSetArray[4, 4].Ln);
+            // The box named 管理職名 prints the 管理職名; a person without 退社日 prints it empty.
+            ClsPerson03 p = new ClsPerson03 { Name = "山田", Birthday = "1980/04/01", WType = "事務", KannriN = "課長" };
+            string line = string.Concat(back.GetPrintData(1, p.GetListViewItem(1)).ToArray());
+            Assert.Contains("課長", line);
+            Assert.DoesNotContain("事務", line);
             ClsSetPrint start = new ClsSetPrint();
             start.Load();
             Assert.Equal(1, start.Sw[4, 4]);
@@ -92,9 +89,13 @@ namespace PersonList.Tests
         }
 
         [Fact]
-        public void P8_EndSavesPersonSet()
+        public void P8_EndSavesPersonSet_AfterADialogWasOpenedAndClosed()
         {
-            Form1 frm = Start();
+            Form1 frm = new Form1();
+            File.WriteAllText(Path.Combine(dir, "ZipCode.csv"), "");    // データ入力 reads it as it opens
+            FormDriver.Answer(() => frm.Show());
+            FormDriver.When<FormInput>(() => FormDriver.Call(frm, "CmdInput_Click"), f => FormDriver.Call(f, "CmdEND_Click"));
+            Assert.True(frm.Enabled);
             FormDriver.Get<ClsDBFile>(frm, "DbFile").strDatFlnm[ClsDBFile.SwPerson02List] = "Other.csv";
             FormDriver.Call(frm, "CmdEND_Click");
 

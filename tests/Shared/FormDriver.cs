@@ -67,6 +67,27 @@ namespace TestShared
             return seen;
         }
 
+        /// <summary>
+        /// Runs the action; the first form of type T that shows is handed to answer (which clicks
+        /// its buttons as a user would).
+        /// </summary>
+        public static void When<T>(Action action, Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T shown = null;
+                foreach (Form f in OpenForms())
+                    if (f is T && f.Visible) shown = (T)f;
+                if (shown == null) return;
+                timer.Stop();
+                answer(shown);
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+        }
+
         static IEnumerable<Form> OpenForms()
         {
             foreach (Form f in Application.OpenForms) yield return f;

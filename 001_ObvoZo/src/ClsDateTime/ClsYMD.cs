@@ -63,8 +63,8 @@ namespace ObvoZo.ClsDateTime
 			int w1 = w0.Length;
 			string s1 = "";
 			int y = ClsValue.StrToInt(w0[0]);
-			int m = ClsValue.StrToInt(w0[1]);
-			int d = ClsValue.StrToInt(w0[2]);
+			int m = w1 > 1 ? ClsValue.StrToInt(w0[1]) : 0;
+			int d = w1 > 2 ? ClsValue.StrToInt(w0[2]) : 0;
 			s1 = y.ToString("0000") + m.ToString("00") + d.ToString("00");
 			double val=ClsValue.StrToDouble(s1);
 			return val;

@@ -318,11 +318,11 @@ namespace ObvoZo.ClsFile
 
             ln = Flnm.Length;
             aa = Flnm;
-            // Returns the whole input when it contains no backslash after position 0.
+            // Returns the whole input when it contains no backslash or directory separator after position 0.
             for (int i = ln - 1; i > 0; i--)
             {
                 char a = Flnm[i];
-                if (a == '\\')
+                if (a == '\\' || a == System.IO.Path.DirectorySeparatorChar)
                 {
                     aa = Flnm.Substring(i+1);
                     break;

@@ -254,8 +254,9 @@ namespace ObvoZo.Print
             wrk = wrk.Replace("年", "/");
             wrk = wrk.Replace("月", "/");
             wrk = wrk.Replace("日", "/");
-            // Needs at least two separators, otherwise toks[1] or toks[2] is out of range.
             string[] toks = wrk.Split('/');
+            if (toks.Length < 3)
+                return g;
             int iyy = ClsValue.StrToInt(toks[0]);
             int imm = ClsValue.StrToInt(toks[1]);
             int idd = ClsValue.StrToInt(toks[2]);

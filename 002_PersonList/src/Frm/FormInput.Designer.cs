@@ -46,7 +46,7 @@ namespace PersonList.Frm
         private System.Windows.Forms.Label label21;
         private System.Windows.Forms.TextBox tb17;
         private System.Windows.Forms.Label label22;
-        private System.Windows.Forms.TextBox tb18;
+        private PersonList.Frm.UcInputHistry ucSports;
         private System.Windows.Forms.Label label23;
         private System.Windows.Forms.ComboBox cbPartner;
         private System.Windows.Forms.Label label24;
@@ -130,7 +130,7 @@ namespace PersonList.Frm
             this.label21 = new System.Windows.Forms.Label();
             this.tb17 = new System.Windows.Forms.TextBox();
             this.label22 = new System.Windows.Forms.Label();
-            this.tb18 = new System.Windows.Forms.TextBox();
+            this.ucSports = new PersonList.Frm.UcInputHistry();
             this.label23 = new System.Windows.Forms.Label();
             this.cbPartner = new System.Windows.Forms.ComboBox();
             this.label24 = new System.Windows.Forms.Label();
@@ -559,21 +559,18 @@ namespace PersonList.Frm
             // label22
             // 
             this.label22.AutoSize = true;
-            this.label22.Location = new System.Drawing.Point(750, 65);
+            this.label22.Location = new System.Drawing.Point(450, 315);
             this.label22.Name = "label22";
             this.label22.Size = new System.Drawing.Size(120, 12);
             this.label22.TabIndex = 43;
             this.label22.Text = "スポーツ、文化活動歴";
             // 
-            // tb18
+            // ucSports
             // 
-            this.tb18.Location = new System.Drawing.Point(880, 62);
-            this.tb18.Name = "tb18";
-            this.tb18.Size = new System.Drawing.Size(120, 19);
-            this.tb18.TabIndex = 44;
-            this.tb18.Leave += new System.EventHandler(this.tb_Leave);
-            this.tb18.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_KeyPress);
-            this.tb18.Enter += new System.EventHandler(this.tb_Enter);
+            this.ucSports.Location = new System.Drawing.Point(530, 330);
+            this.ucSports.Name = "ucSports";
+            this.ucSports.Size = new System.Drawing.Size(203, 92);
+            this.ucSports.TabIndex = 44;
             // 
             // label23
             // 
@@ -835,7 +832,7 @@ namespace PersonList.Frm
             this.Controls.Add(this.label24);
             this.Controls.Add(this.cbPartner);
             this.Controls.Add(this.label23);
-            this.Controls.Add(this.tb18);
+            this.Controls.Add(this.ucSports);
             this.Controls.Add(this.label22);
             this.Controls.Add(this.tb17);
             this.Controls.Add(this.label21);

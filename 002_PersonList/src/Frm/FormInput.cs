@@ -29,7 +29,7 @@ namespace PersonList.Frm
         //=======================================================================================
         private void CmdEND_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         //=======================================================================================
@@ -52,7 +52,7 @@ namespace PersonList.Frm
             dat.Date = DateTime.Now.ToString("yyyy/MM/dd");
             plist.Add(dat);
             plist.Save(DbFile.GetFlnm(ClsDBFile.SwPerson02List));
-            Dispose();
+            Close();
         }
 
         //---------------------------------------------------------------------------------------
@@ -75,7 +75,7 @@ namespace PersonList.Frm
             dat.Syokreki = ucSyokreki.SaveData();
             dat.Hoby = tb16.Text;
             dat.Health = tb17.Text;
-            dat.Sports = tb18.Text;
+            dat.Sports = ucSports.SaveData();
             dat.Partner = cbPartner.SelectedIndex;
             dat.Family = tb20.Text;
             dat.GoTime = ObvoZo.ClsValue.StrToDouble(tb21.Text);
@@ -122,7 +122,7 @@ namespace PersonList.Frm
             // The Enter key's path: each box sends the focus to the box after it (tb35 to tb02).
             // tb06 has its own handler (tb06_KeyPress), which looks the 郵便番号 up.
             Control[] path = { tb02, tb03, tb05, tb06, tb07, tb08, tb09, tb10, tb30, tb31, tb32, tb33,
-                tb11, tb12, tb34, tb16, tb17, tb18, tb20, tb21, tb22, tb23, tb24, tb25, tb26, tb27, tb29, tb35, tb02 };
+                tb11, tb12, tb34, tb16, tb17, tb20, tb21, tb22, tb23, tb24, tb25, tb26, tb27, tb29, tb35, tb02 };
             path[Array.IndexOf(path, (Control)sender) + 1].Focus();
         }
 

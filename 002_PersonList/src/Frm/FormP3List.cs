@@ -74,14 +74,14 @@ namespace PersonList.Frm
         private void CmdEND_Click(object sender, EventArgs e)
         {
             // Closes without saving, so the file stays as it was.
-            Dispose();
+            Close();
         }
 
         //=======================================================================================
         private void CmdOK_Click(object sender, EventArgs e)
         {
             PList.Save(DbFile.GetFlnm(ClsDBFile.SwPerson02List));
-            Dispose();
+            Close();
         }
 
         //---------------------------------------------------------------------------------------
@@ -208,6 +208,7 @@ namespace PersonList.Frm
             if (SelNo < 0) return;
             SwPrint = 0;
             LoadPrintSet();
+            printDocument1.DefaultPageSettings.Landscape = false;
             printPreviewDialog1.ShowDialog();
         }
 
@@ -224,6 +225,8 @@ namespace PersonList.Frm
             ClsPrintDataList pdList = new ClsPrintDataList();
             PrintList = pdList.SetListViewItemList(PSetArray, itemList);
             TitleList = PSetArray.GetPrintTitle(listView1.Columns);
+            // The list lines run to x 1000 (ClsSetPrint3Array.Len): printed landscape, as FormDisplay prints its lists.
+            printDocument1.DefaultPageSettings.Landscape = true;
             printPreviewDialog1.ShowDialog();
         }
 

@@ -71,7 +71,7 @@ namespace PersonList.Frm
             this.label19 = new System.Windows.Forms.Label();
             this.tbHoby = new System.Windows.Forms.TextBox();
             this.label20 = new System.Windows.Forms.Label();
-            this.tbHaigusya = new System.Windows.Forms.TextBox();
+            this.cbPartner = new System.Windows.Forms.ComboBox();
             this.label21 = new System.Windows.Forms.Label();
             this.tbFamilyMin = new System.Windows.Forms.TextBox();
             this.tbFamilyMax = new System.Windows.Forms.TextBox();
@@ -446,13 +446,14 @@ namespace PersonList.Frm
             this.label20.TabIndex = 41;
             this.label20.Text = "配偶者の有無";
             // 
-            // tbHaigusya
+            // cbPartner
             // 
-            this.tbHaigusya.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.tbHaigusya.Location = new System.Drawing.Point(802, 140);
-            this.tbHaigusya.Name = "tbHaigusya";
-            this.tbHaigusya.Size = new System.Drawing.Size(200, 19);
-            this.tbHaigusya.TabIndex = 42;
+            this.cbPartner.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPartner.Items.AddRange(new object[] { "無", "有" });
+            this.cbPartner.Location = new System.Drawing.Point(802, 140);
+            this.cbPartner.Name = "cbPartner";
+            this.cbPartner.Size = new System.Drawing.Size(60, 20);
+            this.cbPartner.TabIndex = 42;
             // 
             // label21
             // 
@@ -511,7 +512,7 @@ namespace PersonList.Frm
             this.Controls.Add(this.tbFamilyMax);
             this.Controls.Add(this.tbFamilyMin);
             this.Controls.Add(this.label21);
-            this.Controls.Add(this.tbHaigusya);
+            this.Controls.Add(this.cbPartner);
             this.Controls.Add(this.label20);
             this.Controls.Add(this.tbHoby);
             this.Controls.Add(this.label19);
@@ -608,7 +609,7 @@ namespace PersonList.Frm
         private System.Windows.Forms.Label label19;
         private System.Windows.Forms.TextBox tbHoby;
         private System.Windows.Forms.Label label20;
-        private System.Windows.Forms.TextBox tbHaigusya;
+        private System.Windows.Forms.ComboBox cbPartner;
         private System.Windows.Forms.Label label21;
         private System.Windows.Forms.TextBox tbFamilyMin;
         private System.Windows.Forms.TextBox tbFamilyMax;

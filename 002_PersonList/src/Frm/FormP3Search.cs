@@ -25,7 +25,7 @@ namespace PersonList.Frm
         }
         private void CmdEND_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
         private void CmdSrch_Click(object sender, EventArgs e)
         {
@@ -50,7 +50,7 @@ namespace PersonList.Frm
             if (tbGakureki.Text.Length > 0) { list = list.SrcGakureki(tbGakureki.Text); }
             if (tbSyokureki.Text.Length > 0) { list = list.SrcSyokureki(tbSyokureki.Text); }
             if (tbHoby.Text.Length > 0) { list = list.SrcHoby(tbHoby.Text); }
-            if (tbHaigusya.Text.Length > 0) { list = list.SrcHaigusya(ClsValue.StrToInt(tbHaigusya.Text)); }
+            if (cbPartner.SelectedIndex >= 0) { list = list.SrcHaigusya(cbPartner.SelectedIndex); }
             if (tbFamilyMin.Text.Length > 0 && tbFamilyMax.Text.Length > 0) { list = list.SrcFamily(ClsValue.StrToInt(tbFamilyMin.Text), ClsValue.StrToInt(tbFamilyMax.Text)); }
             SetListView(list);
         }

@@ -553,7 +553,7 @@ namespace PersonList.Frm {
       this.Chk42.Name = "Chk42";
       this.Chk42.Size = new System.Drawing.Size(48, 16);
       this.Chk42.TabIndex = 2;
-      this.Chk42.Text = "職種";
+      this.Chk42.Text = "管理職名";
       this.Chk42.UseVisualStyleBackColor = true;
       // 
       // Chk41
@@ -563,7 +563,7 @@ namespace PersonList.Frm {
       this.Chk41.Name = "Chk41";
       this.Chk41.Size = new System.Drawing.Size(72, 16);
       this.Chk41.TabIndex = 1;
-      this.Chk41.Text = "管理職名";
+      this.Chk41.Text = "職種";
       this.Chk41.UseVisualStyleBackColor = true;
       // 
       // Chk40

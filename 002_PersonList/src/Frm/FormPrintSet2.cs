@@ -37,7 +37,7 @@ namespace PersonList.Frm {
     /// </summary>
     private void CmdEND_Click ( System.Object sender, EventArgs e ) {
       // Cancel closes the form without calling Save, so edits made in the dialog are dropped.
-      Dispose ( );
+      Close ( );
     }
     /// <summary>
     /// ＯＫボタンで設定を保存する
@@ -51,7 +51,7 @@ namespace PersonList.Frm {
         for ( int j = 0; j < 10; j++ )
           PSetArray.SetSw ( i, j, SetPrint.Sw [ i, j ] );
       PSetArray.Save ( );
-      Dispose ( );
+      Close ( );
     }
     /// <summary>
     /// プリント出力ファイル ： SetPrint クラスに設定

@@ -255,7 +255,7 @@ namespace ObvoZo.ClsLicense.WellaNor.PersonList
         {
             // OK only closes the form. The new deadline reaches Reg solely through SetDate in
             // OnLimitSet.
-            Dispose();
+            Close();
         }
 
         private void CmdTouroko_Click(object sender, EventArgs e)
