@@ -153,8 +153,10 @@ namespace ObvoZo {
                 }
                 if (str[i] == '-') {
                     if (s.Length > 0) strList.Add(s);
-                    strList.Add("-");
                     s = "";
+                    // At the start or right after an operator, '-' is the sign of the number that follows.
+                    if (strList.Count == 0 || "+-*/".Contains((string)strList[strList.Count - 1])) s = "-";
+                    else strList.Add("-");
                 }
                 if (str[i] == '*') {
                     if (s.Length > 0) strList.Add(s);

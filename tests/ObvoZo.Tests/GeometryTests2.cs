@@ -231,6 +231,15 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L12_OutlinesOfOtherPointCountsFoldOnlyAtTheCorners()
+        {
+            ClsVectorFig fig = Develop(Ring(10, 0, 0, 10, 0, 10, 10, 0, 10), Ring(0, 0, 0, 5, 0, 10, 0, 10, 10, 0, 10), 0);
+            ClsVectorFig folds = (ClsVectorFig)fig[1];
+            Assert.Equal(3, folds.Count);
+            Assert.All(folds.ToArray(), o => Assert.Equal(10, ((ClsLine)o).Length(), 6));
+        }
+
+        [Fact]
         public void L12_TriangleAngleAreaAndCentreDecideTheFolds()
         {
             ClsTriAngle a = new ClsTriAngle();
@@ -263,6 +272,7 @@ namespace ObvoZo.Tests
         [InlineData("8/2/2", "2")]
         [InlineData("2-3*4", "-10")]
         [InlineData("1.5*4", "6")]
+        [InlineData("2*-3", "-6")]
         public void L13_OneBracketLevelPerCallAndOperatorOrder(string expr, string result)
         {
             Assert.Equal(result, new ClsMathFormula().Calc(expr));

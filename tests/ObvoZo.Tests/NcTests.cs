@@ -199,5 +199,18 @@ namespace ObvoZo.Tests
                 "( Lay00, Col00, R4.000)", "G00X20.Y20.", "M98P1002L1", "( Lay01, Col00, R2.500)", "G00X5.Y5.", "M98P1003L1" },
                 ana.GetPosList().ToArray());
         }
+
+        [Fact]
+        public void L32_GroupsComeInAscendingRadius()
+        {
+            ClsVectorFig fig = new ClsVectorFig();
+            fig.Add(new ClsArc(P(20, 20), 4));
+            fig.Add(new ClsArc(P(10, 10), 2.5));
+            ObvoZo.NCANA.ClsNcAnaOut ana = new ObvoZo.NCANA.ClsNcAnaOut();
+            ana.Set(fig);
+            ana.DataCheck();
+            Assert.Equal(new[] { "( Lay00, Col00, R2.500)", "G00X10.Y10.", "M98P1001L1", "( Lay00, Col00, R4.000)", "G00X20.Y20.", "M98P1002L1" },
+                ana.GetPosList().ToArray());
+        }
     }
 }

@@ -55,6 +55,13 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L39_TaishoCountsFrom1912()
+        {
+            Assert.Equal("明治44年", ClsYMD.GetWagoYear(1911));
+            Assert.Equal("大正09年", ClsYMD.GetWagoYear(1920));
+        }
+
+        [Fact]
         public void L39_WeekTimeAndHistoryRules()
         {
             DateTime sunday = new DateTime(2024, 3, 10);
@@ -134,6 +141,21 @@ namespace ObvoZo.Tests
             FormDriver.Call(frm, "CmdOK_Click");
             Assert.Equal(new[] { "S1,工具,S10001,ドリル,", "S1,工具,S10002,リーマ,", "S2,治具,S20001,クランプ,", "S2,治具,S20002,バイス," },
                 File.ReadAllLines(Path.Combine(dir, "l2.txt")));
+        }
+
+        [Fact]
+        public void L44_RenamedGroupKeepsItsItems()
+        {
+            Write("l2.txt", "S1,工具,S10001,ドリル,", "S2,治具,S20001,クランプ,");
+            FormDataBase02 frm = new FormDataBase02 { strPath = dir, strFlnm = "l2.txt" };
+            frm.Show();
+            ListView lv1 = FormDriver.Get<ListView>(frm, "listView1");
+            lv1.Items[0].Selected = false;
+            lv1.Items[1].Selected = true;
+            FormDriver.Get<TextBox>(frm, "tb03").Text = "治工具";
+            FormDriver.Call(frm, "CmdEDIT_Click");
+            FormDriver.Call(frm, "CmdOK_Click");
+            Assert.Equal(new[] { "S1,工具,S10001,ドリル,", "S2,治工具,S20001,クランプ," }, File.ReadAllLines(Path.Combine(dir, "l2.txt")));
         }
 
         [Fact]

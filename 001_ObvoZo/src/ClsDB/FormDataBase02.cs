@@ -137,15 +137,13 @@ namespace ObvoZo.ClsDB
             if (cnt > 0)
             {
                 ListViewItem li = GetData1();
-                // The new row replaces the old one in the view, and a new ClsDataBase02 built from
-                // it replaces the stored entry at the same index.
+                // The new row replaces the old one in the view; the stored entry at the same index
+                // takes its code and name and keeps its items.
                 listView1.Items[SelPos1] = li;
                 Renum1();
 
                 // データを修正
-                ClsDataBase02 db02 = new ClsDataBase02();
-                db02.Set(li);
-                Db02List[SelPos1] = db02;
+                ((ClsDataBase02)Db02List[SelPos1]).Set(li);
             }
         }
 

@@ -9,7 +9,7 @@ namespace ObvoZo.ClsDateTime
 	public class ClsYMD
 	{
 		private const int mYear = 1867;	// 明治
-		private const int tYear = 1908;	// 大正
+		private const int tYear = 1911;	// 大正
 		private const int sYear = 1925;	// 昭和
 		private const int hYear = 1988;	// 平成
 

@@ -378,7 +378,7 @@ ClsXYZ qqN = (ClsXYZ)  q2List[j];
 						}
 						else
 						{
-							ClsXYZ pp4 = pList.Get(pp+2);
+							ClsXYZ pp4 = pList.Get(pp+1);
 							t2.Set( pp4, p2, q1);
 						}
 						if ( Sw==1 )
@@ -438,7 +438,7 @@ ClsXYZ qqN = (ClsXYZ)  q2List[j];
 						}
 						else
 						{
-							ClsXYZ pp4 = qList.Get(qq+2);
+							ClsXYZ pp4 = qList.Get(qq+1);
 							t2.Set( q2, pp4, p1);
 						}
 						if ( Sw==1 )

@@ -66,9 +66,9 @@ namespace ObvoZo.NCANA
 			}
 			// Colour and layer sort as integers and radius as a double, so the output groups come
 			// out in numeric rather than text order.
-			ColList.SortDataInt();
-			RrList.SortDataDouble();
-			LayList.SortDataInt();
+			ColList=ColList.SortDataInt();
+			RrList=RrList.SortDataDouble();
+			LayList=LayList.SortDataInt();
 		}
 		/// <summary>
 		/// Emits one header per layer, colour and radius group that has circles, then a G00 move to

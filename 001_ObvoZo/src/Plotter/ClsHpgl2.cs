@@ -168,7 +168,7 @@ namespace ObvoZo.Plotter
                     if (CLayer.ChkLayer(p1.Em.Layer))
                     {
                         string fc1 = HpNewPen(Col);
-                        string lt1 = HpLineType(p1.Em.FigType, 5);
+                        string lt1 = HpLineType(p1.Em.LineType, 5);
                         string ln1 = p1.Hpgl2(Scl, Org);
 
                         lis.Add(fc1);
@@ -190,7 +190,7 @@ namespace ObvoZo.Plotter
                     if (CLayer.ChkLayer(l1.Em.Layer))
                     {
                         string fc1 = HpNewPen(Col);
-                        string lt1 = HpLineType(l1.Em.FigType, 5);
+                        string lt1 = HpLineType(l1.Em.LineType, 5);
                         string ln1 = l1.Hpgl2(Scl, Org);
 
                         lis.Add(fc1);
@@ -211,7 +211,7 @@ namespace ObvoZo.Plotter
                     if (CLayer.ChkLayer(a1.Em.Layer))
                     {
                         string fc1 = HpNewPen(Col);
-                        string lt1 = HpLineType(a1.Em.FigType, 5);
+                        string lt1 = HpLineType(a1.Em.LineType, 5);
                         string ln1 = a1.Hpgl2(Scl, Org);
 
                         lis.Add(fc1);
@@ -260,7 +260,7 @@ namespace ObvoZo.Plotter
                     if (CLayer.ChkLayer(t1.Em.Layer))
                     {
                         string fc1 = HpNewPen(Col);
-                        string lt1 = HpLineType(t1.Em.FigType, 5);
+                        string lt1 = HpLineType(t1.Em.LineType, 5);
                         string ln1 = t1.Hpgl2(Scl, Org);
 
                         lis.Add(fc1);
@@ -280,7 +280,7 @@ namespace ObvoZo.Plotter
                     if (CLayer.ChkLayer(t1.Em.Layer))
                     {
                         string fc1 = HpNewPen(Col);
-                        string lt1 = HpLineType(t1.Em.FigType, 5);
+                        string lt1 = HpLineType(t1.Em.LineType, 5);
                         string ln1 = t1.Hpgl2(Scl, Org);
 
                         lis.Add(fc1);
