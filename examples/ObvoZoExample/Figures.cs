@@ -22,14 +22,14 @@ namespace ObvoZoExample
         static ClsVectorFig LoadFigs(string file)
         {
             ClsVectorFig vf = new ClsVectorFig();
-            vf.Load(0, ClsSystem.GetStringData(file));
+            vf.Load(0, Read(file));
             return vf;
         }
 
         /// <summary>L15 read a DXF into figures: "L15 file.dxf" prints its layers, colours and figures.</summary>
         static void L15(string[] a)
         {
-            ArrayList lines = ClsSystem.GetStringData(a[0]);
+            ArrayList lines = Read(a[0]);
             ClsDXF dxf = new ClsDXF();
             dxf.GetArrayLayerAndColor(lines);
             ClsVectorFig vf = dxf.GetDxfData(0, 0, lines);
@@ -41,7 +41,7 @@ namespace ObvoZoExample
         /// <summary>L16 check a DXF: "L16 file.dxf" shows DxfError.TXT (bad values) and DXF.CHK (entity positions).</summary>
         static void L16(string[] a)
         {
-            ArrayList lines = ClsSystem.GetStringData(a[0]);
+            ArrayList lines = Read(a[0]);
             ClsDXF dxf = new ClsDXF();
             ArrayList cor = dxf.ChkDxfData(lines);
             Console.WriteLine("corrected: " + cor.Count + " of " + lines.Count + " lines");
@@ -118,7 +118,7 @@ namespace ObvoZoExample
         static void L21(string[] a)
         {
             double[] v = Array.ConvertAll(a.Skip(1).ToArray(), double.Parse);
-            ClsVectorFig mesh = new ClsVectorFig().Load(ClsSystem.GetStringData(a[0]));
+            ClsVectorFig mesh = new ClsVectorFig().Load(Read(a[0]));
             Console.WriteLine("cut:");
             foreach (string s in mesh.SetTriAngleLine(v[0]).Save()) Console.WriteLine(s);
             Console.WriteLine("offset:");
@@ -135,7 +135,7 @@ namespace ObvoZoExample
         static void L22(string[] a)
         {
             ClsVecFigElm e = new ClsVecFigElm();
-            e.vecFigElm.Load(0, ClsSystem.GetStringData(a[0]));
+            e.vecFigElm.Load(0, Read(a[0]));
             ClsSetData cp = new ClsSetData();
             cp.ZoomScale = 10;
             ClsLayer lay = new ClsLayer();
@@ -190,7 +190,7 @@ namespace ObvoZoExample
         static void L24(string[] a)
         {
             Parasolid ps = new Parasolid();
-            ps.SetString(ClsSystem.GetStringData(a[0]));
+            ps.SetString(Read(a[0]));
             Console.WriteLine("tokens: " + string.Join(" ", ps.DataListDivideSpace2().ToArray()));
             foreach (string s in ps.AnalizeB()) Console.WriteLine(s);
         }

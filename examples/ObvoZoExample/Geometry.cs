@@ -167,6 +167,7 @@ namespace ObvoZoExample
                 FormSwData frm = new FormSwData();
                 frm.ShowDialog();
                 line = frm.strRet;
+                if (line == "") Stop("nothing picked");
                 Console.WriteLine("picked: " + line);
             }
             ClsVectorFig figs;
@@ -300,7 +301,7 @@ namespace ObvoZoExample
         /// </summary>
         static void L9(string[] a)
         {
-            System.Collections.ArrayList lines = ClsSystem.GetStringData(a[1]);
+            System.Collections.ArrayList lines = Read(a[1]);
             ClsVectorFig figs = a[0] == "asc" ? new ClsAsc().GetAscTextData(lines) : new ClsAscText().GetAscTextData(lines);
             Console.WriteLine(figs.Count + " figures");
             foreach (object o in figs)
@@ -380,9 +381,9 @@ namespace ObvoZoExample
         static void L12(string[] a)
         {
             ClsXYZList up = new ClsXYZList();
-            up.Set(ClsSystem.GetStringData(a[0]));
+            up.Set(Read(a[0]));
             ClsXYZList low = new ClsXYZList();
-            low.Set(ClsSystem.GetStringData(a[1]));
+            low.Set(Read(a[1]));
             ClsDevelop dev = new ClsDevelop();
             dev.SetUpper(up);
             dev.SetLower(low);
@@ -430,7 +431,7 @@ namespace ObvoZoExample
             if (a[0] == "nc")
             {
                 ClsVectorNcData nc = new ClsVectorNcData();
-                nc.Load(ClsSystem.GetStringData(a[1]));
+                nc.Load(Read(a[1]));
                 nc.CreateBuffer(dev);
                 nc.Render(dev);
             }

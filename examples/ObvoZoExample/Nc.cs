@@ -36,6 +36,22 @@ namespace ObvoZoExample
                 draw(g);
         }
 
+        /// <summary>The NC jobs' settings, in the program folder (see L26); the NC file of an earlier run is removed.</summary>
+        static ClsNcEnv NcEnv()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            ClsNcEnv env = new ClsNcEnv();
+            System.IO.File.Delete(env.NcFlnm());
+            return env;
+        }
+
+        /// <summary>Says where the NC file went, or stops where the library made none (it has said why, or made nothing).</summary>
+        static void Written(string file)
+        {
+            if (!System.IO.File.Exists(file)) Stop("no NC file made");
+            Console.WriteLine("written " + System.IO.Path.GetFullPath(file));
+        }
+
         /// <summary>L26 wire-EDM contour NC: "L26 sx,sy px,py x1,y1 x2,y2 ..." cuts the closed contour
         /// through the vertices from the start hole sx,sy, entering on the figure under px,py. The NC jobs
         /// L26-L29 run in the program's folder, which holds the header/footer template WIRE(SEIBU).PAI
@@ -43,10 +59,9 @@ namespace ObvoZoExample
         static void L26(string[] a)
         {
             ClsVecFigElm cad = Polygon(new ClsVecFigElm(), 0, a, 2, a.Length);
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            ClsNcEnv env = new ClsNcEnv();
+            ClsNcEnv env = NcEnv();
             OnScreen(g => cad.figNcdt(g, 0, new ClsSetData(), new ClsLayer(), env, Pt(a[0]), Pt(a[1]), Pt(a[1]), ClsNcType.NC_2D, 0));
-            Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
+            Written(env.NcFlnm());
         }
 
         /// <summary>L27 multi-pass repeat cutting: "L27 cf passes tab sx,sy px,py x1,y1 x2,y2 ..." (cf 64
@@ -55,12 +70,11 @@ namespace ObvoZoExample
         static void L27(string[] a)
         {
             ClsVecFigElm cad = Polygon(new ClsVecFigElm(), 0, a, 5, a.Length);
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            ClsNcEnv env = new ClsNcEnv();
+            ClsNcEnv env = NcEnv();
             env.NcDef.CutNo = int.Parse(a[1]);
             env.NcDef.Nokosi = double.Parse(a[2]);
             OnScreen(g => cad.figNcdt2(g, new ClsSetData(), new ClsLayer(), env, Pt(a[3]), Pt(a[4]), Pt(a[4]), int.Parse(a[0]), 0));
-            Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
+            Written(env.NcFlnm());
         }
 
         /// <summary>L28 wire taper NC: "L28 sx,sy pa.x,pa.y pb.x,pb.y x1,y1 ... / u1,v1 ..." cuts the lower
@@ -69,12 +83,11 @@ namespace ObvoZoExample
         {
             int up = Array.IndexOf(a, "/");
             ClsVecFigElm cad = Polygon(Polygon(new ClsVecFigElm(), 1, a, 3, up), 2, a, up + 1, a.Length);
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            ClsNcEnv env = new ClsNcEnv();
+            ClsNcEnv env = NcEnv();
             env.WTaper.bLayer = 1;
             env.WTaper.aLayer = 2;
             OnScreen(g => cad.figNcdtTp(g, new ClsSetData(), new ClsLayer(), env, Pt(a[0]), Pt(a[1]), Pt(a[2]), ClsNcType.NC_2DTaper));
-            Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
+            Written(env.NcFlnm());
         }
 
         /// <summary>L29 Z-stepped NC: "L29 3D|3DZ startZ cutZ x1,y1,z1 x2,y2,z2 ..." writes the path through the
@@ -85,8 +98,7 @@ namespace ObvoZoExample
             ClsVectorFig path = new ClsVectorFig();
             for (int i = 4; i < a.Length; i++)
                 path.Add(new ClsLine(Pt3(a[i - 1]), Pt3(a[i])));
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            ClsNcEnv env = new ClsNcEnv();
+            ClsNcEnv env = NcEnv();
             env.StartZ = double.Parse(a[1]);
             env.CutZ = double.Parse(a[2]);
             ClsNcMake make = new ClsNcMake();
@@ -95,7 +107,7 @@ namespace ObvoZoExample
                 make.NcMake3D(1, 0, "Tmp3D.Tmp", env, new ClsXYZ());
             else
                 make.NcMake3DZ(1, 0, "Tmp3D.Tmp", env, new ClsXYZ());
-            Console.WriteLine("written " + System.IO.Path.GetFullPath(env.NcFlnm()));
+            Written(env.NcFlnm());
         }
 
         static ClsXYZ Pt3(string s)
@@ -131,7 +143,7 @@ namespace ObvoZoExample
         static void L31(string[] a)
         {
             ClsVectorNcData nc = new ClsVectorNcData();
-            nc.Load(ObvoZo.ClsSystem.GetStringData(a[0]));
+            nc.Load(Read(a[0]));
             ClsVectorNcData len = nc.LoadState(nc);
             Console.WriteLine("length all " + len.LenAll * 1000 + " cut " + len.LenCut * 1000);
             ClsVectorNcData chg = a[1] == "abs" ? nc.ChgIncAbs(3) : a[1] == "inc" ? nc.ChgAbsInc(3) : nc.ChgMove(3, 0, Pt3(a[2]));
@@ -165,12 +177,12 @@ namespace ObvoZoExample
         static void L33(string[] a)
         {
             ObvoZo.Pocket.ClsPocket contour = new ObvoZo.Pocket.ClsPocket();
-            contour.SetData(ObvoZo.ClsSystem.GetStringData(a[0]));
+            contour.SetData(Read(a[0]));
             ObvoZo.Pocket.ClsPocketList paths = new ObvoZo.Pocket.ClsPocketList();
             paths = paths.MakePocList(contour, double.Parse(a[1]), int.Parse(a[2]), int.Parse(a[3]));
             paths.MakeTmpFiles("POCKET.TMP", new ClsXYZ(), paths.Count > 0 ? ((ObvoZo.Pocket.ClsPocket)paths[0]).GetStartPoint() : new ClsXYZ());
             Console.WriteLine(paths.Count + " paths written to " + System.IO.Path.GetFullPath("POCKET.TMP"));
-            foreach (string line in ObvoZo.ClsSystem.GetStringData("POCKET.TMP"))
+            foreach (string line in Read("POCKET.TMP"))
                 Console.WriteLine(line);
         }
 
@@ -222,22 +234,24 @@ namespace ObvoZoExample
         {
             ObvoZo.JALMEVEL.ClsJalmevelData cutter = new ObvoZo.JALMEVEL.ClsJalmevelData();
             cutter.Init();
-            cutter.Load(ObvoZo.ClsSystem.GetStringData(a[0]));
+            cutter.Load(Read(a[0]));
             ObvoZo.JALMEVEL.ClsLeadType lead = new ObvoZo.JALMEVEL.ClsLeadType();
             int err = lead.ChkError(cutter.rod, cutter.rid, cutter.led, cutter.skt, cutter.ltp);
             Console.WriteLine("check " + err + " " + lead.ErrMessage(err));
+            if (err == 1) Stop("no drawing");
+            if (err > 1) cutter.rid = cutter.rod;   // as the message says
             Png(cutter.Draw(1), a[1], 1200);
             if (a.Length > 2)
             {
                 ObvoZo.JALMEVEL.ClsSetToolList tools = new ObvoZo.JALMEVEL.ClsSetToolList();
-                tools.Set(ObvoZo.ClsSystem.GetStringData(a[2]));
+                tools.Set(Read(a[2]));
                 foreach (string line in tools.Save())
                     Console.WriteLine(line);
             }
             if (a.Length > 3)
             {
                 ObvoZo.JALMEVEL.ClsATCList atc = new ObvoZo.JALMEVEL.ClsATCList();
-                atc.Set(ObvoZo.ClsSystem.GetStringData(a[3]));
+                atc.Set(Read(a[3]));
                 foreach (string line in atc.Save())
                     Console.WriteLine(line);
             }
@@ -267,7 +281,7 @@ namespace ObvoZoExample
         {
             ObvoZo.Chinretsu.ClsChinretsu stand = new ObvoZo.Chinretsu.ClsChinretsu();
             stand.Init();
-            stand.LoadStr(ObvoZo.ClsSystem.GetStringData(a[0]));
+            if (stand.LoadStr(Read(a[0])) == null) Stop(a[0] + " is not a display stand (first line not TanaDai)");
             foreach (string line in stand.SaveStr())
                 Console.WriteLine(line);
             using (System.IO.BinaryWriter w = new System.IO.BinaryWriter(System.IO.File.Create("STAND.BIN")))

@@ -22,5 +22,20 @@ namespace ObvoZoExample
             job.Invoke(null, new object[] { args.Skip(1).ToArray() });
             return 0;
         }
+
+        /// <summary>Ends the sub-command where the library refused its input (it has said why, or returned nothing).</summary>
+        static void Stop(string why)
+        {
+            Console.WriteLine("stopped: " + why);
+            Environment.Exit(2);
+        }
+
+        /// <summary>An input file's lines; stops where the library could not read it (its "File Not Found").</summary>
+        static System.Collections.ArrayList Read(string file)
+        {
+            System.Collections.ArrayList lines = ObvoZo.ClsSystem.GetStringData(file);
+            if (lines == null) Stop(file + " not read");
+            return lines;
+        }
     }
 }

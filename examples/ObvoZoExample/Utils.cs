@@ -170,7 +170,7 @@ namespace ObvoZoExample
             p2.Load();
             Console.WriteLine("PrintSet.INI row 0: " + string.Join(",", Enumerable.Range(0, 10).Select(i => sp.Sw[0, i])));
             ArrayList items = new ArrayList();
-            foreach (string s in ClsSystem.GetStringData(a[1])) items.Add(new ListViewItem(s.Split(',')));
+            foreach (string s in Read(a[1])) items.Add(new ListViewItem(s.Split(',')));
             foreach (string s in new ClsPrintDataList().SetListViewItemList(p3, items)) Console.WriteLine("3: " + s);
             foreach (string s in new ClsPrintDataList().SetListViewItemList(p2, items)) Console.WriteLine("2: " + s);
         }
@@ -200,7 +200,7 @@ namespace ObvoZoExample
         /// </summary>
         static void L49(string[] a)
         {
-            ArrayList r = a.Length > 2 ? ClsSystem.GetStringData(a[2]) : null;
+            ArrayList r = a.Length > 2 ? Read(a[2]) : null;
             ArrayList dat = r == null ? null : new ArrayList(((string)r[0]).Split(','));
             string[] u = r == null ? null : ((string)r[1]).Split(',');
             switch (a[0])
@@ -247,9 +247,9 @@ namespace ObvoZoExample
             sex.Set(sex.GetSex(a[1]));
             Console.WriteLine(sex.GetSex() + " " + sex.GetSexEnglish());
             ClsJsCvt js = new ClsJsCvt();
-            foreach (string s in js.AddIndent(js.ChkElse(js.CvtCrKakkoAto(js.CvtCrKakkoMae(ClsSystem.GetStringData(a[2])))))) Console.WriteLine(s);
+            foreach (string s in js.AddIndent(js.ChkElse(js.CvtCrKakkoAto(js.CvtCrKakkoMae(Read(a[2])))))) Console.WriteLine(s);
             ClsStrList table = new ClsStrList();
-            table.Set(ClsSystem.GetStringData(a[3]));
+            table.Set(Read(a[3]));
             int no = 1;
             foreach (string s in table.Sort(new ArrayList { a[4] })) Console.WriteLine(ClsFormat.CvtFormat(3, no++) + " " + s);
             ClsVectorFig fig = new ClsVectorFig();
