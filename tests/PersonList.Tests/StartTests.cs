@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using ObvoZo.Print;
 using PersonList.ClsDbLib;
+using PersonList.ClsZipCode;
 using PersonList.Frm;
 using TestShared;
 using Xunit;
@@ -92,9 +93,15 @@ namespace PersonList.Tests
         public void P8_EndSavesPersonSet_AfterADialogWasOpenedAndClosed()
         {
             Form1 frm = new Form1();
-            File.WriteAllText(Path.Combine(dir, "ZipCode.csv"), "");    // データ入力 reads it as it opens
+            File.WriteAllText(Path.Combine(dir, "ZipCode.csv"),
+                "13101,\"100  \",\"1000005\",\"ﾄｳｷｮｳﾄ\",\"ﾁﾖﾀﾞｸ\",\"ﾏﾙﾉｳﾁ\",\"東京都\",\"千代田区\",\"丸の内\",0,0,1,0,0,0\n");
             FormDriver.Answer(() => frm.Show());
-            FormDriver.When<FormInput>(() => FormDriver.Call(frm, "CmdInput_Click"), f => FormDriver.Call(f, "CmdEND_Click"));
+            // データ入力 reads the 郵便番号 file in a thread as it opens: END once it has been read.
+            FormDriver.When<FormInput>(() => FormDriver.Call(frm, "CmdInput_Click"), f =>
+            {
+                for (int i = 0; i < 250 && FormDriver.Get<ClsZipCodeList>(f, "ZpList").Count == 0; i++) System.Threading.Thread.Sleep(20);
+                FormDriver.Call(f, "CmdEND_Click");
+            });
             Assert.True(frm.Enabled);
             FormDriver.Get<ClsDBFile>(frm, "DbFile").strDatFlnm[ClsDBFile.SwPerson02List] = "Other.csv";
             FormDriver.Call(frm, "CmdEND_Click");

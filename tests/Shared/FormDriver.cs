@@ -73,6 +73,7 @@ namespace TestShared
         /// </summary>
         public static void When<T>(Action action, Action<T> answer) where T : Form
         {
+            Exception failed = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -81,11 +82,15 @@ namespace TestShared
                     if (f is T && f.Visible) shown = (T)f;
                 if (shown == null) return;
                 timer.Stop();
-                answer(shown);
+                // A failure in answer closes the form and is thrown once the action returns,
+                // rather than leaving the form (and the test) open.
+                try { answer(shown); }
+                catch (Exception ex) { failed = ex; shown.Close(); }
             };
             timer.Start();
             try { action(); }
             finally { timer.Dispose(); }
+            if (failed != null) throw failed;
         }
 
         static IEnumerable<Form> OpenForms()
