@@ -18,11 +18,22 @@ namespace PersonList.Tests
 
         public InputTests()
         {
-            File.WriteAllText(Path.Combine(dir, "ZipCode.csv"),
-                "13101,\"100  \",\"1000005\",\"ﾄｳｷｮｳﾄ\",\"ﾁﾖﾀﾞｸ\",\"ﾏﾙﾉｳﾁ\",\"東京都\",\"千代田区\",\"丸の内\",0,0,1,0,0,0\n");
+            File.WriteAllText(Path.Combine(dir, "ZipCode.csv"), ZipCodeLine);
             db.strPath = dir + "\\";
             db.strDatFlnm[ClsDBFile.SwZipCode] = "ZipCode.csv";
             db.strDatFlnm[ClsDBFile.SwPerson02List] = "Person03.csv";
+        }
+
+        /// <summary>One line of the 郵便番号 file.</summary>
+        internal const string ZipCodeLine =
+            "13101,\"100  \",\"1000005\",\"ﾄｳｷｮｳﾄ\",\"ﾁﾖﾀﾞｸ\",\"ﾏﾙﾉｳﾁ\",\"東京都\",\"千代田区\",\"丸の内\",0,0,1,0,0,0\n";
+
+        /// <summary>Waits (up to 5 s) for the 郵便番号 file that the form's Load reads in a thread.</summary>
+        internal static void WaitForZipCodes(FormInput frm)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (FormDriver.Get<ClsZipCodeList>(frm, "ZpList").Count == 0 && sw.ElapsedMilliseconds < 5000)
+                System.Threading.Thread.Sleep(20);
         }
 
         /// <summary>Opens the form as Form1 does and waits for the 郵便番号 file its Load reads in a thread.</summary>
@@ -31,9 +42,7 @@ namespace PersonList.Tests
             FormInput frm = new FormInput();
             frm.DbFile = db;
             FormDriver.Call(frm, "FormInput_Load");
-            Stopwatch sw = Stopwatch.StartNew();
-            while (FormDriver.Get<ClsZipCodeList>(frm, "ZpList").Count == 0 && sw.ElapsedMilliseconds < 5000)
-                System.Threading.Thread.Sleep(20);
+            WaitForZipCodes(frm);
             return frm;
         }
 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using ObvoZo.Print;
 using PersonList.ClsDbLib;
-using PersonList.ClsZipCode;
 using PersonList.Frm;
 using TestShared;
 using Xunit;
@@ -93,13 +92,12 @@ namespace PersonList.Tests
         public void P8_EndSavesPersonSet_AfterADialogWasOpenedAndClosed()
         {
             Form1 frm = new Form1();
-            File.WriteAllText(Path.Combine(dir, "ZipCode.csv"),
-                "13101,\"100  \",\"1000005\",\"ﾄｳｷｮｳﾄ\",\"ﾁﾖﾀﾞｸ\",\"ﾏﾙﾉｳﾁ\",\"東京都\",\"千代田区\",\"丸の内\",0,0,1,0,0,0\n");
+            File.WriteAllText(Path.Combine(dir, "ZipCode.csv"), InputTests.ZipCodeLine);
             FormDriver.Answer(() => frm.Show());
             // データ入力 reads the 郵便番号 file in a thread as it opens: END once it has been read.
             FormDriver.When<FormInput>(() => FormDriver.Call(frm, "CmdInput_Click"), f =>
             {
-                for (int i = 0; i < 250 && FormDriver.Get<ClsZipCodeList>(f, "ZpList").Count == 0; i++) System.Threading.Thread.Sleep(20);
+                InputTests.WaitForZipCodes(f);
                 FormDriver.Call(f, "CmdEND_Click");
             });
             Assert.True(frm.Enabled);
