@@ -54,7 +54,7 @@ namespace ObvoZo.Cls2D
         public void Init()
         {
             // Init restores the arrow length, angle and display switch as well as the points; Set
-            // copies only the element data and the two points.
+            // copies the element data, the two points and these arrow values.
             Em.Init();
             Sp.Init();
             Ep.Init();
@@ -68,12 +68,15 @@ namespace ObvoZo.Cls2D
         /// <param name="obj"></param>
         public void Set(ClsArrow obj)
         {
-            // Set leaves YaLen, YaAng and YaSw unchanged, so a copied arrow keeps its own arrow
+            // Set copies YaLen, YaAng and YaSw as well, so a copied arrow takes the source arrow
             // shape and position switch.
             Em.Init();
             Em.Set(obj.Em);
             Sp.Set(obj.Sp);
             Ep.Set(obj.Ep);
+            YaLen = obj.YaLen;
+            YaAng = obj.YaAng;
+            YaSw = obj.YaSw;
         }
     }
 }
