@@ -276,7 +276,12 @@ namespace ObvoZo.Cls2D {
             // below, so it must run before them.
             th[0] = ChkXbYbHenA(pp[1], pp[2], ta);
 
-            // The solver can return signed radii; only magnitudes are used for the arcs.
+            // The solver can return signed radii. qc already carries the sign of qr.x; a negative qr.y
+            // puts the second centre on the far side of pp[2], so ta[2] is turned by pi before the
+            // magnitudes are taken.
+            if (qr.y < 0) {
+                ta[2] += Math.PI;
+            }
             qr.x = Math.Abs(qr.x);
             qr.y = Math.Abs(qr.y);
             ClsVectorFig V1 = new ClsVectorFig();
