@@ -3936,14 +3936,14 @@ namespace ObvoZo.Cls2D {
 		/// <param name="ct"></param>
 		/// <returns></returns>
 		public ClsXYZList GetPointListIn(int ct) {
-			// Returns Sp, then interior points for i = 1..ct-2 at steps of sweep/ct, then Ep.
+			// Returns Sp, then interior points for i = 1..ct-1 at steps of sweep/ct, then Ep.
 			ClsXYZ ang1 = getAngle();
 			double dt = (ang1.y-ang1.x)/ct;
 			double th = ang1.x;
 			ClsXYZList ppa=new ClsXYZList();
 			// 始点追加
 			ppa.Add(Sp);
-			for(int i=1; i<ct-1; i++) {
+			for(int i=1; i<ct; i++) {
 				double ang = th+i*dt;
 				ClsXYZ pp = Cp.polarToRect(rr, ang);
 				ppa.Add(pp);

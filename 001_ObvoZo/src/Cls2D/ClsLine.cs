@@ -3324,7 +3324,7 @@ namespace ObvoZo.Cls2D
         public ClsXYZList GetPointList(int ct)
         {
             // The list always starts with Sp and ends with Ep. The points between them sit at
-            // i·length/ct for i = 1 … ct − 2.
+            // i·length/ct for i = 1 … ct − 1.
             double len;
             len = Sp.Distance3D(Ep);
 
@@ -3335,7 +3335,7 @@ namespace ObvoZo.Cls2D
 
             ClsXYZList lp = new ClsXYZList();
             lp.Add(Sp);
-            for (int i = 1; i < ct - 1; i++)
+            for (int i = 1; i < ct; i++)
             {
                 ClsXYZ yp = new ClsXYZ();
                 yp = Sp.Vector(vct, i * len);
@@ -3492,13 +3492,13 @@ namespace ObvoZo.Cls2D
             ClsLine ret = new ClsLine();
             ret.Set(this);
             int chk = 0;
-            // chk = 1 (Sp matches nLine.Sp) returns the line reversed. In every other case an
+            // chk = 1 (Sp matches nLine.Sp or nLine.Ep) returns the line reversed. In every other case an
             // unchanged copy is returned.
             if (Sp.IsSame(nLine.Sp))
             {
                 chk = 1;
             }
-            else if (Sp.IsSame(nLine.Sp))
+            else if (Sp.IsSame(nLine.Ep))
             {
                 chk = 1;
             }

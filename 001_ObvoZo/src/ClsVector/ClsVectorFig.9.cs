@@ -822,7 +822,7 @@ namespace ObvoZo.ClsVector
 						p0.Set(nline.Ep);
 					}else if(ret == 2)
 					{
-						tmpline.Set(nline.Ep,nline.Sp);
+						tmpline = nline.ExchangeSE();
 						p0.Set(nline.Sp);
 					}else
 					{
