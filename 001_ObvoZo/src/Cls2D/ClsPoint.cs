@@ -88,13 +88,13 @@ namespace ObvoZo.Cls2D
 		/// <param name="Dat">設定データ</param>
 		public void Set( ClsPoint Dat )
 		{
-			// NcStr is not copied here, so the copy constructor gives an empty NcStr even when the
-			// source has one.
+			// NcStr is copied here, so the copy constructor keeps the source's NcStr.
 			Em.Set( Dat.Em );
 			Em.FigType = 4;
 
 			Sp.Set( Dat.Sp );
 			tp = Dat.tp;
+			NcStr = Dat.NcStr;
 			Nokosi = Dat.Nokosi;
 			Modori = Dat.Modori;
 		}
