@@ -213,6 +213,12 @@ namespace ObvoZo.Cls2D {
             // Scans at most two full turns either side of th0, so a function with no root below
             // dEPS ends the loop and returns th0 unchanged.
             while (idx == 0 && th0 - 2 * Math.PI <= dth && dth <= th0 + 2 * Math.PI) {
+                // The step only shrinks after a sign change, so a step too small to move dth
+                // means dth already sits on the root; take it rather than loop for ever.
+                if (dth - pth == dth) {
+                    eth = dth;
+                    break;
+                }
                 dth -= pth;
                 double df = aa * Math.Cos(dth) + bb * Math.Sin(dth) + cc;
                 if (Math.Abs(df) < dEPS) {
