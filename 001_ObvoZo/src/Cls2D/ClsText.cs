@@ -217,6 +217,9 @@ namespace ObvoZo.Cls2D
             // which ToString() of Font and StringFormat produce on save.
             Ft = GetFont(ClsValue.GetKagiKakkoData(0, str));
             Df = GetStringFormat(ClsValue.GetKagiKakkoData(1, str));
+            // The angle is the field after the closing bracket of the format text.
+            int angPos = str.LastIndexOf(']');
+            if (angPos >= 0) Angle = (double)ClsValue.StrToDouble(ClsValue.GetStrCommaPos(str.Substring(angPos + 1), 1));
 
             Bs = new SolidBrush(ClsColor.DefColor[Em.FigColor]);
             return this;
