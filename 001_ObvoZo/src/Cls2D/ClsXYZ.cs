@@ -163,7 +163,7 @@ namespace ObvoZo.Cls2D
                 }
             }
 
-            if (num > 1)
+            if (num > 2)
             {
                 string[] S = str.Split(',');
                 {
