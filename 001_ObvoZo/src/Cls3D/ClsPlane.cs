@@ -91,6 +91,7 @@ namespace ObvoZo.Cls3D
         {
 
             double len = Length(pp);
+            if (!(len > 0)) len = 1.0;
 
             Cls2D.ClsXYZ p1 = new Cls2D.ClsXYZ();
             p1 = pp.Vector(vN, -len);
