@@ -3778,6 +3778,7 @@ namespace ObvoZo.Cls2D {
 			double DashAng = (ee-ss)/ct;
 
 			// MaxCt==36
+			if (verBuf != null) { verBuf.Created -= new System.EventHandler(this.verBuf_Created); verBuf.Dispose(); }
 			verBuf = new Microsoft.DirectX.Direct3D.VertexBuffer(
 				typeof(Microsoft.DirectX.Direct3D.CustomVertex.PositionColored), 	// 点+Color
 				2*ct,								// 頂点数

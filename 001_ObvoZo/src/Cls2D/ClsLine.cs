@@ -3269,6 +3269,7 @@ namespace ObvoZo.Cls2D
             // A zero-length line gets no buffer, so Render draws nothing for it.
             if (dst > 0)
             {
+                if (verBuf != null) { verBuf.Created -= new EventHandler(verBuf_Created); verBuf.Dispose(); }
                 verBuf = new VertexBuffer(typeof(CustomVertex.PositionColored), 2, dev, 0, CustomVertex.PositionColored.Format,
                     Pool.Default);
                 // A Pool.Default buffer loses its contents when the device is reset. The Created

@@ -84,6 +84,8 @@ namespace ObvoZo.Cls3D {
             // Pool.Default buffers are lost on device reset. The Created handlers refill them
             // then, and are called directly once because the first creation doesn't raise the
             // event.
+            if (verBuf != null) { verBuf.Created -= new System.EventHandler(verBuf_Created); verBuf.Dispose(); }
+            if (indBuf != null) { indBuf.Created -= new System.EventHandler(indBuf_Created); indBuf.Dispose(); }
             verBuf = new VertexBuffer(typeof(CustomVertex.PositionColored),
                         this.nCubeVertices, dev, 0, CustomVertex.PositionColored.Format, Pool.Default);
             verBuf.Created += new System.EventHandler(verBuf_Created);

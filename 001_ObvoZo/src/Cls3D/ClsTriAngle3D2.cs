@@ -31,6 +31,8 @@ namespace ObvoZo.Cls3D
         {
             // Pool.Default buffers are lost when the device resets. The Created handlers below
             // refill them when they are rebuilt.
+            if (verBuf != null) { verBuf.Created -= new EventHandler(this.verBuf_Created); verBuf.Dispose(); }
+            if (indBuf != null) { indBuf.Created -= new EventHandler(this.indBuf_Created); indBuf.Dispose(); }
             verBuf = new DXD3D.VertexBuffer(typeof(DXD3D.CustomVertex.PositionColored), nCubeVertices, dev,
                 0,
                 DXD3D.CustomVertex.PositionColored.Format, DXD3D.Pool.Default);

@@ -78,6 +78,7 @@ namespace ObvoZo.ClsNC
 			// A zero-length line gets no buffer, so Render must not be called for it.
 			if(Sp.Distance3D(Ep)>0)
 			{
+				if(verBuf!=null) { verBuf.Created-=new EventHandler(verBuf_Created); verBuf.Dispose(); }
 				verBuf=new VertexBuffer(typeof(CustomVertex.PositionColored),
 					2, dev, 0, CustomVertex.PositionColored.Format, Pool.Default);
 				verBuf.Created+=new EventHandler(verBuf_Created);

@@ -202,6 +202,7 @@ namespace ObvoZo.ClsNC
 
            // Pool.Default buffers are lost on device reset; the Created handler refills them, so
            // it is both subscribed and called once now.
+           if (verBuf != null) { verBuf.Created -= new EventHandler(verBuf_Created); verBuf.Dispose(); }
            verBuf = new VertexBuffer(typeof(CustomVertex.PositionColored), 2 * ct, dev, Usage.None, CustomVertex.PositionColored.Format, Pool.Default);
            verBuf.Created += new EventHandler(verBuf_Created);
            verBuf_Created(verBuf, null);
