@@ -102,8 +102,8 @@ namespace ObvoZo.ClsCSV
         {
             ArrayList wWork = ClsSystem.GetStringData(strFlnm);
             int dMax = wWork.Count;
-            // Applies the file's line count directly, so a file with more lines than columns runs
-            // past the end of this list.
+            // Stops at whichever is shorter, the file's line count or this list.
+            if(dMax > this.Count) dMax = this.Count;
             for(int i=0;i<dMax;i++)
             {
                 string st1 = (string)wWork[i];
