@@ -105,9 +105,9 @@ namespace ObvoZo.ClsCSV {
                 string[] strAry = new string[col + 1];
                 strAry[0] = n.ToString();
                 LvcdList.Set(0,strAry[0]);
-                // A row with fewer than col fields throws here. Extra fields are dropped.
+                // A row with fewer than col fields gets empty cells. Extra fields are dropped.
                 for (int m = 0; m < col; m++) {
-                    strAry[m + 1] = strsg[m];
+                    strAry[m + 1] = m < strsg.Length ? strsg[m] : "";
                     LvcdList.Set(m + 1, strAry[m + 1]);
                 }
                 ListViewItem item = new ListViewItem(strAry);
