@@ -343,8 +343,8 @@ namespace ObvoZo.ClsCSV
                 LvcdList.Init();
                 listView1.Columns.Add("No");
                 LvcdList.SetTitle("No");
-                // The column count comes from row 0 alone. A later row with fewer cells throws at
-                // the copy below, and extra cells are dropped.
+                // The column count comes from row 0 alone. A later row with fewer cells is padded
+                // with empty cells at the copy below, and extra cells are dropped.
                 cmax = strColumns.Length;
                 for (int i = 0; i < cmax; i++)
                 {
@@ -388,7 +388,7 @@ namespace ObvoZo.ClsCSV
                 LvcdList.Set(0, pls[0]);
                 for (int j = 0; j < cmax; j++)
                 {
-                    pls[j + 1] = listViewItems[j];
+                    pls[j + 1] = j < listViewItems.Length ? listViewItems[j] : "";
                     LvcdList.Set(j + 1, pls[j + 1]);
                 }
                 ListViewItem lvi = new ListViewItem(pls);
