@@ -15,9 +15,9 @@ namespace ObvoZo.ClsDB
         {
             string strPath = "";
             int n = dList.Count;
-            // The path is returned only when there are at least two lines; a file with a single
-            // line gives an empty string.
-            if (n > 1)
+            // The path is returned when there is at least one line; an empty file gives an
+            // empty string.
+            if (n > 0)
             {
                 strPath = (string)dList[0];
             }
