@@ -227,8 +227,8 @@ namespace ObvoZo.ClsDB
 
 		public string Flnm="";
 		/// <summary>
-		/// Static, so the selected row index is shared by every open instance and survives closing;
-		/// -1 means no selection.
+		/// Static, so the selected row index is shared by every open instance; it is reset when the
+		/// form loads; -1 means no selection.
 		/// </summary>
 		static private int SelNo = -1;
 
@@ -453,6 +453,7 @@ namespace ObvoZo.ClsDB
 			dList.Load( Flnm );
 
 			SetData( dList );
+			SelNo = -1;
 		}
 
 	}
