@@ -58,9 +58,8 @@ namespace ObvoZo.ClsDXF
 
             int kV = 0;
 
-            // Only DXF numbers below the pair count are searched. With 8 pairs, colour 8 or higher
-            // returns 0 even if a pair holds it.
-            if (ct < nC)
+            // Every pair is searched for the DXF number. With no pairs, 0 is returned.
+            if (nC > 0)
             {
                 for (int i = 0; i < nC; i++)
                 {
