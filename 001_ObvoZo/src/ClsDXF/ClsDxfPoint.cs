@@ -130,7 +130,7 @@ namespace ObvoZo.ClsDXF
 							xyzl.z = d;
 							zc++;
 							break;
-						// Only a flag value of exactly 1 counts as closed in GetVectorFig.
+						// GetVectorFig treats the polyline as closed when bit 1 of the flag is set.
 						case 70:			vs = (int)d;		break;
 						case 42:
 							// The bulge goes to the vertex whose x was read last, so a 42 must
@@ -160,7 +160,7 @@ namespace ObvoZo.ClsDXF
 				vtxB = (ObvoZo.Cls2D.ClsXYZL)VertexArray[n+1];
 				ret.Add(VertexSub( vtxA,vtxB ));
 			}
-			if (vs==1) {
+			if ((vs & 1) == 1) {
 				ObvoZo.Cls2D.ClsXYZL vtxA = new ObvoZo.Cls2D.ClsXYZL();
 				ObvoZo.Cls2D.ClsXYZL vtxB = new ObvoZo.Cls2D.ClsXYZL();
 				int e = VertexArray.Count-1;
@@ -239,8 +239,10 @@ namespace ObvoZo.ClsDXF
 			int i,ct = this.VertexArray.Count;
 		
 			for( i=0; i<ct; i++ ) {
-				ObvoZo.Cls2D.ClsXYZ p = (ObvoZo.Cls2D.ClsXYZ)VertexArray[i];
-				p = p.Affine( dat );
+				ObvoZo.Cls2D.ClsXYZL p = (ObvoZo.Cls2D.ClsXYZL)VertexArray[i];
+				ObvoZo.Cls2D.ClsXYZL q = new ObvoZo.Cls2D.ClsXYZL();
+				q.Set( p.Affine( dat ), p.l );
+				VertexArray[i] = q;
 			}
 		}
 	};
