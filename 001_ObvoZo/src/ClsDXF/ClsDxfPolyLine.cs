@@ -49,7 +49,11 @@ namespace ObvoZo.ClsDXF
                 if (s.GetType().ToString() == "ObvoZo.ClsDXF.ClsDxfVertex")
                 {
                     ClsDxfVertex sVer = (ClsDxfVertex)s;
-                    this.VertexArray.Add(sVer.Sp);
+                    ClsDxfVertex vVer = new ClsDxfVertex();
+                    vVer.Set(sVer.Sp);
+                    vVer.Em.Set(sVer.Em);
+                    vVer.fk = sVer.fk;
+                    this.VertexArray.Add(vVer);
                 }
                 else if (s.GetType().ToString() == "ObvoZo.Cls2D.ClsXYZ")
                 {
@@ -79,10 +83,10 @@ namespace ObvoZo.ClsDXF
                 vEp = (ClsDxfVertex)VertexArray[i + 1];
                 VecFig.AddList(VertexSub(vSp, vEp));
             }
-            // Any non-zero group-70 value closes the outline. The closing segment runs from the
+            // Bit 1 of the group-70 value closes the outline. The closing segment runs from the
             // last vertex back to the first and uses the last vertex's fk. An empty list throws
             // here.
-            if (vs > 0)
+            if ((vs & 1) != 0)
             {
                 i = VertexArray.Count - 1;
                 ClsDxfVertex vSp = new ClsDxfVertex();
@@ -125,8 +129,8 @@ namespace ObvoZo.ClsDXF
                 sCp.x = vSp.Sp.x + r * Math.Cos(th);
                 sCp.y = vSp.Sp.y + r * Math.Sin(th);
 
-                // For fk between -2π and 0, this swap and the one in the fk < 0 branch cancel, so
-                // the arc still runs from vSp to vEp and only the centre side changes.
+                // For fk between -2π and 0, this swap makes the arc run from vEp to vSp around the
+                // centre on the other side, giving a clockwise arc from vSp to vEp.
                 if (r < 0)
                 {
                     r = -r;
@@ -148,8 +152,8 @@ namespace ObvoZo.ClsDXF
                     ClsArc sArc = new ClsArc();
                     sArc.Cp = sCp;
                     sArc.rr = r;
-                    sArc.Sp = sEp;
-                    sArc.Ep = sSp;
+                    sArc.Sp = sSp;
+                    sArc.Ep = sEp;
                     VecFig.Add(sArc);
                 }
             }
