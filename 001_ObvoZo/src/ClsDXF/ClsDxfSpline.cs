@@ -182,8 +182,8 @@ namespace ObvoZo.ClsDXF
 			for ( i = 0; i < VertexArrayA.Count -1; i ++ ) {
 				ClsXYZ SPXY = new ClsXYZ();
 				ClsXYZ EPXY = new ClsXYZ();
-				SPXY = (ClsXYZ)VertexArrayA[i];
-				EPXY = (ClsXYZ)VertexArrayA[i+1];
+				SPXY.Set((ClsXYZ)VertexArrayA[i]);
+				EPXY.Set((ClsXYZ)VertexArrayA[i+1]);
 				// A SwZ0 of 1 flattens both ends of each segment to z = 0.
 				if ( 1 == SwZ0 ) {
 					SPXY.z = 0;
@@ -200,8 +200,8 @@ namespace ObvoZo.ClsDXF
 			for ( i = 0; i < VertexArrayB.Count -1; i ++ ) {
 				ClsXYZ SPXY = new ClsXYZ();
 				ClsXYZ EPXY = new ClsXYZ();
-				SPXY = (ClsXYZ)VertexArrayB[i];
-				EPXY = (ClsXYZ)VertexArrayB[i+1];
+				SPXY.Set((ClsXYZ)VertexArrayB[i]);
+				EPXY.Set((ClsXYZ)VertexArrayB[i+1]);
 				if ( 1 == SwZ0 ) {
 					SPXY.z = 0;
 					EPXY.z = 0;
@@ -231,14 +231,14 @@ namespace ObvoZo.ClsDXF
 			{
 				ClsXYZ xyz = (ClsXYZ)VertexArrayA[s];
 
-				xyz = xyz.Affine(dat);
+				VertexArrayA[s] = xyz.Affine(dat);
 			}
 			max = VertexArrayB.Count;
 			for (int s = 0  ; s < max ; s++ )
 			{
 				ClsXYZ xyz = (ClsXYZ)VertexArrayB[s];
 
-				xyz = xyz.Affine(dat);
+				VertexArrayB[s] = xyz.Affine(dat);
 			}
 		}
 	}
