@@ -69,6 +69,10 @@ namespace ObvoZo.ClsDXF
         {
             Name = "";
             Sp.Init();
+            SclX = 1;
+            SclY = 1;
+            SclZ = 1;
+            Angl = 0;
         }
         /// <summary>
         /// Applies one group-code/value pair and ignores unknown codes. It returns this so calls
