@@ -75,6 +75,7 @@ namespace ObvoZo.ClsDim {
             Sp.Set(Dat.Sp);
             Ep.Set(Dat.Ep);
             Op.Set(Dat.Op);
+            Cp.Set(Dat.Cp);
             St = Dat.St;
             Ku = Dat.Ku;
             Kd = Dat.Kd;
@@ -105,6 +106,8 @@ namespace ObvoZo.ClsDim {
             ClsLine linee = new ClsLine(cp, ep);
             Sp.Set(sp);
             Ep.Set(ep);
+            Cp.Set(cp);
+            Op.Set(op);
             ClsArc arc = new ClsArc(cp, r);
             Sp = arc.crsrl(lines, sp);
             Ep = arc.crsrl(linee, ep);
@@ -614,13 +617,12 @@ namespace ObvoZo.ClsDim {
             Sp.Load(0, str);
             Ep.Load(1, str);
             Op.Load(2, str);
-            // Set runs here with the Th that is still stored. The angle just read is assigned only
-            // afterwards, so the layout uses the previous Th until the next Set.
-            Set(Sp, Ep, Op, Th);
             St = GetStr(str);
             Ku = GetStrKousaUp(str);
             Kd = GetStrKousaLow(str);
             this.Th = GetTh(str);
+            // Set runs here with the angle and text just read.
+            Set(Sp, Ep, Op, Th);
             if(Em.FigType==66 ){
                 Cp.Load(3, str);
                 // Angular dimensions store the center as a fourth point, and the layout is rebuilt
@@ -643,9 +645,8 @@ namespace ObvoZo.ClsDim {
             str += St.ToString() + ",";
             str += Ku.ToString() + ",";
             str += Kd.ToString() + ",";
-            // Th is written with the "00" format, which rounds the radian angle to a whole number.
-            // A text round trip therefore loses the angle's fraction.
-            str += Th.ToString("00") + ",";
+            // Th is written in round-trip format, so the radian angle keeps its fraction.
+            str += Th.ToString("R") + ",";
             if(Em.FigType==66 ){
                 str += Cp.Save() + ",";
             }
@@ -662,7 +663,7 @@ namespace ObvoZo.ClsDim {
             st += St.ToString() + ",";
             st += Ku.ToString() + ",";
             st += Kd.ToString() + ",";
-            st += Th.ToString("00") + ",";
+            st += Th.ToString("R") + ",";
             if(Em.FigType==66  ){
                 st += Cp.Save() + ",";
             }
@@ -731,6 +732,7 @@ namespace ObvoZo.ClsDim {
                 strSp.str = St;
                 if(Em.FigType==66      ){
                     Cp.Load(obj);
+                    SetAng(Cp, Sp, Ep, Op);
                 }
                 if (Em.FigType == 67) {
                     // Position dimensions do not use Set's layout. Their leader and underline are
@@ -755,6 +757,7 @@ namespace ObvoZo.ClsDim {
             t.Sp = Affine.Cvt(Sp);
             t.Ep = Affine.Cvt(Ep);
             t.Op = Affine.Cvt(Op);
+            t.Cp = Affine.Cvt(Cp);
             t.LineS = LineS.Affine(Affine);
             t.LineE = LineE.Affine(Affine);
             t.LineM = LineM.Affine(Affine);

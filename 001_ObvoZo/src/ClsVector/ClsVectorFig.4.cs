@@ -163,7 +163,7 @@ namespace ObvoZo.ClsVector
                 p.Load(str);
                 obj = p;
             }
-            else if (em.FigType == ClsElmType.Fig_DIM)
+            else if (em.FigType == ClsElmType.Fig_DIM || em.FigType == ClsElmType.Fig_DIMA)
             {
                 ClsDimension p = new ClsDimension();
                 p.Load(str);
@@ -265,7 +265,7 @@ namespace ObvoZo.ClsVector
                     RC = obj.Load(0, br);
                     if (RC == 0) this.Add(obj);
                 }
-                else if (em.FigType == ClsElmType.Fig_DIM)
+                else if (em.FigType == ClsElmType.Fig_DIM || em.FigType == ClsElmType.Fig_DIMA)
                 {
                     ClsDimension obj = new ClsDimension();
                     obj.Em.Set(em);
