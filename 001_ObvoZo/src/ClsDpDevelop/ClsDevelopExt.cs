@@ -43,14 +43,14 @@ namespace ObvoZo.ClsDpDevelop
       {
         list1.Add(p);
         int m=pList.ExistSamePoint(p);
-        if(m!=-1)
+        if(m!=-1 && list1.Count>1)
         {
           oList.Add(list1);
           list1=new ClsXYZList();
           list1.Add(p);
         }
       }
-      if(list1.Count>0) oList.Add(list1);
+      if(list1.Count>1 || (list1.Count>0 && oList.Count==0)) oList.Add(list1);
       return(oList);
     }
     // ddList にpp点があるか

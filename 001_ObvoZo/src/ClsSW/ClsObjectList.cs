@@ -235,14 +235,14 @@ namespace ObvoZo.ClsSW
 			{
 				oList.Add(ss);
 				int	ex	= pList.ExistSamePoint(ss);
-				if(ex!=-1)
+				if(ex!=-1 && oList.Count>1)
 				{
 					fList.Add(oList);
 					oList	= new ClsXYZList();
 					oList.Add(ss);
 				}	
 			}
-			if(oList.Count>0) fList.Add(oList);
+			if(oList.Count>1 || (oList.Count>0 && fList.Count==0)) fList.Add(oList);
 		
 			return	fList;
 		}
