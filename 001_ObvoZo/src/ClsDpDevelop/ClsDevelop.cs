@@ -17,7 +17,7 @@ namespace ObvoZo.ClsDpDevelop
 		public ClsXYZList q2List = new ClsXYZList();
 
 		/// <summary>
-		/// Outlines of more than Max points overflow pLenMat, and pN+qN above 2*Max overflows lMat.
+		/// Starting size of pLenMat and lMat; MakeMatrix and Search enlarge them for longer outlines.
 		/// </summary>
 		const int Max = 200;
 		public double ParLen = 0.1;
@@ -158,6 +158,8 @@ namespace ObvoZo.ClsDpDevelop
 		{
 			int pN = p2List.Count; 
 			int qN = q2List.Count;
+			if ( pLenMat.GetLength(0)<pN || pLenMat.GetLength(1)<qN )
+				pLenMat = new ClsPpLen[Math.Max(pN,Max),Math.Max(qN,Max)];
 
 			for	( int p=0; p<pN; p++ )
 			{
@@ -242,6 +244,8 @@ ClsXYZ qqN = (ClsXYZ)  q2List[j];
 		{
 			int pN = p2List.Count; 
 			int qN = q2List.Count;
+			if ( lMat.Length<pN+qN )
+				lMat = new int[pN+qN];
 			int pp = 0, pq = 0;
 			for	( int n=0; n<pN+qN; n++ )
 			{

@@ -19,8 +19,8 @@ namespace ObvoZo.ClsDpDevelop
     public ClsXYZ pW=new ClsXYZ();
     public ClsXYZ qW=new ClsXYZ();
     /// <summary>
-    /// Holds one 0/1 step per strip triangle, so its length is twice Max, one slot for each upper
-    /// and each lower point.
+    /// Holds one 0/1 step per strip triangle, so its length starts at twice Max, one slot for each
+    /// upper and each lower point; Search enlarges it for longer outlines.
     /// </summary>
     public int[] lMat=new int[Max+Max];
     public ClsPpLen[,] pLenMat=new ClsPpLen[Max,Max];
@@ -156,6 +156,8 @@ namespace ObvoZo.ClsDpDevelop
       // point 0, so the strip can come back to its start.
       if(SwFLisSame==1) tpmax++;// 1行多い
       if(SwFLisSame==1) tqmax++;// 列数が多い
+      if(pLenMat.GetLength(0)<tpmax || pLenMat.GetLength(1)<tqmax)
+        pLenMat=new ClsPpLen[Math.Max(tpmax,Max),Math.Max(tqmax,Max)];
       for(int i=0;i<tpmax;i++)
       {
         int n=i;
@@ -241,6 +243,7 @@ namespace ObvoZo.ClsDpDevelop
       // count steps, because the walk returns to point 0.
       if(SwFLisSame==0) tpmax--;
       if(SwFLisSame==0) tqmax--;
+      if(lMat.Length<tpmax+tqmax) lMat=new int[tpmax+tqmax];
       //
       int i=0;
       int j=0;
@@ -381,9 +384,9 @@ namespace ObvoZo.ClsDpDevelop
             }
             else
             {
-              // Reads np+2 after np has already been advanced, so it takes the point two positions
+              // Reads np+1 after np has already been advanced, so it takes the point one position
               // past the current one.
-              ClsXYZ p2s0b=pList.Get(np+2);
+              ClsXYZ p2s0b=pList.Get(np+1);
               Tri2.Set(p2s0b,p1,s0);
             }
             if(Sw==1)
@@ -448,7 +451,7 @@ namespace ObvoZo.ClsDpDevelop
             }
             else
             {
-              ClsXYZ s2p0b=qList.Get(nq+2);
+              ClsXYZ s2p0b=qList.Get(nq+1);
               Tri2.Set(s1,s2p0b,p0);
             }
             if(Sw==1)
