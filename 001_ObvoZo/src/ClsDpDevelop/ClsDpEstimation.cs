@@ -76,12 +76,12 @@ namespace ObvoZo.ClsDpDevelop
 		{
 			string [] sd = str.Split(new Char [] {','});
 
-			// With a comma, only the text before it is kept; in this branch the count of ones is
-			// computed but not stored in ct1.
+			// With a comma, only the text before it is kept; the count of ones is taken from that
+			// text.
 			if( sd.Length > 1 )
 			{
 				lMat 	= sd[0];
-				this.GetCt();
+				ct1		= this.GetCt();
 									
 			}
 			else
@@ -236,7 +236,8 @@ namespace ObvoZo.ClsDpDevelop
 		public ClsDpEstimationList GetList1CharSet1()
 		{
 			ClsDpEstimationList	sList = new ClsDpEstimationList();
-			for( int i=0; i<this.ct1; i++ )
+			int	ct0 = this.lMat.Split('0').Length - 1;
+			for( int i=0; i<ct0; i++ )
 			{
 				ClsDpEstimation	sd = this.Set1(i);
 				sList.Add(sd);
