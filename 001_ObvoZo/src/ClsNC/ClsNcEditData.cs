@@ -114,13 +114,13 @@ namespace ObvoZo.ClsNC
 			// shared.
 			obj		= Obj.obj;
 			
-			if(	Obj.obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
+			if(	Obj.obj != null && Obj.obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
 			{
 				ClsGLine	bb	= new	ClsGLine();
 				bb.Set((ClsGLine)Obj.obj);
 				obj = bb;
 			}
-			if(	Obj.obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
+			if(	Obj.obj != null && Obj.obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
 			{
 				ClsGArc	bb		= new	ClsGArc();
 				bb.Set((ClsGArc)Obj.obj);
