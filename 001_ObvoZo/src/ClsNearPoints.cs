@@ -316,11 +316,11 @@ namespace ObvoZo
 			int MAX = VecPit.Count;
 			if (MAX > 0)
 			{
-				P0000.Set((ObvoZo.Cls2D.ClsXYZ)(VecPit[0]));
+				P0000.Set(((ObvoZo.Cls2D.ClsPoint)(VecPit[0])).Sp);
 				double ll = P0000.Distance3D(pp);
 				for (int i = 1; i < MAX; i++)
 				{
-					ObvoZo.Cls2D.ClsXYZ PP = new ObvoZo.Cls2D.ClsXYZ((ObvoZo.Cls2D.ClsXYZ)(VecPit[i]));
+					ObvoZo.Cls2D.ClsXYZ PP = new ObvoZo.Cls2D.ClsXYZ(((ObvoZo.Cls2D.ClsPoint)(VecPit[i])).Sp);
 					double ll2 = PP.Distance3D(pp);
 					if (ll > ll2)
 					{
