@@ -89,13 +89,13 @@ namespace ObvoZo.ClsParasolid
                             }
                             else if (s[i].StartsWith("+"))
                             {
-                                string y1 = s[i].Replace("+", "");
+                                string y1 = s[i].Substring(1);
                                 ar.Add("+");
                                 ar.Add(y1);
                             }
                             else if (s[i].StartsWith("-"))
                             {
-                                string y1 = s[i].Replace("-", "");
+                                string y1 = s[i].Substring(1);
                                 ar.Add("-");
                                 ar.Add(y1);
                             }
