@@ -943,7 +943,7 @@ namespace ObvoZo.ClsDXF
                             break;
                         case ClsDxfText.HorizonRight:
                             {
-                                Sp.x = Sp.x - (Width * str.Length);
+                                Sp.x = Cp.x - (Width * this.str.Length);
                             }
                             break;
                         default:
@@ -964,12 +964,12 @@ namespace ObvoZo.ClsDXF
                             break;
                         case 2:
                             {
-                                Sp.y = Sp.y - (Height * 0.5);
+                                Sp.y = Cp.y - (Height * 0.5);
                             }
                             break;
                         case 3:
                             {
-                                Sp.y = Sp.y - Height;
+                                Sp.y = Cp.y - Height;
                             }
                             break;
 
@@ -1176,6 +1176,7 @@ namespace ObvoZo.ClsDXF
                             break;
                     }
 
+                    if (no == 73)
                     switch (yi)
                     {
                         default:
