@@ -1839,10 +1839,11 @@ namespace ObvoZo.ClsSET
 					idiv++;
 					double ww = (ang.y - ang.x) / idiv;
 					double wp = ang.x;
-					// The loop runs from 1 while ics < idiv - 1, so it adds idiv - 2 interior
-					// points; with 4 steps that is 2 points at ang.x + 0.25 and ang.x + 0.5, then
-					// the end point is appended. When idiv is 1 or 2 only the end point is added.
-					for (int ics = 1; ics < idiv - 1; ics++)
+					// The loop runs from 1 while ics < idiv, so it adds idiv - 1 interior
+					// points; with 4 steps that is 3 points at ang.x + 0.25, ang.x + 0.5 and
+					// ang.x + 0.75, then the end point is appended. When idiv is 1 only the end
+					// point is added.
+					for (int ics = 1; ics < idiv; ics++)
 					{
 						wp = wp + ww;
 						ClsXYZ pp1 = ssj.Cp.polarToRect(ssj.rr, wp);
@@ -1870,7 +1871,7 @@ namespace ObvoZo.ClsSET
 					// This branch walks backward from the end angle toward the start, so the list
 					// runs in the opposite order and finishes on Sp.
 					double wp = ang.y;
-					for (int ics = 1; ics < idiv - 1; ics++)
+					for (int ics = 1; ics < idiv; ics++)
 					{
 						wp = wp - ww;
 						ClsXYZ pp1 = ssj.Cp.polarToRect(ssj.rr, wp);
