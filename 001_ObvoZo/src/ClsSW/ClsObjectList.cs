@@ -65,9 +65,9 @@ namespace ObvoZo.ClsSW
 			
 			/* 最初のデータの始点と次の終点が繋がっているか	*/
 			ClsXYZList	oList0	= (ClsXYZList)this[0];
-			ClsXYZList	oList1	= (ClsXYZList)this[1];
+			ClsXYZList	oList1	= (mx>1) ? (ClsXYZList)this[1] : null;
 			
-			int	kk	= oList1.ChkEdgePoint(oList0.GetSartP());
+			int	kk	= (oList1!=null) ? oList1.ChkEdgePoint(oList0.GetSartP()) : 0;
 			
 			// If the first segment's start touches the second segment, the first is reversed so
 			// the chain leaves from its free end.
@@ -108,6 +108,7 @@ namespace ObvoZo.ClsSW
 			cList.Add(aList);
 			oList.RemoveAt(0);
 			ClsXYZ	pp	= aList.GetEndP();
+			ClsXYZ	sp	= aList.GetSartP();
 			
 			do
 			{
@@ -128,7 +129,18 @@ namespace ObvoZo.ClsSW
 						if(nList.GetSartP().IsSame(pp))	pp	= nList.GetEndP();
 						else	pp	= nList.GetSartP();
 					}
-					else	break;
+					else
+					{
+						oo	= oList.GetNoNextList(sp);
+						if(oo<0)	break;
+						
+						ClsXYZList	nList	= (ClsXYZList)oList[oo];
+						cList.Insert(0, nList);
+						oList.RemoveAt(oo);
+						
+						if(nList.GetSartP().IsSame(sp))	sp	= nList.GetEndP();
+						else	sp	= nList.GetSartP();
+					}
 				}
 			}while(oList.Count>0);
 			return	cList;
