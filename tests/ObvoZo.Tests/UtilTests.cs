@@ -229,7 +229,8 @@ namespace ObvoZo.Tests
         {
             ClsJsCvt js = new ClsJsCvt();
             ArrayList l = js.AddIndent(js.ChkElse(js.CvtCrKakkoAto(js.CvtCrKakkoMae(new ArrayList { "f(a){if(a){x();}else{y();}}" }))));
-            Assert.Equal(new object[] { "f(a){", "\tif(a){", "\t\tx();", "\t} else{", "\t\ty();", "\t}", "}" }, l.ToArray());
+            Assert.Equal(new object[] { "f(a){", "\tif(a){", "\t\tx();", "\t} else{", "\t\ty();", "\t}", "}", "" }, l.ToArray());
+            Assert.Equal(new object[] { "a", "}", "}", "b" }, js.AddCrMae("a}}b", '}').ToArray());
             Assert.Equal(new object[] { "for(i=0;i<3;i++){" }, js.ChkSemiColonFor(new ArrayList { "for(i=0;", "i<3;", "i++){" }).ToArray());
             Assert.Equal(new object[] { "a", "};", "b" }, js.ChkSemiColon(new ArrayList { "a", "}", ";x", "b" }).ToArray());
         }

@@ -149,6 +149,10 @@ namespace ObvoZo.ClsStr
 							outBuf.Add(strBuf);
 							strBuf = "";
 						}
+						else if(vv == cc)
+						{
+							ii--;
+						}
 						else
 						{
 							outBuf.Add(strBuf);
