@@ -160,8 +160,8 @@ namespace ObvoZo.ClsVector
         public ClsVectorFig GetSearchEdgeFigSp(object obj)
         {
             ClsVectorFig searchEdgeFigList = new ClsVectorFig();
-            // searchCenter is moved along the chain so GetPointList can return the far end of each
-            // newly found figure instead of the shared end.
+            // searchCenter is the start point; each round keeps, per searched point, the far ends
+            // of the figures found there.
             ClsXYZ searchCenter = new ClsXYZ();
 
             string type = obj.GetType().ToString();
@@ -176,20 +176,23 @@ namespace ObvoZo.ClsVector
                     // keeps the walk from returning to them and lets the loop end.
                     ClsVectorFig tSearchFig = GetSrchEdgeFigP(searchCenter);
                     searchEdgeFigList.AddList(tSearchFig);
+                    // From each newly found figure, take the end opposite the current search
+                    // point; those ends are the next points to search from.
+                    ClsXYZList points = tSearchFig.GetPointList(searchCenter);
                     do
                     {
-                        // From each newly found figure, take the end opposite the current search
-                        // point; those ends are the next points to search from.
-                        ClsXYZList points = tSearchFig.GetPointList(searchCenter);
+                        ClsXYZList nextPoints = new ClsXYZList();
                         tSearchFig = new ClsVectorFig();
                         foreach (ClsXYZ point in points)
                         {
                             ClsVectorFig searchEdgeFig2 = GetSrchEdgeFigP(point);
                             tSearchFig.AddList(searchEdgeFig2);
-                            // With a branch, several points are searched in one round, but only
-                            // the last one stays as searchCenter for the next round.
-                            searchCenter.Set(point);
+                            // With a branch, several points are searched in one round, and each
+                            // keeps the far ends of its own figures for the next round.
+                            foreach (ClsXYZ next in searchEdgeFig2.GetPointList(point))
+                                nextPoints.Add(next);
                         }
+                        points = nextPoints;
                         searchEdgeFigList.AddList(tSearchFig);
                     } while (tSearchFig.Count > 0);
                 }
@@ -203,16 +206,19 @@ namespace ObvoZo.ClsVector
                     searchCenter.Set(arc.Sp);
                     ClsVectorFig tSearchFig = GetSrchEdgeFigP(searchCenter);
                     searchEdgeFigList.AddList(tSearchFig);
+                    ClsXYZList points = tSearchFig.GetPointList(searchCenter);
                     do
                     {
-                        ClsXYZList points = tSearchFig.GetPointList(searchCenter);
+                        ClsXYZList nextPoints = new ClsXYZList();
                         tSearchFig = new ClsVectorFig();
                         foreach (ClsXYZ point in points)
                         {
                             ClsVectorFig searchEdgeFig2 = GetSrchEdgeFigP(point);
                             tSearchFig.AddList(searchEdgeFig2);
-                            searchCenter.Set(point);
+                            foreach (ClsXYZ next in searchEdgeFig2.GetPointList(point))
+                                nextPoints.Add(next);
                         }
+                        points = nextPoints;
                         searchEdgeFigList.AddList(tSearchFig);
                     } while (tSearchFig.Count > 0);
                 }
@@ -237,16 +243,19 @@ namespace ObvoZo.ClsVector
                     // Same walk as the start-point search, beginning at the end point instead.
                     ClsVectorFig tSearchFig = GetSrchEdgeFigP(line.Ep);
                     searchEdgeFigList.AddList(tSearchFig);
+                    ClsXYZList points = tSearchFig.GetPointList(searchCenter);
                     do
                     {
-                        ClsXYZList points = tSearchFig.GetPointList(searchCenter);
+                        ClsXYZList nextPoints = new ClsXYZList();
                         tSearchFig = new ClsVectorFig();
                         foreach (ClsXYZ point in points)
                         {
                             ClsVectorFig searchEdgeFig2 = GetSrchEdgeFigP(point);
                             tSearchFig.AddList(searchEdgeFig2);
-                            searchCenter.Set(point);
+                            foreach (ClsXYZ next in searchEdgeFig2.GetPointList(point))
+                                nextPoints.Add(next);
                         }
+                        points = nextPoints;
                         searchEdgeFigList.AddList(tSearchFig);
                     } while (tSearchFig.Count > 0);
                 }
@@ -260,16 +269,19 @@ namespace ObvoZo.ClsVector
                     searchCenter.Set(arc.Ep);
                     ClsVectorFig tSearchFig = GetSrchEdgeFigP(arc.Ep);
                     searchEdgeFigList.AddList(tSearchFig);
+                    ClsXYZList points = tSearchFig.GetPointList(searchCenter);
                     do
                     {
-                        ClsXYZList points = tSearchFig.GetPointList(searchCenter);
+                        ClsXYZList nextPoints = new ClsXYZList();
                         tSearchFig = new ClsVectorFig();
                         foreach (ClsXYZ point in points)
                         {
                             ClsVectorFig searchEdgeFig2 = GetSrchEdgeFigP(point);
                             tSearchFig.AddList(searchEdgeFig2);
-                            searchCenter.Set(point);
+                            foreach (ClsXYZ next in searchEdgeFig2.GetPointList(point))
+                                nextPoints.Add(next);
                         }
+                        points = nextPoints;
                         searchEdgeFigList.AddList(tSearchFig);
                     } while (tSearchFig.Count > 0);
                 }
