@@ -762,9 +762,10 @@ namespace ObvoZo.ClsVector
                 else if (v.GetType().ToString() == ClsFigType.strClsVecFig)
                 {
                     ClsVectorFig w = (ClsVectorFig)v;
-                    // The result of the nested group is discarded, but the call still rewrites pe
-                    // through pe.Set, so it affects how the outer chain continues.
-                    w.Move2(ps, pe, mv);
+                    // The result of the nested group is added as a group when it matched anything, and
+                    // the call also rewrites pe through pe.Set, so it affects how the outer chain continues.
+                    ClsVectorFig sub = w.Move2(ps, pe, mv);
+                    if (sub.Count > 0) cls.Add(sub);
                 }
             }
             return cls;
