@@ -420,8 +420,7 @@ namespace ObvoZo.ClsVector
 				else if(o.GetType().ToString()==ClsFigType.strClsVecFig)
 				{
 					ClsVectorFig vf=(ClsVectorFig)o;
-					// Nested lists are searched with the overload that uses getL(cp), not the
-					// supplied ll.
+					// Nested lists are searched with this same overload, which uses getL(cp).
 					vg.AddList(vf.getSrchFigLC(Gp,cp,CLayer,pp));
 				}
 			}
@@ -477,7 +476,7 @@ namespace ObvoZo.ClsVector
 				else if(o.GetType().ToString()==ClsFigType.strClsVecFig)
 				{
 					ClsVectorFig vf=(ClsVectorFig)o;
-					vg.AddList(vf.getSrchFigLC(Gp,cp,CLayer,pp));
+					vg.AddList(vf.getSrchFigLC(Gp,cp,CLayer,pp,setL));
 				}
 			}
 			return vg;
@@ -898,7 +897,7 @@ namespace ObvoZo.ClsVector
 		public ClsVectorFig getSrchFigLC(ClsXYZ pp,int no)
 		{
 			int Ct =this.Count;
-			// ag holds the distance for each direct line or arc at the same index as tmp.
+			// ag holds the distance for each line or arc at the same index as tmp.
 			ArrayList ag = new ArrayList();
 			ClsVectorFig tmp = new ClsVectorFig();
 
@@ -925,16 +924,27 @@ namespace ObvoZo.ClsVector
 				else if(o.GetType().ToString()==ClsFigType.strClsVecFig)
 				{
 					ClsVectorFig vf=(ClsVectorFig)o;
-					tmp.AddList(vf.getSrchFigLC(pp,no));
+					// Every line and arc of the nested list is a candidate, however few it holds.
+					ClsVectorFig sub=new ClsVectorFig();
+					sub.AddList(vf);
+					for(int m=0;m<sub.Count;m++)
+					{
+						string t=sub[m].GetType().ToString();
+						if(t==ClsFigType.strClsLine || t==ClsFigType.strClsArc)
+						{
+							ag.Add(sub.DistanceLP(pp,m));
+							tmp.Add(sub[m]);
+						}
+					}
 				}
 			}
-			// Takes the first no entries by repeated minimum search; tmp and ag stay aligned only
-			// for direct lines and arcs, since nested results are added to tmp with no distance in
-			// ag. If no exceeds the candidate count, tmp[0] throws once tmp runs out.
+			// Takes the first no entries by repeated minimum search; tmp and ag stay aligned,
+			// since nested results are added to tmp together with their distance in ag.
+			// If no exceeds the candidate count, tmp[0] throws once tmp runs out.
 			ClsVectorFig vz=new ClsVectorFig();
 			// Each pass seeds with index 0 and only swaps when a later distance is strictly
-			// smaller; if index 0 is already the minimum (ret stays 0) it is neither removed from
-			// tmp nor from ag, so the same figure can be picked again on the next pass.
+			// smaller; the chosen entry, including index 0, is removed from tmp and ag, so the
+			// next pass picks the next nearest figure.
 			for(int k=0;k<no;k++)
 			{
 				vz.Add(tmp[0]);						// ç≈çÇÇÕé¿ç€ÇÕÇ∆ÇËÇ†Ç¶Ç∏
@@ -950,7 +960,7 @@ namespace ObvoZo.ClsVector
 						d1=d2;
 					}
 				}
-				if(ret>0)
+				if(ret>=0)
 				{
 					// Example: distances {5, 2, 9} give ret=1, so vz[k] becomes the figure at 2
 					// and both lists shrink to {5, 9}.
