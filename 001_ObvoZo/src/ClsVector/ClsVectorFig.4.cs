@@ -433,16 +433,15 @@ namespace ObvoZo.ClsVector
         /// <summary>
         /// With sw == 1 the group header and its child count are written first, in the layout
         /// LoadSub expects for a nested group. With sw == 0 only the children are written, as for a
-        /// top-level list. The count written is the full Count, but deleted children are skipped
-        /// below. LoadSub would then read more records than were written unless DataSeiri was run
-        /// first.
+        /// top-level list. The count written covers only the children actually written below, so
+        /// LoadSub reads exactly those records.
         /// </summary>
         public void Save(int sw,BinaryWriter bw)
         {
             if (sw == 1)
             {
                 Em.Save(bw);
-                bw.Write(this.Count);
+                bw.Write(GetSaveCount());
             }
             int Cnt = this.Count;
             for (int i = 0; i < Cnt; i++)
@@ -506,6 +505,29 @@ namespace ObvoZo.ClsVector
                     p2.Save(1,bw);
                 }
             }
+        }
+
+        /// <summary>
+        /// Counts the children that Save(int, BinaryWriter) writes.
+        /// </summary>
+        private int GetSaveCount()
+        {
+            int n = 0;
+            foreach (object obj in this)
+            {
+                string t = obj.GetType().ToString();
+                if (t == ClsFigType.strClsVecFig) n++;
+                else if (t == ClsFigType.strClsTriAngle) { if (((ClsTriAngle3D)obj).SwCrtOn == true) n++; }
+                else if (t == ClsFigType.strClsPoint) { if (((ClsPoint)obj).Em.ChkDel() == false) n++; }
+                else if (t == ClsFigType.strClsLine) { if (((ClsLine)obj).Em.ChkDel() == false) n++; }
+                else if (t == ClsFigType.strClsArc) { if (((ClsArc)obj).Em.ChkDel() == false) n++; }
+                else if (t == ClsFigType.strClsNcData) { if (((ClsNcData)obj).Em.ChkDel() == false) n++; }
+                else if (t == ClsFigType.strClsText) { if (((ClsText)obj).Em.ChkDel() == false) n++; }
+                else if (t == ClsFigType.strClsText2) { if (((ClsText2)obj).Em.ChkDel() == false) n++; }
+                else if (t == ClsFigType.strClsDim) { if (((ClsDimension)obj).Em.ChkDel() == false) n++; }
+                else if (t == ClsFigType.strClsTana) { if (((ClsChinretsu)obj).Em.ChkDel() == false) n++; }
+            }
+            return n;
         }
 
         /// <summary>
