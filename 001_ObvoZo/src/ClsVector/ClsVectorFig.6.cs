@@ -95,6 +95,7 @@ namespace ObvoZo.ClsVector
 
 					//-------------------
 				}
+				break;
 			}
 
 			return rt;
