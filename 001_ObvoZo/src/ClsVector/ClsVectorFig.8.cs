@@ -248,7 +248,7 @@ namespace ObvoZo.ClsVector
 				}
 			}
 			jj = this.Count;
-			this.Insert(jj - 1, obj);
+			this.Insert(jj, obj);
 		}
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace ObvoZo.ClsVector
         public int ChkSearchEdge(int no, ClsXYZ pp) {
             int ii;
             int jj = this.Count;
-            int ret = 0;
+            int ret = -1;
             for (ii = 0; ii < jj; ii++)
             {
                 if (ii != no)
@@ -282,9 +282,9 @@ namespace ObvoZo.ClsVector
                         if (tmpLine.Ep.Distance3D(pp) < ClsCrossPoint.EPSS)
                             ret = ii;
                     }
-                    // 0 means that no other figure has an end within EPSS of pp. The search stops
+                    // -1 means that no other figure has an end within EPSS of pp. The search stops
                     // at the first match.
-                    if (ret != 0)
+                    if (ret >= 0)
                         break;
                 }
             }
@@ -316,14 +316,14 @@ namespace ObvoZo.ClsVector
                     {
                         int chkSp = ChkSearchEdge(ii, tmpArc.Sp);
                         // An arc is kept when either its start or its end meets no other figure.
-                        if (chkSp == 0)
+                        if (chkSp < 0)
                         {
                             vecFig.Add(vecObj);
                         }
                         else
                         {
                             int chkEp = ChkSearchEdge(ii, tmpArc.Ep);
-                            if (chkEp == 0)
+                            if (chkEp < 0)
                             {
                                 vecFig.Add(vecObj);
                             }
@@ -374,14 +374,14 @@ namespace ObvoZo.ClsVector
                         {
                             ClsLine lnA = (ClsLine)objA;
                             ClsLine lnB = (ClsLine)objB;
-                            if (lnA.IsSame(lnB))
+                            if (lnA.IsSame(lnB) && !arr.Contains(kk))
                                 arr.Add(kk);
                         }
                         if (objA.GetType().ToString() == ObvoZo.ClsSET.ClsFigType.strClsArc)
                         {
                             ClsArc arA = (ClsArc)objA;
                             ClsArc arB = (ClsArc)objB;
-                            if (arA.IsSame(arB))
+                            if (arA.IsSame(arB) && !arr.Contains(kk))
                                 arr.Add(kk);
                         }
                     }
