@@ -422,7 +422,11 @@ namespace ObvoZo.ClsVector
 					if(length > 0.0)
 					{
 						lnTri.Em.FigColor = 2;
-						// Copies into the existing tri.Line, so Line must not be null here.
+						// Copies into tri.Line, creating it first when an earlier call left it null.
+						if(tri.Line == null)
+						{
+							tri.Line = new ClsLine();
+						}
 						tri.Line.Set(lnTri);
 						outFig.Add(lnTri);
 					}else
@@ -443,6 +447,10 @@ namespace ObvoZo.ClsVector
 				if(lnTri != null)
 				{
 					lnTri.Em.FigColor = 2;
+					if(tri.Line == null)
+					{
+						tri.Line = new ClsLine();
+					}
 					tri.Line.Set(lnTri);
 					outFig.Add(lnTri);
 				}
@@ -459,7 +467,16 @@ namespace ObvoZo.ClsVector
 		{
 			ClsVectorFig outFig = new ClsVectorFig();
 			ClsVectorFig loopFig = new ClsVectorFig();
-			loopFig.Set(this);
+			// Only triangles that have a cut line at this height take part in the chain.
+			foreach(object obj in this)
+			{
+				if(obj.GetType().ToString() == ClsFigType.strClsTriAngle && ((ClsTriAngle3D)obj).Line != null)
+				{
+					ClsTriAngle3D tri = new ClsTriAngle3D();
+					tri.Set((ClsTriAngle3D)obj);
+					loopFig.Add(tri);
+				}
+			}
 			if(loopFig.Count > 0)
 			{
 				ClsTriAngle3D tri0 = (ClsTriAngle3D)loopFig[0];
@@ -520,7 +537,7 @@ namespace ObvoZo.ClsVector
 				if(obj.GetType().ToString() == ClsFigType.strClsTriAngle)
 				{
 					ClsTriAngle3D tri = (ClsTriAngle3D)obj;
-					int ret = tri.Line.searchEdge(pp,1e-07);
+					int ret = (tri.Line != null) ? tri.Line.searchEdge(pp,1e-07) : 0;
 					if(ret > 0)
 					{
 						nRet = i;
@@ -928,9 +945,8 @@ namespace ObvoZo.ClsVector
 					line1 = line1.ExchangeSE();
 				}
 				p.Add(line1);
-				// Set copies into the first line object, which is already in the output, so that
-				// entry ends up holding the values of the last line.
-				line0.Set(line1);
+				// The next line is checked against the end of the line just added.
+				line0 = line1;
 			}
 			return p;
 		}
