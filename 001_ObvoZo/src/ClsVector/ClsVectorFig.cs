@@ -147,11 +147,10 @@ namespace ObvoZo.ClsVector
                     }
                     else if (objTemp.GetType().ToString() == ClsFigType.strClsVecFig)
                     {
-                        // A nested group is flattened by AddList, so its leaves land one level
-                        // deep whatever their original depth. These are the same objects, not
-                        // copies.
+                        // A nested group is copied through this overload, so its nesting is kept
+                        // and its elements are new copies.
                         ClsVectorFig cls = new ClsVectorFig();
-                        cls.AddList((ClsVectorFig)objTemp);
+                        cls.Set((ClsVectorFig)objTemp);
                         // An empty group is not added, so no empty sketches appear in the copy.
                         if (cls.Count > 0)
                         {
