@@ -73,7 +73,6 @@ namespace ObvoZo
             // 
             // CmdOK
             // 
-            this.CmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.CmdOK.Location = new System.Drawing.Point(208, 16);
             this.CmdOK.Name = "CmdOK";
             this.CmdOK.TabIndex = 2;
@@ -115,8 +114,12 @@ namespace ObvoZo
         private void CmdOK_Click(object sender, System.EventArgs e)
         {
             string Val = textBoxVal.Text;
-            // Non-numeric text makes Double.Parse throw before anything is changed.
-            Double wkVal = Double.Parse(Val);
+            // Non-numeric text keeps the dialog open before anything is changed.
+            Double wkVal;
+            if (!Double.TryParse(Val, out wkVal))
+            {
+                return;
+            }
 
             Dat.St = wkVal.ToString();
 
@@ -180,7 +183,9 @@ namespace ObvoZo
             Dat.Ep.Set(pt);
 
 
-            // Closing by Dispose; the OK button also carries DialogResult.OK.
+            // Closing by Dispose once the result is set; the OK button itself carries no
+            // DialogResult, so a refused value above leaves the dialog open.
+            this.DialogResult = DialogResult.OK;
             this.Dispose();
 
         }
