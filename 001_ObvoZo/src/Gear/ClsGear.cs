@@ -499,9 +499,9 @@ namespace ObvoZo.Gear
 			pcr = Module * Hasuu * 0.5;
 			bsr = pcr * Math.Cos(alf);
 			double ss = GetTenniKeisuHaatu();
-			// Half the backlash is taken from each flank here, while drawing passes the full bkl.
-			tcs = GetSx(tcr,bsr,pcr,alf,ss,bkl*0.5);
-			bcs = GetSx(bcr,bsr,pcr,alf,ss,bkl*0.5);
+			// The same backlash is taken from each flank here as drawing passes, so the arcs meet the flanks.
+			tcs = GetSx(tcr,bsr,pcr,alf,ss,bkl);
+			bcs = GetSx(bcr,bsr,pcr,alf,ss,bkl);
 		}
 		//---------------------------
 		public double GetPit()
