@@ -154,7 +154,7 @@ namespace ObvoZo.JALMEVEL
             string wstr = GetPnoZn(pn);
             string[] wsp = wstr.Split(',');
             int Zn0 = ClsValue.StrToInt(wsp[0]);
-            int Zn1 = ClsValue.StrToInt(wsp[1]);
+            int Zn1 = ClsValue.StrToInt(wsp.Length > 1 ? wsp[1] : "");
 
             int ptn = 0;
             if (Zn0 == 1)                // Zn1はBかD
@@ -187,7 +187,7 @@ namespace ObvoZo.JALMEVEL
             string wstr = GetPnoZn(pn);
             string[] wsp = wstr.Split(',');
             int Zn0 = ClsValue.StrToInt(wsp[0]);
-            int Zn1 = ClsValue.StrToInt(wsp[1]);
+            int Zn1 = ClsValue.StrToInt(wsp.Length > 1 ? wsp[1] : "");
 
             int ptn = 0;
             if (ct <= Zn0)
@@ -210,7 +210,7 @@ namespace ObvoZo.JALMEVEL
             string wstr = GetPnoZn(pn);
             string[] wsp = wstr.Split(',');
             int Zn0 = ClsValue.StrToInt(wsp[0]);
-            int Zn1 = ClsValue.StrToInt(wsp[1]);
+            int Zn1 = ClsValue.StrToInt(wsp.Length > 1 ? wsp[1] : "");
 
             int ptn = 0;
             if (Zn0 == 1)                // Zn1はBかD
