@@ -70,6 +70,7 @@ namespace ObvoZo.NC
                         break;
                 }
                 this.SwGCode = 0;
+                this.TpAng = 0.0;
             }
             return type;
         }
