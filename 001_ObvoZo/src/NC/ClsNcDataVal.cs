@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Text.RegularExpressions;
 
 namespace ObvoZo.NC
 {
@@ -426,8 +427,8 @@ namespace ObvoZo.NC
         {
             string strRet = "";
             // The text is upper-cased before the search. str must contain '#', or Substring(-1)
-            // throws. Only the first variable found is replaced, but Replace swaps every
-            // occurrence of its text.
+            // throws. Only the first variable found is replaced, but every occurrence of its
+            // text that is not followed by a digit is swapped.
             string sv = str.ToUpper();
             int PosV = ValCheck(sv);
             string stmp = sv.Substring(PosV);
@@ -435,7 +436,7 @@ namespace ObvoZo.NC
             int vLabel = GetValNo(stmp);
             // vLabel must be 0 to 99; GetValNo returns -1 when no '#' leads.
             string std = val[vLabel].ToString();
-            strRet = sv.Replace(stmp, std);
+            strRet = Regex.Replace(sv, Regex.Escape(stmp) + "(?![0-9])", m => std);
             return strRet;
         }
 
@@ -446,8 +447,8 @@ namespace ObvoZo.NC
         /// <returns></returns>
         public string ChkDigitNo(string str)
         {
-            // Keeps '#' and digits and drops any other character. Stops at the first '[', ']' or
-            // space, so "#12] + 1" gives "#12".
+            // Keeps '#' and digits and drops any other character. Stops at the first '[', ']',
+            // space or + - * /, so "#12] + 1" gives "#12".
             int len = str.Length;
             string stmp = "";
             for (int i = 0; i < len; i++)
@@ -496,7 +497,8 @@ namespace ObvoZo.NC
                 {
                     stmp += '9';
                 }
-                if (str[i] == '[' || str[i] == ']' || str[i] == ' ')
+                if (str[i] == '[' || str[i] == ']' || str[i] == ' ' ||
+                    str[i] == '+' || str[i] == '-' || str[i] == '*' || str[i] == '/')
                 {
                     break;
                 }
