@@ -63,8 +63,8 @@ namespace ObvoZo.NC
             this.Modori = ClsValue.GetDoubleCommaPos(str, 0x20);
             this.NcType = ClsValue.GetIntCommaPos(str, 0x21);
             this.SwNcCircle = ClsValue.GetIntCommaPos(str, 0x22);
-            // OvCut is read through the integer reader here, while Load reads it as a double.
-            this.OvCut = ClsValue.GetIntCommaPos(str, 0x23);
+            // OvCut is read as a double here, as Load reads it.
+            this.OvCut = ClsValue.GetDoubleCommaPos(str, 0x23);
             return this;
         }
 
