@@ -536,6 +536,9 @@ namespace ObvoZo.NC
             ArrayList ListDat = new ArrayList();
             int i, nkmx, cf;
             string strDt;
+            strCa.Clear();
+            strCb.Clear();
+            strCc.Clear();
             // This returns -1 when the template file is missing; otherwise it returns the number
             // of lines read.
             if (!File.Exists(strHfp))
@@ -672,8 +675,8 @@ namespace ObvoZo.NC
             int ret;
             ret = -1;
 
-            // This is an else-if chain, so the first prefix that matches wins. "<<NCP2" matches
-            // "<<NCP" and returns 500.
+            // This is an else-if chain, so the first prefix that matches wins. "<<NCP2" is
+            // therefore tested before "<<NCP".
             if (strDat.StartsWith("<<ST10")) { ret = 10; }
             else if (strDat.StartsWith("<<ST11")) { ret = 11; }
             else if (strDat.StartsWith("<<ST20")) { ret = 20; }
@@ -708,6 +711,7 @@ namespace ObvoZo.NC
             else if (strDat.StartsWith("<<SB13")) { ret = 313; }
             else if (strDat.StartsWith("<<SB14")) { ret = 314; }
             else if (strDat.StartsWith("<<SB15")) { ret = 315; }
+            else if (strDat.StartsWith("<<NCP2")) { ret = 501; }
             else if (strDat.StartsWith("<<NCP")) { ret = 500; }
             else if (strDat.StartsWith("<<MS10")) { ret = 610; }
             else if (strDat.StartsWith("<<MS11")) { ret = 611; }
