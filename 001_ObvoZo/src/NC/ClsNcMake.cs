@@ -657,7 +657,7 @@ namespace ObvoZo.NC
 			}
 			else if (Type == 34)
 			{
-				tmps = this.NcTmp2DRpt1Last(NcData.NcDef.CutNo, strTmp);
+				tmps = this.NcTmp2DRpt2Last(StNo, NcData.NcDef.CutNo, strTmp);
 				for (int i = 0; i < tmps.Count; i++)
 					{
 					sw.Add(tmps[i]);
@@ -1187,8 +1187,8 @@ namespace ObvoZo.NC
 			if (str.Length > 0)
 			{
 				str = GcodeOut(str, 0);
+				GCode = 0;
 				}
-			GCode = 0;
 
 
 			return str;
@@ -1267,9 +1267,9 @@ namespace ObvoZo.NC
 			if (str.Length > 0)
 				{
 				str = GcodeOut(str,1);
+				GCode = 1;
 				}
 			str2 += str;
-			GCode = 1;
 			return str2;
 		}
 
