@@ -528,11 +528,17 @@ namespace ObvoZo.NC
                     break;
                 // Integer outputs turn trimming off, since trailing zeros there are significant
                 // digits.
+                case 7:
+                    nV = nV * 10;
+                    ws = nV.ToString("#0");
+                    sw = 0;
+                    break;
                 case 8:
                     nV = nV * 100;
                     ws = nV.ToString("#0");
                     sw = 0;
                     break;
+                case 9:
                 case -3:
                     nV = nV * 1000;
                     ws = nV.ToString("#0");
@@ -599,11 +605,17 @@ namespace ObvoZo.NC
                 case 6:
                     ws = nV.ToString("#0.000000");
                     break;
+                case 7:
+                    nV = nV * 10;
+                    ws = nV.ToString("#0");
+                    sw = 0;
+                    break;
                 case 8:
                     nV = nV * 100;
                     ws = nV.ToString("#0");
                     sw = 0;
                     break;
+                case 9:
                 case -3:
                     nV = nV * 1000;
                     ws = nV.ToString("#0");
