@@ -828,9 +828,8 @@ namespace ObvoZo.NC
 			ClsFig	fig	= new ClsFig();
 			int		rts1	= ClsFig.chkEdge(oS,mdlp);
 			ClsXYZ	pp		= new ClsXYZ();
-			// pp starts as the same object as Op. Changing pp in place below (plus, Set) therefore
-			// also moves Op when the line case does not replace pp.
-			pp				= Op;
+			// pp starts as a copy of Op, so moving pp below leaves Op unchanged.
+			pp				= new ClsXYZ(Op);
 			if( rts1 > 0 ) {
 				object	MMobj		= new object();
 
@@ -1371,7 +1370,7 @@ namespace ObvoZo.NC
 						if( mdlpnt.tp == 1 ) {
 							work.Sp = mdlpnt.Sp;
 							if( work.Ep.Distance2D( mdlpnt.Sp ) > 0 ) {
-								str		= this.NcTmpOutSub(work,work.Sp);
+								str		= this.NcTmpOutSub(work,work.Ep);
 								rts.Add( str );
 								str		= NcTmpOutMes("NCP",mdlpnt.NcStr,mdlpnt.Sp);
 								rts.Add( str );
@@ -1382,7 +1381,7 @@ namespace ObvoZo.NC
 						if( mdlpnt.tp == 5 ) {
 							work.Sp = mdlpnt.Sp;
 							if( work.Ep.Distance2D( mdlpnt.Sp ) > 0 ) {
-								str		= this.NcTmpOutSub(work,work.Sp);
+								str		= this.NcTmpOutSub(work,work.Ep);
 								rts.Add( str );
 								str		= NcTmpOutMes("NCP2",mdlpnt.NcStr,mdlpnt.Sp);
 								rts.Add( str );
@@ -1393,7 +1392,7 @@ namespace ObvoZo.NC
 						if( mdlpnt.tp == 6 ) {
 							work.Sp = mdlpnt.Sp;
 							if( work.Ep.Distance2D( mdlpnt.Sp ) > 0 ) {
-								str		= this.NcTmpOutSub(work,work.Sp);
+								str		= this.NcTmpOutSub(work,work.Ep);
 								rts.Add( str );
 								str		= NcTmpOutMes("NCTP",mdlpnt.NcStr,mdlpnt.Sp);
 								rts.Add( str );
@@ -1462,7 +1461,7 @@ namespace ObvoZo.NC
 						}
 					}
 					work.Sp = arc.Sp;
-					str		= this.NcTmpOutSub(work,arc.Ep);
+					str		= this.NcTmpOutSub(work,work.Ep);
 					rts.Add( str );
 				}
 			}

@@ -651,7 +651,7 @@ namespace ObvoZo.NC
 			int st_num = ClsFig.chkEdge(ST_Obj,pp);
 
 			ClsXYZ Rv1 = new ClsXYZ();
-			Rv1 = NcDat.Op;
+			Rv1 = new ClsXYZ(NcDat.Op);
 			// st_num > 0 means the chain came back onto the start figure. That figure is trimmed
 			// between Op and the Nokosi point, and Rv1 becomes that point when the cross point is
 			// found.
@@ -1184,7 +1184,7 @@ namespace ObvoZo.NC
 							SetArc.Sp = p1.Sp;
 							if(SetArc.Ep.Distance2D(p1.Sp) > 0)
 							{
-								data = NcTmpOutSub(SetArc,SetArc.Sp);
+								data = NcTmpOutSub(SetArc,SetArc.Ep);
 								dataList.Add(data);
 								data = NcTmpOutMes("NCP",p1.NcStr,p1.Sp);
 								dataList.Add(data);
@@ -1196,7 +1196,7 @@ namespace ObvoZo.NC
 							SetArc.Sp = p1.Sp;
 							if(SetArc.Ep.Distance2D(p1.Sp) > 0)
 							{
-								data = NcTmpOutSub(SetArc,SetArc.Sp);
+								data = NcTmpOutSub(SetArc,SetArc.Ep);
 								dataList.Add(data);
 								data = NcTmpOutMes("NCP2",p1.NcStr,p1.Sp);
 								dataList.Add(data);
@@ -1208,7 +1208,7 @@ namespace ObvoZo.NC
 							SetArc.Sp = p1.Sp;
 							if(SetArc.Ep.Distance2D(p1.Sp) > 0)
 							{
-								data = NcTmpOutSub(SetArc,SetArc.Sp);
+								data = NcTmpOutSub(SetArc,SetArc.Ep);
 								dataList.Add(data);
 								data = NcTmpOutMes("NCTP",p1.NcStr,p1.Sp);
 								dataList.Add(data);
@@ -1285,7 +1285,7 @@ namespace ObvoZo.NC
 						}
 					}
 					SetArc.Sp = ArcDat.Sp;
-					data = NcTmpOutSub(SetArc,ArcDat.Ep);
+					data = NcTmpOutSub(SetArc,SetArc.Ep);
 					dataList.Add(data);
 
 				}
