@@ -144,10 +144,11 @@ namespace ObvoZo.NCANA
                     fn = strHfpDir + strHfpFlnm;
                 }
             }
-            // A null result from the reader would make the loop throw.
+            // A null result from the reader yields an empty list.
             ArrayList wkData = ClsSystem.GetStringData(fn);
 
             ClsArrayList wdat = new ClsArrayList();
+            if (wkData == null) return wdat;
             int tmpMode = 0;
             string wstr = "";
             foreach (string wkdata in wkData)

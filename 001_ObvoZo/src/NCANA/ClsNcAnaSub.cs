@@ -41,7 +41,7 @@ namespace ObvoZo.NCANA
         public void Load(string strFlnm)
         {
             ArrayList stringData = ClsSystem.GetStringData(strFlnm);
-            this.Set(stringData);
+            if (stringData != null) this.Set(stringData);
         }
 
         public void Save(string strFlnm)
