@@ -58,7 +58,7 @@ namespace ObvoZo.NCANA
 				Dat.Data=arc.Em.FigColor.ToString();
 				ColList.AddChk(Dat);
 				ClsData Dat1=new ClsData();
-				Dat1.Data=arc.rr.ToString();
+				Dat1.Data=arc.rr.ToString("G17");
 				RrList.AddChk(Dat1);
 				ClsData Dat2=new ClsData();
 				Dat2.Data=arc.Em.Layer.ToString();
@@ -100,7 +100,7 @@ namespace ObvoZo.NCANA
 									double r=ClsValue.StrToDouble(Ragd.Data);
 									// Exact double equality with the parsed radius; this works
 									// because the key was made from the same arc value by
-									// ToString.
+									// ToString("G17"), which round-trips.
 									if(arc.rr==r)
 									{
 										string NcStr="";
