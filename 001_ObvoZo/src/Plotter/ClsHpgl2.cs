@@ -507,12 +507,12 @@ namespace ObvoZo.Plotter
 
             int ch2, bflag;
 
-            string spara = string.Format("DI%.3f,%.3f;\n", Math.Cos(kaku), Math.Sin(kaku));
+            string spara = string.Format("DI{0:0.000},{1:0.000};\n", Math.Cos(kaku), Math.Sin(kaku));
             mList.Add(spara);
-            string spara1 = string.Format("SI%.3f,%.3f;ES-0.275,0;\n", mhaba, mtaka);
+            string spara1 = string.Format("SI{0:0.000},{1:0.000};ES-0.275,0;\n", mhaba, mtaka);
             // Kana and other single-byte characters are drawn at 0.4 of the full width.
-            string spara2 = string.Format("SI%.3f,%.3f;ES0,0;\n", mhaba * (double)0.4, mtaka);
-            string spara3 = string.Format("SI%.3f,%.3f;ES0,0;\n", mhaba * (double)0.4, mtaka);
+            string spara2 = string.Format("SI{0:0.000},{1:0.000};ES0,0;\n", mhaba * (double)0.4, mtaka);
+            string spara3 = string.Format("SI{0:0.000},{1:0.000};ES0,0;\n", mhaba * (double)0.4, mtaka);
 
             // bflag holds the class of the previous character: -1 none yet, 0 other, 1 kanji, 2
             // kana. A size and label header is written only when the class changes, so a run of
@@ -542,11 +542,11 @@ namespace ObvoZo.Plotter
 
                     if (bflag == 1) /* 前が漢字ならば  */
                     {
-                        spara = string.Format("%c%c", ch, ch2);
+                        spara = string.Format("{0}{1}", (char)ch, (char)ch2);
                     }
                     else/*そうでないならｺﾏﾝﾄﾞ出力  */
                     {
-                        spara = string.Format("\x0003\n%sCS0;CA101;SA;LB%c%c", spara1, ch, ch2);
+                        spara = string.Format("\x0003\n{0}CS0;CA101;SA;LB{1}{2}", spara1, (char)ch, (char)ch2);
                     }
                     bflag = 1;
 
@@ -555,11 +555,11 @@ namespace ObvoZo.Plotter
                 {
                     if (bflag == 2) /* 前が半角ならば  */
                     {
-                        spara = string.Format("%c", ch);
+                        spara = string.Format("{0}", (char)ch);
                     }
                     else/*そうでないならｺﾏﾝﾄﾞ出力  */
                     {
-                        spara = string.Format("\x0003\n%sCS0;CA8;SA;LB%c", spara2, ch);
+                        spara = string.Format("\x0003\n{0}CS0;CA8;SA;LB{1}", spara2, (char)ch);
                     }
                     bflag = 2;
                 }
@@ -567,16 +567,21 @@ namespace ObvoZo.Plotter
                 {
                     if (bflag == 0) /* 前が半角ならば  */
                     {
-                        spara = string.Format("%c", ch);
+                        spara = string.Format("{0}", (char)ch);
                     }
                     else/*そうでないならｺﾏﾝﾄﾞ出力  */
                     {
-                        spara = string.Format("\x0003\n%sCS0;CA6;SA;LB%c", spara3, ch);
+                        spara = string.Format("\x0003\n{0}CS0;CA6;SA;LB{1}", spara3, (char)ch);
                     }
                     bflag = 0;
                 }
 
                 mList.Add(spara);
+            }
+
+            if (bflag != -1)
+            {
+                mList.Add("\x0003\n");
             }
 
             return mList;
