@@ -258,6 +258,9 @@ namespace ObvoZo.Pocket
 		public ClsPocketList MakePocList(int Sw,ClsPocket cPoc,ClsXYZList pList,double ll,int nn,int Offset)
 		{
 			ClsPocketList iList = new ClsPocketList();						
+
+			ClsPocket cPocS = new ClsPocket();
+			cPocS.AddList(cPoc);
 				
 			foreach (ClsXYZ pz in pList)
 			{
@@ -268,6 +271,9 @@ namespace ObvoZo.Pocket
 				ClsPocketList jList = new ClsPocketList();
 
 				jList = jList.MakePocList(cPoc,DD-ll,1,Offset);
+
+				cPoc.Init();
+				cPoc.AddList(cPocS);
 
 				if (jList.Count > 0)
 				{
