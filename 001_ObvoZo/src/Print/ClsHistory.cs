@@ -58,8 +58,8 @@ namespace ObvoZo.Print
             // Count is never negative, so this branch always runs, even on an empty list.
             if (num >= 0)
             {
-                // Sorting is by string order of the already formatted text, so era prefixes and
-                // padding decide which entries count as latest.
+                // Sorting is by string order of the entries as stored, so their format decides
+                // which entries count as latest.
                 strList.Sort();
                 int start = 0;
                 if (num > no)
@@ -122,10 +122,14 @@ namespace ObvoZo.Print
 
             ArrayList strList0 = DivideColon(str);
 
-            // The converted strings replace strList so that GetUpper sorts and trims them rather
-            // than the raw tokens.
+            // GetUpper sorts and trims the raw tokens while their Western years still order them by
+            // date; the kept entries are then converted, and the converted strings replace strList.
+            strList1 = new ArrayList();
+            foreach (string s in GetUpper(4))
+            {
+                strList1.Add(s.Length > 0 ? CvtYearMonthData(Sw, s) : "");
+            }
             strList = CvtYearMonthDataList(Sw, strList0);
-            strList1 = GetUpper(4);
             return strList1;
         }
 
