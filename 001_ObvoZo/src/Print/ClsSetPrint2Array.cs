@@ -33,15 +33,12 @@ namespace ObvoZo.Print
         #endregion
         public void Init()
         {
-            ClsSetPrint2 dt = new ClsSetPrint2();
             for (int i = 0; i < 6; i++) {
 
                 for (int n = 0; n < 10; n++) {
 
-                    // Every cell receives the same ClsSetPrint2 instance, so until a cell is
-                    // replaced by Set or Load, changing Sw through one cell changes it for all 60
-                    // cells.
-                    PSetArray[i, n] = dt;
+                    // Each cell gets its own instance, so SetSw on one cell changes only that cell.
+                    PSetArray[i, n] = new ClsSetPrint2();
                     
                 }
             }
@@ -56,9 +53,7 @@ namespace ObvoZo.Print
         public void SetSw(int xx, int yy,  int chk)
         {
 
-            // This changes the object in place instead of replacing it. Right after Init, or for
-            // cells Load did not reach, that object is shared, so the switch flips for every cell
-            // still holding it.
+            // This changes the object in place instead of replacing it.
             PSetArray[xx, yy].Sw = chk;
 
             

@@ -40,22 +40,20 @@ namespace ObvoZo.Print
         /// </summary>
         public void Init()
         {
-            // All 60 cells end up sharing this one instance. SetSw on any cell therefore changes
-            // every cell until Set or Load puts separate objects in place.
-            ClsSetPrint2 obj = new ClsSetPrint2();
+            // Each of the 60 cells gets its own instance, so SetSw on one cell changes only
+            // that cell.
             SwYear = SwSeireki;
             for (int i = 0; i < 6; i++)
             {
                 for (int j = 0; j < 10; j++)
                 {
-                    PSetArray[i, j] = obj;
+                    PSetArray[i, j] = new ClsSetPrint2();
                 }
             }
         }
 
         /// <summary>
-        /// This mutates the cell object in place. After Init, the cells share one object, so a
-        /// single call switches every cell.
+        /// This mutates the cell object in place.
         /// </summary>
         public void SetSw(int xx, int yy, int chk)
         {
@@ -89,7 +87,7 @@ namespace ObvoZo.Print
 
         /// <summary>
         /// File layout: line 1 holds SwYear, then one line per cell in row-major order (row 0 col
-        /// 0..9, then row 1, and so on). This matches Save. Cells with no file line keep the shared
+        /// 0..9, then row 1, and so on). This matches Save. Cells with no file line keep their own
         /// Init object.
         /// </summary>
         public void Load()
