@@ -61,6 +61,7 @@ namespace PersonList.ClsDbLib
             }
             string Path = strP + strFlnm;
             ArrayList ar = ObvoZo.ClsSystem.GetStringData(Path);
+            if (ar == null) ar = new ArrayList();
             int i = 0;
             foreach (string str in ar)
             {
