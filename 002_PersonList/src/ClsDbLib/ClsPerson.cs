@@ -24,8 +24,8 @@ namespace PersonList.ClsDbLib
 
         public void Set(string str)
         {
-            // Fields are not quoted or escaped, so a comma inside any value shifts every later
-            // field. A line with fewer than ten parts throws IndexOutOfRangeException.
+            // Fields are not quoted or escaped; Save writes a comma inside a value as a full-width
+            // comma. A line with fewer than ten parts throws IndexOutOfRangeException.
             string[] wk = str.Split(',');
 
             IdNo = wk[0];
@@ -81,19 +81,25 @@ namespace PersonList.ClsDbLib
         {
             String w = "";
 
-            w = w + IdNo + ",";
-            w = w + NameK + ",";
-            w = w + NameA + ",";
+            w = w + NoComma(IdNo) + ",";
+            w = w + NoComma(NameK) + ",";
+            w = w + NoComma(NameA) + ",";
 
-            w = w + Phone + ",";
-            w = w + PostC + ",";
-            w = w + AdrsP + ",";
-            w = w + AdrsC + ",";
-            w = w + AdrsT + ",";
-            w = w + AdrsE + ",";
-            w = w + Etctr + ",";
+            w = w + NoComma(Phone) + ",";
+            w = w + NoComma(PostC) + ",";
+            w = w + NoComma(AdrsP) + ",";
+            w = w + NoComma(AdrsC) + ",";
+            w = w + NoComma(AdrsT) + ",";
+            w = w + NoComma(AdrsE) + ",";
+            w = w + NoComma(Etctr) + ",";
 
             return w;
+        }
+
+        // A value may not contain the field separator, so a comma is stored as a full-width comma.
+        internal static string NoComma(string s)
+        {
+            return s == null ? "" : s.Replace(",", "\uFF0C");
         }
     }
 

@@ -48,8 +48,8 @@ namespace PersonList.ClsDbLib
 
         public void Set(string str)
         {
-            // Fields are neither quoted nor escaped, so a value containing a comma shifts every
-            // later field by one position.
+            // Fields are neither quoted nor escaped; Save writes a comma inside a value as a
+            // full-width comma.
             string[] strs = str.Split(',');
             Code = strs[0];
             NameK = strs[1];
@@ -189,44 +189,44 @@ namespace PersonList.ClsDbLib
         public string Save()
         {
             string str = "";
-            str += Code + ",";
-            str += NameK + ",";
-            str += Name + ",";
-            str += Sex + ",";
-            str += Birthday + ",";
-            str += PCode + ",";
-            str += Pref + ",";
-            str += City + ",";
-            str += Town + ",";
-            str += Adrs + ",";
-            str += Phone + ",";
-            str += MTel + ",";
-            str += License + ",";
-            str += Gakureki + ",";
-            str += Syokreki + ",";
-            str += Hoby + ",";
-            str += Health + ",";
-            str += Sports + ",";
+            str += ClsPerson.NoComma(Code) + ",";
+            str += ClsPerson.NoComma(NameK) + ",";
+            str += ClsPerson.NoComma(Name) + ",";
+            str += ClsPerson.NoComma(Sex) + ",";
+            str += ClsPerson.NoComma(Birthday) + ",";
+            str += ClsPerson.NoComma(PCode) + ",";
+            str += ClsPerson.NoComma(Pref) + ",";
+            str += ClsPerson.NoComma(City) + ",";
+            str += ClsPerson.NoComma(Town) + ",";
+            str += ClsPerson.NoComma(Adrs) + ",";
+            str += ClsPerson.NoComma(Phone) + ",";
+            str += ClsPerson.NoComma(MTel) + ",";
+            str += ClsPerson.NoComma(License) + ",";
+            str += ClsPerson.NoComma(Gakureki) + ",";
+            str += ClsPerson.NoComma(Syokreki) + ",";
+            str += ClsPerson.NoComma(Hoby) + ",";
+            str += ClsPerson.NoComma(Health) + ",";
+            str += ClsPerson.NoComma(Sports) + ",";
             str += Partner.ToString() + ",";
-            str += Family + ",";
+            str += ClsPerson.NoComma(Family) + ",";
             // Written with one decimal place, so 8 becomes "8.0" and 7.26 becomes "7.3".
             str += GoTime.ToString("0.0") + ",";
-            str += Etc + ",";
-            str += Dept + ",";
-            str += WType + ",";
-            str += KannriN + ",";
-            str += InDate + ",";
-            str += OutDate + ",";
-            str += Date + ",";
-            str += strFlnm + ",";
-            str += PrefK + ",";
-            str += CityK + ",";
-            str += TownK + ",";
-            str += AdrsK + ",";
-            str += mAdrs + ",";
+            str += ClsPerson.NoComma(Etc) + ",";
+            str += ClsPerson.NoComma(Dept) + ",";
+            str += ClsPerson.NoComma(WType) + ",";
+            str += ClsPerson.NoComma(KannriN) + ",";
+            str += ClsPerson.NoComma(InDate) + ",";
+            str += ClsPerson.NoComma(OutDate) + ",";
+            str += ClsPerson.NoComma(Date) + ",";
+            str += ClsPerson.NoComma(strFlnm) + ",";
+            str += ClsPerson.NoComma(PrefK) + ",";
+            str += ClsPerson.NoComma(CityK) + ",";
+            str += ClsPerson.NoComma(TownK) + ",";
+            str += ClsPerson.NoComma(AdrsK) + ",";
+            str += ClsPerson.NoComma(mAdrs) + ",";
             // Every field ends with a comma, the last one included, so splitting a saved line
             // yields 36 parts with an empty final part.
-            str += Kibou + ",";
+            str += ClsPerson.NoComma(Kibou) + ",";
             
             return (str);
         }
