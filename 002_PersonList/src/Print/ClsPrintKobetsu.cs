@@ -196,9 +196,11 @@ namespace PersonList.Print
             // ファイルフルパス
             if (nExist == 1)
             {
-                Image img = System.Drawing.Image.FromFile(item.SubItems[29].Text);
-                // Same position and size as the photo box drawn in DrawWakuPl.
-                e.Graphics.DrawImage(img, 600, 80, 185, 196);
+                using (Image img = System.Drawing.Image.FromFile(item.SubItems[29].Text))
+                {
+                    // Same position and size as the photo box drawn in DrawWakuPl.
+                    e.Graphics.DrawImage(img, 600, 80, 185, 196);
+                }
             }
 
             // stc is never changed, so this always returns 0.
