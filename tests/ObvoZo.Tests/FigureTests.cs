@@ -339,6 +339,34 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void DxfPolylineClockwiseBulgeIsTheMinorArc()
+        {
+            ClsVectorFig vf = Read(Dxf(
+                "  0", "POLYLINE", "  8", "D", " 66", "1", " 10", "0", " 20", "0", " 30", "0",
+                "  0", "VERTEX", "  8", "D", " 10", "0", " 20", "0", " 42", "-0.414213562373095", "  0", "VERTEX", "  8", "D", " 10", "10", " 20", "0",
+                "  0", "SEQEND", "  8", "D"));
+
+            ClsArc arc = (ClsArc)vf[0];
+            Same(P(5, -5), arc.Cp);
+            Assert.Equal(Math.PI / 2, arc.getAngleDistance(), 6);
+        }
+
+        [Fact]
+        public void DxfLwPolylineInsertedTwiceLandsAtEachInsert()
+        {
+            ClsDxfLwPolyLine lw = new ClsDxfLwPolyLine();
+            lw.DxfSet(10, "0"); lw.DxfSet(20, "0"); lw.DxfSet(10, "1"); lw.DxfSet(20, "0");
+            ClsDxfBlock blk = new ClsDxfBlock { Name = "B" };
+            blk.dList.Add(lw);
+            ClsDxfBlockList blocks = new ClsDxfBlockList { blk };
+            ClsDxfInsert ins = new ClsDxfInsert { Name = "B", Sp = P(100, 0) };
+
+            blocks.GetDxfList(ins);
+            ClsLine second = (ClsLine)blocks.GetDxfList(ins).GetVectorFig()[0];
+            Same(P(100, 0), second.Sp);
+        }
+
+        [Fact]
         public void DxfTextsCircleAndDimensionBlock()
         {
             ArrayList lines = new ArrayList { "  0", "SECTION", "  2", "BLOCKS", "  0", "BLOCK", "  8", "0", "  2", "*D1", " 10", "0", " 20", "0",

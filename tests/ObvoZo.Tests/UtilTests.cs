@@ -101,6 +101,39 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L42_CsvViewersShowAShortRowWithEmptyCells()
+        {
+            string fl = Write("s.csv", "コード,名前", "A1,ボルト", "B2");
+            using (FormDisplay frm = new FormDisplay { strFlnm = fl })
+            {
+                FormDriver.Call(frm, "FormDisplay_Load");
+                ListView lv = FormDriver.Get<ListView>(frm, "listView1");
+                Assert.Equal(new[] { "B2", "" }, new[] { lv.Items[1].SubItems[1].Text, lv.Items[1].SubItems[2].Text });
+            }
+            using (FormDisplayA frm = new FormDisplayA { strFlnm = fl, SwColumn = 1 })
+            {
+                FormDriver.Call(frm, "FormDisplay_Load");
+                Assert.Equal(3, FormDriver.Get<ListView>(frm, "listView1").Items.Count);
+            }
+        }
+
+        [Fact]
+        public void L43_ListEditorReopenedOnAShorterListSelectsARow()
+        {
+            string fl = Write("list.txt", "A1,ボルト,", "B2,ナット,", "C3,ワッシャ,");
+            FormDataEdit frm = new FormDataEdit { Flnm = fl };
+            frm.Show();
+            FormDriver.Get<ListView>(frm, "listView1").Items[2].Selected = true;
+            frm.Close();
+            File.WriteAllLines(fl, new[] { "A1,ボルト," });
+            frm = new FormDataEdit { Flnm = fl };
+            frm.Show();
+            FormDriver.Get<ListView>(frm, "listView1").Items[0].Selected = true;
+            Assert.Equal("A1", FormDriver.Get<TextBox>(frm, "tbCode").Text);
+            frm.Close();
+        }
+
+        [Fact]
         public void L43_ListEditorAddsEditsDeletesAndSaves()
         {
             string fl = Write("list.txt", "A1,ボルト,", "B2,ナット,");
