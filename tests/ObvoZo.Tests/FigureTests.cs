@@ -296,6 +296,8 @@ namespace ObvoZo.Tests
 
             Assert.Equal(new object[] { "SP01;\n", "LT;\n", "PA;PU100.000,100.000,PD500.000,100.000;\n",
                 "SP03;\n", "LT02,0.050;\n", "PU;PA380.000,300.000;PD;\nAA300.000,300.000,90.000,5;\n" }, hp.PlotOut(vf).ToArray());
+            Assert.Equal(new object[] { "DI1.000,0.000;\n", "\x0003\nSI0.200,0.500;ES0,0;\nCS0;CA6;SA;LBA", "B", "\x0003\n" },
+                hp.HpLtprn("AB", 5, 5, 0, 0).ToArray());
         }
 
         [Fact]

@@ -76,6 +76,8 @@ namespace ObvoZo.Tests
             Assert.Equal("24:59", new ClsTime().SetTime("2575"));
             ArrayList h = new ClsHistory().GetHistoryList(0, "1985/04/01/入社:1990/05/10/異動");
             Assert.Equal(new object[] { "   1985年04月  入社", "   1990年05月  異動", "", "" }, h.ToArray());
+            h = new ClsHistory().GetHistoryList(1, "1985年04月入社:1990年05月異動:1995年01月昇格:1999年01月転勤:2001年01月部長:");
+            Assert.Equal(new object[] { "平成02年05月  異動", "平成07年01月  昇格", "平成11年01月  転勤", "平成13年01月  部長" }, h.ToArray());
         }
 
         [Fact]

@@ -78,6 +78,7 @@ namespace PersonList.Tests
             Type(frm, "tb07", "大阪府");
             Type(frm, "tb08", "大阪市北区");
             Type(frm, "tb09", "梅田一丁目");
+            Type(frm, "tb10", "1-2,3");
             FormDriver.Get<ComboBox>(frm, "cbPartner").SelectedIndex = 1;
             Type(frm, "tb21", "1.5");
             Assert.Empty(FormDriver.Answer(() => FormDriver.Call(frm, "CmdOK_Click")));
@@ -88,8 +89,8 @@ namespace PersonList.Tests
             ClsPerson03 p1 = (ClsPerson03)list[0], p2 = (ClsPerson03)list[1];
             Assert.Equal(new[] { "0001", "山田太郎", "男", "丸の内", "2001年01月普通免許:", "1990年01月テニス:", "0" },
                 new[] { p1.Code, p1.Name, p1.Sex, p1.Town, p1.License, p1.Sports, p1.Partner.ToString() });
-            Assert.Equal(new[] { "0002", "鈴木花子", "女", "大阪府", "1", "1.5" },
-                new[] { p2.Code, p2.Name, p2.Sex, p2.Pref, p2.Partner.ToString(), p2.GoTime.ToString() });
+            Assert.Equal(new[] { "0002", "鈴木花子", "女", "大阪府", "1-2，3", "1", "1.5" },
+                new[] { p2.Code, p2.Name, p2.Sex, p2.Pref, p2.Adrs, p2.Partner.ToString(), p2.GoTime.ToString() });
             Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd"), p2.Date);
             Assert.True(frm.IsDisposed);
         }
