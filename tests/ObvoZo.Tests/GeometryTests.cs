@@ -258,6 +258,18 @@ namespace ObvoZo.Tests
             Assert.Equal(11, tooth.Count);
         }
 
+        [Fact]
+        public void L4_TipArcMeetsTheFlanksWithBacklash()
+        {
+            ClsGear g = new ClsGear();
+            g.Init(); g.Module = 2; g.Hasuu = 20; g.alf = 20 * Math.PI / 180; g.bkl = 0.1;
+            g.GetTcrBcr(); g.DrawHa = 1;
+            ClsVectorFig tooth = g.Draw(2, g.GetPit());
+            ClsArc tip = (ClsArc)tooth[1], left = (ClsArc)tooth[2], right = (ClsArc)tooth[3];
+            Assert.Equal(0, Math.Min(tip.Sp.Distance2D(left.Sp), tip.Sp.Distance2D(left.Ep)), 4);
+            Assert.Equal(0, Math.Min(tip.Ep.Distance2D(right.Sp), tip.Ep.Distance2D(right.Ep)), 4);
+        }
+
         [Theory]
         [InlineData("H鋼,H-100x100x6x8,100,100,6,8,8,1500", 16, 100, 100)]
         [InlineData("L鋼,L-50x50x6,50,50,6,6.5,4.5,1500", 9, 50, 50)]
