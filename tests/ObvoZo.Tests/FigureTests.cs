@@ -119,6 +119,16 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L18_RotatedTextLoadsBackItsAngle()
+        {
+            ClsText t = new ClsText();
+            t.Sp.Set(P(1, 2));
+            t.str = "abc";
+            t.Angle = 30.5;
+            Assert.Equal(30.5, new ClsText().Load(t.Save()).Angle);
+        }
+
+        [Fact]
         public void L18_TextAndBinaryFilesLoadBackWhatWasSaved()
         {
             ClsVectorFig vf = new ClsVectorFig();

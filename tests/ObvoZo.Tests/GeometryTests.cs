@@ -219,6 +219,42 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L3_TangentCirclesOfLargeCirclesAreFoundWithoutHanging()
+        {
+            ClsTangentCircle tc = new ClsTangentCircle();
+            ClsVectorFig cc = tc.CalcTanCircFFF(Figs(new ClsArc(P(0, 0), 1000), new ClsArc(P(10000, 0), 2000), new ClsArc(P(3000, 7000), 1500)));
+            Assert.Contains(cc.ToArray(), o => ((ClsArc)o).Cp.Distance2D(P(3217, 3063)) < 1 && Math.Abs(((ClsArc)o).rr - 5442) < 1);
+        }
+
+        [Fact]
+        public void L3_BiarcSecondCentreWithANegativeRadius()
+        {
+            ClsEnkoHokan eh = new ClsEnkoHokan();
+            eh.Set(P(19, 17), P(-12, -1), P(9, -9), P(-16, -1));
+            ClsArc a2 = (ClsArc)eh.EnkoHenA(3)[1];
+            Assert.Equal(a2.rr, a2.Cp.Distance2D(a2.Sp), 4);
+            Assert.Equal(a2.rr, a2.Cp.Distance2D(a2.Ep), 4);
+        }
+
+        [Fact]
+        public void L2_LineStartOnTheOtherLinesEndIsReversedJoinedAndSplitEvenly()
+        {
+            ClsLine a = new ClsLine(P(0, 0), P(10, 0));
+            ClsLine r = a.ChkStartPoint(new ClsLine(P(5, 5), P(0, 0)));
+            Near(r.Sp, 10, 0);
+            Near(r.Ep, 0, 0);
+            ClsVectorFig vf = Figs(new ClsLine(P(0, 0), P(10, 0)), new ClsLine(P(5, 5), P(0, 0)));
+            ClsVectorFig o = vf.MakeLineList();
+            Assert.Equal(2, o.Count);
+            Near(((ClsLine)o[1]).Sp, 0, 0);
+            Near(((ClsLine)o[1]).Ep, 5, 5);
+            Near(((ClsLine)vf[1]).Sp, 5, 5);
+            ClsXYZList pts = new ClsLine(P(0, 0), P(8, 0)).GetPointList(4);
+            Assert.Equal(5, pts.Count);
+            Near((ClsXYZ)pts[3], 6, 0);
+        }
+
+        [Fact]
         public void L3_BiarcJoinsTwoArcsTangentiallyOrFallsBackToALine()
         {
             ClsEnkoHokan eh = new ClsEnkoHokan();

@@ -162,6 +162,8 @@ namespace ObvoZo.Tests
             pl.pC.Set(P(0, 0, 0));
             pl.vN.Set(P(1, 1, 0));
             Near(pl.Projection(P(4, 0, 3)), 2, -2, 3);
+            Near(pl.Projection(P(2, -2, 7)), 2, -2, 7);
+            Near(pl.Projection(P(0, 0, 0)), 0, 0, 0);
         }
 
         [Theory]
