@@ -129,6 +129,30 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L18_BinarySaveOfAGroupWithADeletedFigureLoadsBack()
+        {
+            ClsLine gone = Line(0, 0, 1, 0);
+            gone.Em.Del = 1;
+            ClsVectorFig vf = new ClsVectorFig { new ClsVectorFig { gone, Line(1, 0, 2, 0) }, Line(5, 5, 6, 6) };
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter bw = new BinaryWriter(ms);
+            bw.Write(vf.Count);
+            vf.Save(0, bw);
+            bw.Flush();
+            ClsVectorFig back = new ClsVectorFig();
+            int rc = -1;
+            Assert.Empty(FormDriver.Answer(() =>
+            {
+                using (BinaryReader br = new BinaryReader(new MemoryStream(ms.ToArray())))
+                    rc = back.Load(br.ReadInt32(), br);
+            }));
+            Assert.Equal(0, rc);
+            Assert.Equal(2, back.Count);
+            Assert.Single((ClsVectorFig)back[0]);
+            Same(P(6, 6), ((ClsLine)back[1]).Ep);
+        }
+
+        [Fact]
         public void L18_TextAndBinaryFilesLoadBackWhatWasSaved()
         {
             ClsVectorFig vf = new ClsVectorFig();
@@ -238,6 +262,18 @@ namespace ObvoZo.Tests
                 lines.Add(string.Format("TriAngle,9,({0},{1},0),({2},{3},0.1),({0},{1},0.1)", a[0], a[1], b[0], b[1]));
             }
             return mesh.Load(lines);
+        }
+
+        [Fact]
+        public void L21_TriangleChainSkipsATriangleWithAZeroLengthCut()
+        {
+            ClsTriAngle3D cut = new ClsTriAngle3D();
+            cut.Set(P(0, 0, -5), P(10, 0, 5), P(0, 10, 5), 3);
+            ClsTriAngle3D touch = new ClsTriAngle3D();
+            touch.Set(P(0, 0, 0), P(10, 0, 10), P(0, 10, 10), 3);
+            Assert.Single(new ClsVectorFig { cut, touch }.GetLineOfTriAngleList(0));
+            Assert.Single(new ClsVectorFig { touch, cut }.GetLineOfTriAngleList(0));
+            Assert.Single(new ClsVectorFig { touch }.SetTriAngleLine(5));
         }
 
         [Fact]
@@ -376,6 +412,14 @@ namespace ObvoZo.Tests
             blocks.GetDxfList(ins);
             ClsLine second = (ClsLine)blocks.GetDxfList(ins).GetVectorFig()[0];
             Same(P(100, 0), second.Sp);
+        }
+
+        [Fact]
+        public void DxfRightAlignedTextEndsAtItsAlignmentPoint()
+        {
+            ClsVectorFig vf = Read(Dxf("  0", "TEXT", "  8", "T", " 10", "0", " 20", "0", " 40", "2", " 41", "1", "  1", "ABC",
+                " 72", "2", " 11", "10", " 21", "5", " 73", "0"));
+            Same(P(4, 0), ((ClsText2)vf[0]).Sp);
         }
 
         [Fact]

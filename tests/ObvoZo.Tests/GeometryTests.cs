@@ -340,6 +340,16 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L6_ArcSplitIntoPointsKeepsEveryStep()
+        {
+            ClsArc arc = new ClsArc(P(0, 0), 1);
+            arc.Set(P(0, 0), 1, P(1, 0), P(0, 1));
+            ClsXYZList pts = ClsFig.GetPointList(arc, P(1, 0), 0.5);
+            Assert.Equal(4, pts.Count);
+            Near((ClsXYZ)pts[2], Math.Cos(3 * Math.PI / 8), Math.Sin(3 * Math.PI / 8));
+        }
+
+        [Fact]
         public void L6_SplineRegularPolygonAndSquare()
         {
             Cls3DSpline sp = new Cls3DSpline();

@@ -61,6 +61,54 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L8_DimensionAngleSurvivesATextRoundTrip()
+        {
+            ClsDimension dim = new ClsDimension(new ClsDimensionSet());
+            dim.Set(P(0, 0), P(30, 40), P(20, 10), Math.Atan2(4, 3));
+            ClsDimension back = new ClsDimension();
+            back.Load(dim.Save());
+            Assert.Equal(dim.Th, back.Th, 9);
+            Near(back.LineM.Ep, dim.LineM.Ep.x, dim.LineM.Ep.y);
+        }
+
+        [Fact]
+        public void L8_AngleDimensionReadsBackItsArcFromBinary()
+        {
+            ClsDimension an = new ClsDimension(new ClsDimensionSet());
+            an.Em.FigType = 66;
+            an.SetAng(P(50, 50), P(60, 50), P(50, 60), P(55, 55));
+            MemoryStream ms = new MemoryStream();
+            an.Save(new BinaryWriter(ms));
+            ms.Position = 0;
+            ClsDimension back = new ClsDimension();
+            Assert.Equal(0, back.Load(1, new BinaryReader(ms)));
+            Assert.Equal("90.000", back.St);
+            Near(back.DArc.Cp, 50, 50);
+            Assert.Equal(Math.Sqrt(50), back.DArc.rr, 6);
+        }
+
+        [Fact]
+        public void L8_ANonNumberIsRefusedAndTheDialogStaysOpen()
+        {
+            ClsDimension dim = new ClsDimension();
+            dim.Set(P(0, 0), P(40, 0), P(20, -10), 0);
+            FormDimensionEdit frm = new FormDimensionEdit();
+            frm.Dat = dim;
+            frm.vecFig.Add(new ClsLine(P(0, 0), P(40, 0)));
+            bool stayed = false;
+            FormDriver.When<FormDimensionEdit>(() => frm.ShowDialog(), f =>
+            {
+                FormDriver.Get<System.Windows.Forms.TextBox>(f, "textBoxVal").Text = "abc";
+                FormDriver.Get<System.Windows.Forms.Button>(f, "CmdOK").PerformClick();
+                System.Windows.Forms.Timer later = new System.Windows.Forms.Timer { Interval = 200 };
+                later.Tick += (s, e) => { later.Stop(); stayed = f.Visible && !f.IsDisposed; f.Close(); };
+                later.Start();
+            });
+            Assert.True(stayed);
+            Assert.Equal("40.000", dim.St);
+        }
+
+        [Fact]
         public void L8_EditingTheValueStretchesTheFigure()
         {
             ClsDimension dim = new ClsDimension();
@@ -113,6 +161,15 @@ namespace ObvoZo.Tests
                 if (modes.Split(',').Contains(list.GetModeName(i)))
                     near.CHitMode.HitMode |= list.GetModeNo(i);
             return near.srchFig(null, P(x, y), dist, new ArrayList(figs), null);
+        }
+
+        [Fact]
+        public void L10_NearestSnapPointIsReturnedAsACoordinate()
+        {
+            ClsNearPoints near = new ClsNearPoints();
+            near.CHitMode.HitMode = 1;
+            near.srchFig(null, P(9, 1), 3, new ArrayList { new ClsLine(P(0, 0), P(10, 0)) }, null);
+            Near(near.getNearPoint(P(9, 1)), 10, 0);
         }
 
         [Fact]
@@ -205,6 +262,41 @@ namespace ObvoZo.Tests
             dev.Search();
             Assert.Equal(0, dev.Check());
             return dev.MakeDevelop(sw);
+        }
+
+        [Fact]
+        public void L12_ClosedOutlineOf200PointsUnfolds()
+        {
+            ClsXYZList up = new ClsXYZList(), low = new ClsXYZList();
+            for (int i = 0; i <= 200; i++)
+            {
+                double a = 2 * Math.PI * (i % 200) / 200;
+                up.Add(P(10 * Math.Cos(a), 10 * Math.Sin(a), 10));
+                low.Add(P(12 * Math.Cos(a), 12 * Math.Sin(a), 0));
+            }
+            ClsDevelopNoLoop dev = new ClsDevelopNoLoop();
+            dev.SetUpper(up); dev.SetLower(low);
+            dev.GetWeightCenter(); dev.Move(); dev.MakeMatrix();
+            Assert.Equal(400, dev.Search().Length);
+        }
+
+        [Fact]
+        public void L12_NoLoopFrustumFoldsOnlyAtItsCorners()
+        {
+            ClsXYZList up = new ClsXYZList(), low = new ClsXYZList();
+            double[] cx = { -1, 1, 1, -1 }, cy = { -1, -1, 1, 1 };
+            for (int k = 0; k < 4; k++)
+            {
+                low.Add(P(10 * cx[k], 10 * cy[k], 0));
+                for (int i = 0; i < 4; i++)
+                    up.Add(P(5 * (cx[k] + (cx[(k + 1) % 4] - cx[k]) * i / 4.0), 5 * (cy[k] + (cy[(k + 1) % 4] - cy[k]) * i / 4.0), 10));
+            }
+            up.Add(P(-5, -5, 10));
+            low.Add(P(-10, -10, 0));
+            ClsDevelopNoLoop dev = new ClsDevelopNoLoop();
+            dev.SetUpper(up); dev.SetLower(low);
+            dev.GetWeightCenter(); dev.Move(); dev.MakeMatrix(); dev.Search();
+            Assert.Equal(3, ((ClsVectorFig)dev.MakeDevelop(0, 0)[1]).Count);
         }
 
         [Fact]
