@@ -1335,27 +1335,27 @@ namespace ObvoZo.Cls2D
             pR.Set(pp.Max);
             pMin.y = pMax.y;
             pR.y = pA.y;
-            double maxrange = Distance2D(pA);
+            double minrange = Distance2D(pA);
             double rr; // Distance calculation results
             rr = Distance2D(pMin);
             // A strict comparison keeps the earlier corner when distances are equal.
-            if (maxrange > rr)
+            if (minrange > rr)
             {
-                maxrange = rr;
+                minrange = rr;
                 pA.Set(pMin);
             }
 
             rr = Distance2D(pMax);
-            if (maxrange > rr)
+            if (minrange > rr)
             {
-                maxrange = rr;
+                minrange = rr;
                 pA.Set(pMax);
             }
 
             rr = Distance2D(pR);
-            if (maxrange > rr)
+            if (minrange > rr)
             {
-                maxrange = rr;
+                minrange = rr;
                 pA.Set(pR);
             }
             // Set the minimum value between two points
@@ -1416,28 +1416,28 @@ namespace ObvoZo.Cls2D
             pR.Set(pp.Max);
             pMin.y = pMax.y;
             pR.y = pA.y;
-            double maxrange = Distance2D(pA);
+            double minrange = Distance2D(pA);
             double rr; // Distance calculation results
             rr = Distance2D(pMin);
-            if (maxrange > rr)
+            if (minrange > rr)
             {
-                maxrange = rr;
+                minrange = rr;
             }
 
             rr = Distance2D(pMax);
-            if (maxrange > rr)
+            if (minrange > rr)
             {
-                maxrange = rr;
+                minrange = rr;
             }
 
             rr = Distance2D(pR);
-            if (maxrange > rr)
+            if (minrange > rr)
             {
-                maxrange = rr;
+                minrange = rr;
             }
             // Set the minimum value between two points
 
-            return maxrange;
+            return minrange;
         }
         #endregion
 

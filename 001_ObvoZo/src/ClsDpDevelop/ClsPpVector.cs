@@ -80,21 +80,21 @@ namespace ObvoZo.ClsDpDevelop {
                 }
             }
 
-            // Selection sort ascending despite the name Max: it keeps the smaller value. Ties keep
+            // Selection sort ascending: Min keeps the smaller value. Ties keep
             // the earlier index, so for equal lengths Vaa wins over Vab, and so on.
             for (i = 0 ; i < 3 ; i++) {
-                double Max = (double)nV[i];
+                double Min = (double)nV[i];
                 int no = i;
                 for (j = i + 1 ; j < 4 ; j++) {
-                    if (Max > (double)nV[j]) {
+                    if (Min > (double)nV[j]) {
                         no = j;
-                        Max = (double)nV[j];
+                        Min = (double)nV[j];
                     }
                 }
                 if (no != i) {
-                    Max = (double)nV[i];
+                    Min = (double)nV[i];
                     nV[i] = nV[no];
-                    nV[no] = Max;
+                    nV[no] = Min;
                     int in1 = (int)iList[i];
                     iList[i] = iList[no];
                     iList[no] = in1;
