@@ -316,7 +316,7 @@ namespace ObvoZo.ClsCSV {
             int cc_left = 10;
             int cc_top = 10;
             int width = 100;
-            int heigth = 100;
+            int height = 100;
             Font printFont = new Font("ＭＳ 明朝", 12);
             float yPos = 60;
             string str = strFlnm + "   " + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
@@ -330,24 +330,23 @@ namespace ObvoZo.ClsCSV {
             cc_left = 35;
             cc_top = 80;
             width = 1050;
-            heigth = 20;
-            e.Graphics.DrawRectangle(pp, cc_left, cc_top, width, heigth);
-            // top1 holds the left x (35) and left1 holds each row's y, despite their names.
-            int top1 = cc_left;
+            height = 20;
+            e.Graphics.DrawRectangle(pp, cc_left, cc_top, width, height);
+            int boxLeft = cc_left;
             cc_top = 100;
-            heigth = 16;
+            height = 16;
             // One box more than LinesPerPageYoko: 41 boxes, covering y 100 to 756.
             for (int n = 0; n < (int)LinesPerPageYoko + 1; n++) {
-                int left1 = cc_top + n * heigth;
-                e.Graphics.DrawRectangle(pp, top1, left1, width, heigth);
+                int boxTop = cc_top + n * height;
+                e.Graphics.DrawRectangle(pp, boxLeft, boxTop, width, height);
             }
             cc_top = 80;
             // 16 * 40 + 100 + 16 = 756, the bottom of the last box.
-            int heigth1 = heigth * (int)LinesPerPageYoko + 100 + heigth;
+            int height1 = height * (int)LinesPerPageYoko + 100 + height;
             foreach (ClsListViewColumnData obj in LvcdList) {
                 // Each line sits 5 units left of its column's text.
                 cc_left = obj.Pos - 5;
-                e.Graphics.DrawLine(pp, cc_left, cc_top, cc_left, heigth1);
+                e.Graphics.DrawLine(pp, cc_left, cc_top, cc_left, height1);
             }
         }
 
@@ -359,7 +358,7 @@ namespace ObvoZo.ClsCSV {
             int cc_left = 10;
             int cc_top = 10;
             int width = 100;
-            int heigth = 100;
+            int height = 100;
             Font printFont = new Font("ＭＳ 明朝", 12);
             float yPos = 60;
             string str = strFlnm + "   " + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
@@ -373,21 +372,21 @@ namespace ObvoZo.ClsCSV {
             cc_left = 35;
             cc_top = 80;
             width = 750;
-            heigth = 20;
-            e.Graphics.DrawRectangle(pp, cc_left, cc_top, width, heigth);
-            int top1 = cc_left;
+            height = 20;
+            e.Graphics.DrawRectangle(pp, cc_left, cc_top, width, height);
+            int boxLeft = cc_left;
             cc_top = 100;
-            heigth = 16;
+            height = 16;
             for (int n = 0; n < (int)LinesPerPageTate + 1; n++) {
-                int left1 = cc_top + n * heigth;
-                e.Graphics.DrawRectangle(pp, top1, left1, width, heigth);
+                int boxTop = cc_top + n * height;
+                e.Graphics.DrawRectangle(pp, boxLeft, boxTop, width, height);
             }
             cc_top = 80;
             // 16 * 60 + 100 + 16 = 1076.
-            int heigth1 = heigth * (int)LinesPerPageTate + 100 + heigth;
+            int height1 = height * (int)LinesPerPageTate + 100 + height;
             foreach (ClsListViewColumnData obj in LvcdList) {
                 cc_left = obj.Pos - 5;
-                e.Graphics.DrawLine(pp, cc_left, cc_top, cc_left, heigth1);
+                e.Graphics.DrawLine(pp, cc_left, cc_top, cc_left, height1);
             }
         }
     }
