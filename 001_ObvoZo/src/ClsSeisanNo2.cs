@@ -53,18 +53,14 @@ namespace ObvoZo
 				Hory	=	ClsValue.StrToInt(wd[5]);
 			}
 
-			/// <summary>
-			/// The first argument fills Plan and the rest fill Good through Hory, so the call order
-			/// does not match the letter order of the names.
-			/// </summary>
-			public void Set(string strE,string strA, string strB, string strC,string strD,string strF)
+			public void Set(string strPlan,string strGood, string strSute, string strChos,string strToku,string strHory)
 			{
-				Plan	=	ClsValue.StrToInt(strE);
-				Good	=	ClsValue.StrToInt(strA);
-				Sute	=	ClsValue.StrToInt(strB);
-				Chos	=	ClsValue.StrToInt(strC);
-				Toku	=	ClsValue.StrToInt(strD);
-				Hory	=	ClsValue.StrToInt(strF);
+				Plan	=	ClsValue.StrToInt(strPlan);
+				Good	=	ClsValue.StrToInt(strGood);
+				Sute	=	ClsValue.StrToInt(strSute);
+				Chos	=	ClsValue.StrToInt(strChos);
+				Toku	=	ClsValue.StrToInt(strToku);
+				Hory	=	ClsValue.StrToInt(strHory);
 			}
 
 			public void Set(ClsSeisanNo2 dat)
