@@ -491,7 +491,7 @@ namespace ObvoZo.ClsDXF
             if (n > 0)
             {
                 string txt = ClsStr.ClsString.Divide(str, n);
-                string tgt = ClsStr.ClsString.GetTilSemocolon(txt);
+                string tgt = ClsStr.ClsString.GetTilSemicolon(txt);
                 strRtn = str.Replace(tgt, "");
             }
 
@@ -506,7 +506,7 @@ namespace ObvoZo.ClsDXF
                 if (n > 0)
                 {
                     string txt = ClsStr.ClsString.Divide(str, n);
-                    string tgt = ClsStr.ClsString.GetTilSemocolon(txt);
+                    string tgt = ClsStr.ClsString.GetTilSemicolon(txt);
                     strRtn = str.Replace(tgt, "");
                 }
             }

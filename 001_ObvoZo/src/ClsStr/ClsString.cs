@@ -51,7 +51,7 @@ namespace ObvoZo.ClsStr
 		}
 
 		/// <summary> 先頭から最初の';'まで（';'を含む） </summary>
-		public static string GetTilSemocolon(string str)
+		public static string GetTilSemicolon(string str)
 		{
 			int n = str.IndexOf(';');
 			return n < 0 ? str : str.Substring(0, n + 1);
@@ -63,7 +63,7 @@ namespace ObvoZo.ClsStr
 			int n;
 			while ((n = str.IndexOf(code)) >= 0)
 			{
-				str = str.Remove(n, GetTilSemocolon(Divide(str, n)).Length);
+				str = str.Remove(n, GetTilSemicolon(Divide(str, n)).Length);
 			}
 			return str;
 		}

@@ -28,7 +28,7 @@ namespace ObvoZo.NC
 		public int SwValDelOFF;
 		public int SwGCodeModal;
 		public int CtFCodeSet = -1;
-		public int Sw0Sapless = 1;
+		public int Sw0Suppress = 1;
 		public string strFCode = "F1000";
 		public static int DmgOff = 0;
 		public static int DmgOn = 1;
@@ -61,7 +61,7 @@ namespace ObvoZo.NC
 			this.NcHfp.AbsInc = 0;
 			this.NcHfp.UvAbsInc = 0;
 			this.SwNcKeta = 3;
-			this.Sw0Sapless = 1;
+			this.Sw0Suppress = 1;
 			this.SwGCodeModal = 0;
 		}
 
@@ -1180,9 +1180,9 @@ namespace ObvoZo.NC
 			string str;
 			str = "";
 
-			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
-			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
-			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
+			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
+			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
+			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
 			NcHfp.pp.Set(ep);
 			if (str.Length > 0)
 			{
@@ -1226,11 +1226,11 @@ namespace ObvoZo.NC
 			// its "L" even when no axis changed, so a line is always produced.
 			str = "L ";
 			string strT = "";
-			strT = this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
+			strT = this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
 			if(strT.Length>0) str = str + " " + strT;
-			strT = this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
+			strT = this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
 			if(strT.Length>0) str = str + " " + strT;
-			strT = this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
+			strT = this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
 			if(strT.Length>0) str = str + " " + strT;
 			NcHfp.pp.Set(ep);
 			GCode = 0;
@@ -1250,15 +1250,15 @@ namespace ObvoZo.NC
 			// The taper code goes in front of the G word. It is generated before the axis words
 			// and then has the motion text appended.
 			if (NcTaper.SwTaperCode == 1) str2 += this.NcTaper.TaperOut(th);
-			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
-			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
-			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
+			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
+			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
+			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
 
 			if(this.SwAxisA > 0)
 				{
 				// The A word is formatted against the last A angle (AAng), so in incremental mode
 				// it is the angular change. AAng is then updated to cTh.
-				str += this.NcStr.ncDataToStrX(this.SwNcKeta,"A", NcHfp.AbsInc, NcHfp.AAng, cTh,this.Sw0Sapless,this.SwValDelOFF);
+				str += this.NcStr.ncDataToStrX(this.SwNcKeta,"A", NcHfp.AbsInc, NcHfp.AAng, cTh,this.Sw0Suppress,this.SwValDelOFF);
 				}
 
 			NcHfp.pp.Set(ep);
@@ -1283,15 +1283,15 @@ namespace ObvoZo.NC
 		string str;
 		str = "";
 		string strT = "";
-		strT = this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
+		strT = this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
 		if (strT.Length > 0) str = str + " " + strT;
-		strT = this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
+		strT = this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
 		if (strT.Length > 0) str = str + " " + strT;
-		strT = this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
+		strT = this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
 		if (strT.Length > 0) str = str + " " + strT;
 		if(this.SwAxisA > 0)
 			{
-			strT = this.NcStr.ncDataToStrX(this.SwNcKeta,"A", NcHfp.AbsInc, NcHfp.AAng, cTh,this.Sw0Sapless,this.SwValDelOFF);
+			strT = this.NcStr.ncDataToStrX(this.SwNcKeta,"A", NcHfp.AbsInc, NcHfp.AAng, cTh,this.Sw0Suppress,this.SwValDelOFF);
 			if(strT.Length > 0) str = str + " " + strT;
 			}
 		NcHfp.pp.Set(ep);
@@ -1311,15 +1311,15 @@ namespace ObvoZo.NC
 			{
 			string str;
 			str = "";
-			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
-			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
+			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
+			str += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
 			ClsXYZ tuv = new ClsXYZ();
 			tuv.Set(uv);
 			tuv.minus(ep);
 
 			//”U”が無い場合は，”U0”を出力する
 			string strU = "U0";
-			strU = this.NcStr.ncDataToStrX(this.SwNcKeta,"U", NcHfp.UvAbsInc, NcHfp.up.x, tuv.x,this.Sw0Sapless,this.SwValDelOFF);
+			strU = this.NcStr.ncDataToStrX(this.SwNcKeta,"U", NcHfp.UvAbsInc, NcHfp.up.x, tuv.x,this.Sw0Suppress,this.SwValDelOFF);
 			// U and V are never left out even when unchanged, so the taper pair always carries
 			// both words. They are the offset of the upper point from the lower point (uv minus
 			// ep).
@@ -1327,7 +1327,7 @@ namespace ObvoZo.NC
 			str += strU;
 			//”V”が無い場合は，”V0”を出力する
 			string strV = "V0";
-			strV = this.NcStr.ncDataToStrX(this.SwNcKeta,"V", NcHfp.UvAbsInc, NcHfp.up.y, tuv.y,this.Sw0Sapless,this.SwValDelOFF);
+			strV = this.NcStr.ncDataToStrX(this.SwNcKeta,"V", NcHfp.UvAbsInc, NcHfp.up.y, tuv.y,this.Sw0Suppress,this.SwValDelOFF);
 			if (strV.Length == 0) strV = "V0";
 			str += strV;
 
@@ -1360,24 +1360,24 @@ namespace ObvoZo.NC
 				sw = GcodeOut(sw, 2);
 				GCode = 2;
 				}
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
 			if (SwNcR == 1)
 				{
 				// R is written against a previous value of 0, so it always carries the full radius
 				// and never a difference.
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"R", NcHfp.AbsInc, 0, rr,this.Sw0Sapless,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"R", NcHfp.AbsInc, 0, rr,this.Sw0Suppress,this.SwValDelOFF);
 				}
 			else
 				{
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"I", 1, NcHfp.pp.x, cp.x,this.Sw0Sapless,this.SwValDelOFF);
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"J", 1, NcHfp.pp.y, cp.y,this.Sw0Sapless,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"I", 1, NcHfp.pp.x, cp.x,this.Sw0Suppress,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"J", 1, NcHfp.pp.y, cp.y,this.Sw0Suppress,this.SwValDelOFF);
 				}
 
 			if(SwNcC == 1)
 				{
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"C", NcHfp.AbsInc, NcHfp.pAng, Cth,this.Sw0Sapless,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"C", NcHfp.AbsInc, NcHfp.pAng, Cth,this.Sw0Suppress,this.SwValDelOFF);
 				}
 			// The current position and C angle must advance only after every word has been
 			// formatted. Each word is computed from the previous position.
@@ -1407,17 +1407,17 @@ namespace ObvoZo.NC
 			// counter-clockwise one.
 			GCode = 2;
 			sw = "CC ";
-			T= this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"X", 0, NcHfp.pp.x, cp.x,this.Sw0Sapless,1);
+			T= this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"X", 0, NcHfp.pp.x, cp.x,this.Sw0Suppress,1);
 			sw = sw + " " + T;
-			T= this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"Y", 0, NcHfp.pp.y, cp.y,this.Sw0Sapless,1);
+			T= this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"Y", 0, NcHfp.pp.y, cp.y,this.Sw0Suppress,1);
 			sw = sw + " " + T;
 			sList.Add(sw);
 			sw = "C  ";
-			T = this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
+			T = this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
 			if(T.Length > 0) sw = sw + " " + T;
-			T = this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
+			T = this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
 			if (T.Length > 0) sw = sw + " " + T;
-			T= this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
+			T= this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
 			if (T.Length > 0) sw = sw + " " + T;
 			sw += " DR-";
 			sList.Add(sw);
@@ -1444,17 +1444,17 @@ namespace ObvoZo.NC
 			// is 0.
 			sw = GcodeOut(sw, 2);
 			GCode = 2;
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
 			if (SwNcR == 1)
 				{
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"R", NcHfp.AbsInc, 0, rr,this.Sw0Sapless,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"R", NcHfp.AbsInc, 0, rr,this.Sw0Suppress,this.SwValDelOFF);
 				}
 
 			if(SwNcC == 1)
 				{
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"C", NcHfp.AbsInc, NcHfp.pAng, Cth,this.Sw0Sapless,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"C", NcHfp.AbsInc, NcHfp.pAng, Cth,this.Sw0Suppress,this.SwValDelOFF);
 				}
 			NcHfp.pp.Set(ep);
 
@@ -1476,22 +1476,22 @@ namespace ObvoZo.NC
 			string sw ="";
 			if (NcTaper.SwTaperCode == 1) sw += this.NcTaper.TaperOut(Tth);
 			sw = GcodeOut(sw, 3);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
 			if (SwNcR == 1)
 				{
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"R", NcHfp.AbsInc, 0, rr,this.Sw0Sapless,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"R", NcHfp.AbsInc, 0, rr,this.Sw0Suppress,this.SwValDelOFF);
 				}
 			else
 				{
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"I", 1, NcHfp.pp.x, cp.x,this.Sw0Sapless,this.SwValDelOFF);
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"J", 1, NcHfp.pp.y, cp.y,this.Sw0Sapless,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"I", 1, NcHfp.pp.x, cp.x,this.Sw0Suppress,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"J", 1, NcHfp.pp.y, cp.y,this.Sw0Suppress,this.SwValDelOFF);
 				}
 
 			if(SwNcC == 1)
 				{
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"C", NcHfp.AbsInc, NcHfp.pAng, Cth,this.Sw0Sapless,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"C", NcHfp.AbsInc, NcHfp.pAng, Cth,this.Sw0Suppress,this.SwValDelOFF);
 				}
 			NcHfp.pp.Set(ep);
 			NcHfp.SetpAng(Cth);
@@ -1516,17 +1516,17 @@ namespace ObvoZo.NC
 			// affected, because no G word is emitted in this dialect.
 			GCode = 2;
 			sw = "CC ";
-			T= this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"X", 0, NcHfp.pp.x, cp.x,this.Sw0Sapless,1);
+			T= this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"X", 0, NcHfp.pp.x, cp.x,this.Sw0Suppress,1);
 			sw = sw + " " + T;
-			T= this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"Y", 0, NcHfp.pp.y, cp.y,this.Sw0Sapless,1);
+			T= this.NcStr.ncDataToStrXDmg(this.SwNcKeta,"Y", 0, NcHfp.pp.y, cp.y,this.Sw0Suppress,1);
 			sw = sw + " " + T;
 			sList.Add(sw);
 			sw = "C  ";
-			T = this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
+			T = this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
 			if(T.Length > 0) sw = sw + " " + T;
-			T = this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
+			T = this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
 			if (T.Length > 0) sw = sw + " " + T;
-			T= this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
+			T= this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
 			if (T.Length > 0) sw = sw + " " + T;
 			sw += " DR+";
 			sList.Add(sw);
@@ -1548,13 +1548,13 @@ namespace ObvoZo.NC
 			string sw ="";
 			if (NcTaper.SwTaperCode == 1) sw += this.NcTaper.TaperOut(Tth);
 			sw = GcodeOut(sw, 3);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Sapless,this.SwValDelOFF);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Sapless,this.SwValDelOFF);
-			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Sapless,this.SwValDelOFF);
-			if (SwNcR == 1) sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"R", NcHfp.AbsInc, 0, rr,this.Sw0Sapless,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"X", NcHfp.AbsInc, NcHfp.pp.x, ep.x,this.Sw0Suppress,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Y", NcHfp.AbsInc, NcHfp.pp.y, ep.y,this.Sw0Suppress,this.SwValDelOFF);
+			sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"Z", NcHfp.AbsInc, NcHfp.pp.z, ep.z,this.Sw0Suppress,this.SwValDelOFF);
+			if (SwNcR == 1) sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"R", NcHfp.AbsInc, 0, rr,this.Sw0Suppress,this.SwValDelOFF);
 			if (SwNcC == 1)
 				{
-				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"C", NcHfp.AbsInc, NcHfp.pAng, Cth,this.Sw0Sapless,this.SwValDelOFF);
+				sw += this.NcStr.ncDataToStrX(this.SwNcKeta,"C", NcHfp.AbsInc, NcHfp.pAng, Cth,this.Sw0Suppress,this.SwValDelOFF);
 				}
 			NcHfp.pp.Set(ep);
 			NcHfp.SetpAng(Cth);
