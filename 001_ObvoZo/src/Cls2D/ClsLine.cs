@@ -1023,8 +1023,8 @@ namespace ObvoZo.Cls2D
             if (Em.ChkDel() == false)
             {
                 double ysa, xsa;
-                ysa = Ep.y - (double)Sp.y;
-                xsa = Ep.x - (double)Sp.x;
+                ysa = Ep.y - Sp.y;
+                xsa = Ep.x - Sp.x;
                 double tmp = ysa * ysa + xsa * xsa;
 
                 // The square root is taken only above EPSS. A degenerate segment keeps its tiny

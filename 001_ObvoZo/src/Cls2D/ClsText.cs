@@ -219,7 +219,7 @@ namespace ObvoZo.Cls2D
             Df = GetStringFormat(ClsValue.GetKagiKakkoData(1, str));
             // The angle is the field after the closing bracket of the format text.
             int angPos = str.LastIndexOf(']');
-            if (angPos >= 0) Angle = (double)ClsValue.StrToDouble(ClsValue.GetStrCommaPos(str.Substring(angPos + 1), 1));
+            if (angPos >= 0) Angle = ClsValue.StrToDouble(ClsValue.GetStrCommaPos(str.Substring(angPos + 1), 1));
 
             Bs = new SolidBrush(ClsColor.DefColor[Em.FigColor]);
             return this;
@@ -325,12 +325,12 @@ namespace ObvoZo.Cls2D
         private int GetFontUnits(String str)
         {
             String strWk = GetDivideStr(str, "Units=");
-            return (int)ClsValue.StrToInt(strWk);
+            return ClsValue.StrToInt(strWk);
         }
         private byte GetFontGdiCharSet(String str)
         {
             String strWk = GetDivideStr(str, "GdiCharSet=");
-            return (byte)ClsValue.StrToByte(strWk);
+            return ClsValue.StrToByte(strWk);
         }
         private Boolean GetFontGdiVerticalFont(String str)
         {
@@ -349,7 +349,7 @@ namespace ObvoZo.Cls2D
                 int lenWk = strWk.Length;
                 strWk = strWk.Substring(0, lenWk - 1);
             }
-            return (int)ClsValue.StrToInt(strWk);
+            return ClsValue.StrToInt(strWk);
         }
         private String GetDivideStr(String strA, String strB)
         { 

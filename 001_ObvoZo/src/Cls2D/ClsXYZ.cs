@@ -322,7 +322,7 @@ namespace ObvoZo.Cls2D
         public double Distance3D()
         {
             double dd = (x * x) + (y * y) + (z * z);
-            return Math.Sqrt((double)dd);
+            return Math.Sqrt(dd);
         }
         #endregion
 
@@ -337,7 +337,7 @@ namespace ObvoZo.Cls2D
         public double Distance2D()
         {
             double dd = (x * x) + (y * y);
-            return (double)Math.Sqrt(dd);
+            return Math.Sqrt(dd);
         }
         #endregion
 
@@ -356,8 +356,8 @@ namespace ObvoZo.Cls2D
                 dd = 0;
                 xx = x - p.x;
                 yy = y - p.y;
-                dd = (double)((xx * xx) + (yy * yy));
-                dd = (double)Math.Sqrt(dd);
+                dd = (xx * xx) + (yy * yy);
+                dd = Math.Sqrt(dd);
                 return dd;
             }
             catch (Exception)
@@ -562,7 +562,7 @@ namespace ObvoZo.Cls2D
             }
             else
             {
-                th =(double) Math.Atan2(y, x);
+                th = Math.Atan2(y, x);
             }
             return th;
         }
@@ -691,8 +691,8 @@ namespace ObvoZo.Cls2D
             // Offsets from this point, not from the origin; z is kept. For example, from (1,1),
             // rr=2 and ang=0 give (3,1).
             ClsXYZ pp = new ClsXYZ();
-            pp.x = (x + (rr * (double)Math.Cos(ang)));
-            pp.y = (y + (rr * (double)Math.Sin(ang)));
+            pp.x = (x + (rr * Math.Cos(ang)));
+            pp.y = (y + (rr * Math.Sin(ang)));
             pp.z = z;
 
             return pp;
@@ -719,8 +719,8 @@ namespace ObvoZo.Cls2D
             double ang = pp.aTan3();
             ang = ang + th;
             ClsXYZ pb = new ClsXYZ();
-            pb.x = (x + (rr * (double)Math.Cos(ang)));
-            pb.y = (y + (rr * (double)Math.Sin(ang)));
+            pb.x = (x + (rr * Math.Cos(ang)));
+            pb.y = (y + (rr * Math.Sin(ang)));
             pb.z = z;
 
             return pb;

@@ -501,8 +501,8 @@ namespace ObvoZo.Plotter
             const double RAD = (Math.PI / 180);
             ArrayList mList = new ArrayList();
             // SI takes character sizes in centimetres, while callers pass millimetres.
-            mtaka *= (double)0.1;	//mm→ｃｍに単位変更
-            mhaba *= (double)0.1;	//mm→ｃｍに単位変更
+            mtaka *= 0.1;	//mm→ｃｍに単位変更
+            mhaba *= 0.1;	//mm→ｃｍに単位変更
             kaku *= RAD;		//角度→ラジアン
 
             int ch2, bflag;
@@ -511,8 +511,8 @@ namespace ObvoZo.Plotter
             mList.Add(spara);
             string spara1 = string.Format("SI{0:0.000},{1:0.000};ES-0.275,0;\n", mhaba, mtaka);
             // Kana and other single-byte characters are drawn at 0.4 of the full width.
-            string spara2 = string.Format("SI{0:0.000},{1:0.000};ES0,0;\n", mhaba * (double)0.4, mtaka);
-            string spara3 = string.Format("SI{0:0.000},{1:0.000};ES0,0;\n", mhaba * (double)0.4, mtaka);
+            string spara2 = string.Format("SI{0:0.000},{1:0.000};ES0,0;\n", mhaba * 0.4, mtaka);
+            string spara3 = string.Format("SI{0:0.000},{1:0.000};ES0,0;\n", mhaba * 0.4, mtaka);
 
             // bflag holds the class of the previous character: -1 none yet, 0 other, 1 kanji, 2
             // kana. A size and label header is written only when the class changes, so a run of
