@@ -8,20 +8,6 @@ using ObvoZo.ClsSET;
 
 namespace ObvoZo.ClsNC
 {
-    class ClsNcStateStr{
-
-        public int state = -1;
-        public String strNc = "";
-
-        public void Set(int cf, String str) {
-
-            state=cf;
-            strNc = str;
-
-        }
-
-   }
-
     //円弧
    public class ClsGArc
    {
@@ -383,5 +369,4 @@ namespace ObvoZo.ClsNC
 
 
     }
-
 }
