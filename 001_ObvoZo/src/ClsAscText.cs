@@ -15,8 +15,8 @@ namespace ObvoZo
 			}
 
 			/// <summary>
-			/// Lines starting with "VectorFig" are headers and are skipped. FigType 1 builds a
-			/// line, 2 builds an arc, and every other type is silently dropped.
+			/// Lines starting with "VectorFig" are headers and are skipped. Fig_LINE builds a line,
+			/// Fig_ARC builds an arc, and every other type is silently dropped.
 			/// </summary>
 			public ClsVectorFig GetAscTextData(ArrayList strList)
 			{
@@ -27,7 +27,7 @@ namespace ObvoZo
 						Elm.Load(str);
 
 						switch(Elm.FigType){
-							case 1:
+							case ClsElmType.Fig_LINE:
 							{
 								ClsAscTextLine line=new ClsAscTextLine();
 								// The raw record is parsed a second time by the type-specific
@@ -37,7 +37,7 @@ namespace ObvoZo
 								Figment1.Add(ln);
 								break;
 							}
-							case 2:
+							case ClsElmType.Fig_ARC:
 							{
 								ClsAscTextArc Arc=new ClsAscTextArc();
 								Arc.Set(str);

@@ -8,8 +8,8 @@ using System.Windows.Forms;
 
 namespace ObvoZo.Chinretsu {
     /// <summary>
-    /// A display stand: its outline rectangle, name label and shelf list. FigType is forced to 129
-    /// on every load and copy path.
+    /// A display stand: its outline rectangle, name label and shelf list. FigType is forced to
+    /// Fig_Tana on every load and copy path.
     /// </summary>
     public class ClsChinretsu {
         private ClsSquare Square = new ClsSquare();
@@ -24,7 +24,7 @@ namespace ObvoZo.Chinretsu {
 
         public void Init() {
             Em.Init();
-            Em.FigType = 129;
+            Em.FigType = ClsElmType.Fig_Tana;
 
             Depth = 0.0;
             Width = 0.0;
@@ -42,7 +42,7 @@ namespace ObvoZo.Chinretsu {
         public void Set(ClsElm em, ClsXYZ pp, double lx, double ly, double th, string str) {
             Init();
             Em.Set(em);
-            Em.FigType = 129;
+            Em.FigType = ClsElmType.Fig_Tana;
             Pos.Set(pp);
             this.Depth = ly;
             this.Width = lx;
@@ -59,7 +59,7 @@ namespace ObvoZo.Chinretsu {
         public void Set(ClsChinretsu obj) {
             Init();
             Em.Set(obj.Em);
-            Em.FigType = 129;
+            Em.FigType = ClsElmType.Fig_Tana;
             Pos.Set(obj.Pos);
             Depth = obj.Depth;
             Width = obj.Width;
@@ -156,7 +156,7 @@ namespace ObvoZo.Chinretsu {
             string str = (string)strList[0];
             if (str.StartsWith("TanaDai")) {
                 Em.Init();
-                Em.FigType = 129;
+                Em.FigType = ClsElmType.Fig_Tana;
                 // The stand line's first field is the record tag, so index 0 here starts the
                 // position where LoadStr expects it.
                 Pos.Load(0, str);

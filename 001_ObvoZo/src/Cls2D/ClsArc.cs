@@ -223,7 +223,7 @@ namespace ObvoZo.Cls2D {
 		public void Init() {
 			d3 = 0;
 			Em.Init();
-			Em.FigType = 2;
+			Em.FigType = ClsElmType.Fig_ARC;
 			Cp.Init();
 			Sp.Init();
 			Ep.Init();
@@ -421,7 +421,7 @@ namespace ObvoZo.Cls2D {
 
 		public void Set(ClsArc obj) {
 			Em.Set(obj.Em);
-			Em.FigType = 2;
+			Em.FigType = ClsElmType.Fig_ARC;
 			Cp.Set(obj.Cp);
 			rr = obj.rr;
 			Sp.Set(obj.Sp);

@@ -142,7 +142,7 @@ namespace ObvoZo.Cls2D
         public void Init()
         {
             Em.Init();
-            Em.FigType = 1;
+            Em.FigType = ClsElmType.Fig_LINE;
             Sp.Init();
             Ep.Init();
             Ch = 0;

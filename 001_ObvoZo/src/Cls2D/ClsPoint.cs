@@ -36,8 +36,8 @@ namespace ObvoZo.Cls2D
 		public	int		tp;
 
 		/// <summary>
-		/// FigType is forced to 4 in Init and in Set, so copies keep that figure type whatever the
-		/// source holds.
+		/// FigType is forced to Fig_POINT in Init and in Set, so copies keep that figure type
+		/// whatever the source holds.
 		/// </summary>
 		public ClsElm Em = new ClsElm();					// エレメント＋枠＋幅＋複写数
 
@@ -74,7 +74,7 @@ namespace ObvoZo.Cls2D
 		{
 			Em.Init();
 
-			Em.FigType = 4;
+			Em.FigType = ClsElmType.Fig_POINT;
 
 			Sp.Init( );
 			tp = 0;
@@ -90,7 +90,7 @@ namespace ObvoZo.Cls2D
 		{
 			// NcStr is copied here, so the copy constructor keeps the source's NcStr.
 			Em.Set( Dat.Em );
-			Em.FigType = 4;
+			Em.FigType = ClsElmType.Fig_POINT;
 
 			Sp.Set( Dat.Sp );
 			tp = Dat.tp;

@@ -33,7 +33,7 @@ namespace ObvoZo.Cls2D
         public void Init()
         {
             Em.Init();
-            Em.FigType = 128;
+            Em.FigType = ClsElmType.Fig_SQUARE;
 
             Sp.Init();
             Ep.Init();
@@ -47,7 +47,7 @@ namespace ObvoZo.Cls2D
         {
             Em.Init();
             Em.Set(em);
-            Em.FigType = 128;
+            Em.FigType = ClsElmType.Fig_SQUARE;
 
             Sp.Set(sp);
             Ep.Set(ep);
@@ -67,7 +67,7 @@ namespace ObvoZo.Cls2D
         public void Set(ClsXYZ sp, ClsXYZ ep, int col)
         {
             Em.Init();
-            Em.FigType = 128;
+            Em.FigType = ClsElmType.Fig_SQUARE;
             Em.FigColor = col;
 
             Sp.Set(sp);

@@ -52,8 +52,8 @@ namespace ObvoZo.Cls2D
 		public void Init()
 		{
 			Em.Init();
-			// 256 is the figure type code given to text elements.
-			Em.FigType = 256;
+			// Fig_TEXT2 is the figure type code given to text elements.
+			Em.FigType = ClsElmType.Fig_TEXT2;
 			Sp.Init();
 			Ft = new Font("Arial",11f);
 			Bs = new SolidBrush( Color.Black );

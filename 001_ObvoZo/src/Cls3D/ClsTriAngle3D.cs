@@ -177,10 +177,10 @@ namespace ObvoZo.Cls3D
         /// <summary>文字ストリーム数字</summary>
         public string Save2()
         {
-            // Em is reset and given figure type 1024 and the face colour before each write, so
+            // Em is reset and given Fig_TRIANGLE and the face colour before each write, so
             // earlier attribute values are never saved.
             Em.Init();              // 共通情報
-            Em.FigType = 1024;
+            Em.FigType = ClsElmType.Fig_TRIANGLE;
             Em.FigColor = this.Col;
             string strbf = Em.Save() + ",";
             strbf = strbf + Pa.toString() + ",";
@@ -193,7 +193,7 @@ namespace ObvoZo.Cls3D
         public void Save(System.IO.BinaryWriter obj)
         {
             Em.Init();              // 共通情報
-            Em.FigType = 1024;
+            Em.FigType = ClsElmType.Fig_TRIANGLE;
             Em.FigColor = this.Col;
             Em.Save(obj);
             Pa.Save(obj);

@@ -29,7 +29,7 @@ namespace ObvoZo.ClsDXF
         public void Init()
         {
             Em.Init();
-            Em.FigType = 2;
+            Em.FigType = ClsElmType.Fig_ARC;
             Cp.Init();  //中心点
             Sp.Init();  //開始角
             Ep.Init();  //終了角

@@ -38,8 +38,8 @@ namespace ObvoZo.ClsDXF
         {
             Name = "";
             Em.Init();
-            // Figure type 64 marks a dimension element.
-            Em.FigType = 64; //寸法
+            // Figure type Fig_DIM marks a dimension element.
+            Em.FigType = ClsElmType.Fig_DIM; //寸法
             vs = 0;
             th = 0;
             // Creates all seven points because DxfSet writes to Pp[0] to Pp[6] without null

@@ -125,7 +125,7 @@ namespace ObvoZo.ClsDXF
                 ClsXYZ p1 = (ClsXYZ)pList[cn+1];
                 ClsLine ln= new ClsLine();
                 ln.Em.Set(Em);
-                ln.Em.FigType = 1;
+                ln.Em.FigType = ClsElmType.Fig_LINE;
                 ln.Set(p0, p1);
                 vfg.Add(ln);
             }

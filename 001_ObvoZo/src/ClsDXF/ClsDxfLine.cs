@@ -33,8 +33,8 @@ namespace ObvoZo.ClsDXF
         public void Init()
         {
             Em.Init();
-            // Figure type 1 marks a line element; Init sets it after Em.Init clears it.
-            Em.FigType = 1; //線分
+            // Figure type Fig_LINE marks a line element; Init sets it after Em.Init clears it.
+            Em.FigType = ClsElmType.Fig_LINE; //線分
             Sp.Init();
             Ep.Init();
         }

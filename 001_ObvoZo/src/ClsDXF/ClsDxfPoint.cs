@@ -16,7 +16,7 @@ namespace ObvoZo.ClsDXF
 		public void Init()
 		{
 			Em.Init();
-			Em.FigType = 4;
+			Em.FigType = ClsElmType.Fig_POINT;
 			Sp.Init();
 		}
 

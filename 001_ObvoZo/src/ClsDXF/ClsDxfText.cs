@@ -114,7 +114,7 @@ namespace ObvoZo.ClsDXF
         public void Init()
         {
             Em.Init();
-            Em.FigType = 256;
+            Em.FigType = ClsElmType.Fig_TEXT2;
             Sp.Init();
         }
 

@@ -23,7 +23,7 @@ namespace ObvoZo.ClsDXF
 		public void Init()
 		{
 			Em.Init();
-			Em.FigType=4;
+			Em.FigType=ClsElmType.Fig_POINT;
 			Sp.Init();
 			fk=0;
 		}
@@ -32,7 +32,7 @@ namespace ObvoZo.ClsDXF
 			// Shares the source's element object rather than copying it, so the FigType change
 			// below also affects the source.
 			Em=Dat.Em;
-			Em.FigType=4;
+			Em.FigType=ClsElmType.Fig_POINT;
 			Sp.Set(Dat.Sp);
 			fk=Dat.fk;
 			sw=Dat.sw;

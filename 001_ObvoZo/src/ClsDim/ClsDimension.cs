@@ -37,7 +37,7 @@ namespace ObvoZo.ClsDim {
         public void Init() {
             int layNo = LayNo;
             Em.Init();
-            Em.FigType = 64;
+            Em.FigType = ClsElmType.Fig_DIM;
             Em.Set(layNo, 6, 1);
             CSetDim.Init();
             Sp.Init();
@@ -60,9 +60,9 @@ namespace ObvoZo.ClsDim {
         public int chkInArea(ClsXYZ sp, ClsXYZ ep) {
             int flg = 0;
             if (!Em.ChkDel()) {
-                if(Em.FigType==66 ){
+                if(Em.FigType==ClsElmType.Fig_DIMA ){
                     if (LineS.chkInArea(sp, ep) > 0 && LineM.chkInArea(sp, ep) > 0 && DArc.chkInArea(sp, ep) > 0 && strSp.chkInArea(sp, ep) > 0 ) flg = 1;
-                } else if (Em.FigType == 67 ) {
+                } else if (Em.FigType == ClsElmType.Fig_DIMP ) {
                     if(LineM.chkInArea(sp, ep) > 0 && LineS.chkInArea(sp, ep) > 0 && strSp.chkInArea(sp, ep) > 0 ) flg = 1;
                 } else if (LineM.chkInArea(sp, ep) > 0 && LineS.chkInArea(sp, ep) > 0 && LineE.chkInArea(sp, ep) > 0 && strSp.chkInArea(sp, ep) > 0 ) flg = 1;
             }
@@ -93,7 +93,7 @@ namespace ObvoZo.ClsDim {
             Em.LineWidth = obj.LineWidth;
         }
         public void Set() {
-            if( Em.FigType == 66) {
+            if( Em.FigType == ClsElmType.Fig_DIMA) {
                 SetAng(Cp, Sp, Ep, Op);
                 return;
             }
@@ -291,10 +291,10 @@ namespace ObvoZo.ClsDim {
             strSp.Set(st, St, Th * 180.0 / System.Math.PI, 6);
         }
         public void SetPos(ClsXYZ sp, ClsXYZ op, double th) {
-            // FigType 67 is a position dimension. It has only the leader LineM from sp to op and a
+            // Fig_DIMP is a position dimension. It has only the leader LineM from sp to op and a
             // horizontal-style LineS under the coordinate text. SwYa 2 selects the end-arrow bit
             // only, while DrawPos draws only the start arrow.
-            Em.FigType = 67;
+            Em.FigType = ClsElmType.Fig_DIMP;
             CSetDim.CYaMaru.SwYa = 2;
             double line = sp.Distance2D(op);
             Sp.Set(sp);
@@ -424,10 +424,10 @@ namespace ObvoZo.ClsDim {
         public void Draw(Graphics Gp, ClsSetData cs, ClsLayer CLayer) {
             if (Em.ChkDel() ) return;
             if (!CLayer.ChkLayer(Em.Layer)) return;
-            if (Em.FigType == 66) {
+            if (Em.FigType == ClsElmType.Fig_DIMA) {
                 DrawAng(Gp, cs, CLayer, Em.FigColor, (int)Em.LineWidth);
                 return;
-            }else if (Em.FigType == 67) {
+            }else if (Em.FigType == ClsElmType.Fig_DIMP) {
                 DrawPos(Gp, cs, CLayer, Em.FigColor, (int)Em.LineWidth);
                 return;
             }
@@ -441,10 +441,10 @@ namespace ObvoZo.ClsDim {
         public void Draw(Graphics Gp, ClsSetData cs, ClsLayer CLayer, int col, int width) {
             if (Em.ChkDel()) return;
             if (!CLayer.ChkLayer(Em.Layer)) return;
-            if (Em.FigType == 66) {
+            if (Em.FigType == ClsElmType.Fig_DIMA) {
                 DrawAng(Gp, cs, CLayer, col, (int)width);
                 return;
-            } else if (Em.FigType == 67) {
+            } else if (Em.FigType == ClsElmType.Fig_DIMP) {
                 DrawPos(Gp, cs, CLayer, col, (int)width);
                 return;
             }
@@ -534,7 +534,7 @@ namespace ObvoZo.ClsDim {
                 // at LineM.Sp, which may differ from the arrowhead point.
                 ClsArc arc = new ClsArc(LineM.Em,LineM.Sp, CSetDim.CYaMaru.YaR);
                 arc.Em.FigColor = Em.FigColor;
-                arc.Em.FigType = 2;
+                arc.Em.FigType = ClsElmType.Fig_ARC;
                 figs.Add(arc);
             }
             return figs;
@@ -557,7 +557,7 @@ namespace ObvoZo.ClsDim {
             } else {
                 ClsArc arc = new ClsArc(pp, CSetDim.CYaMaru.YaR);
                 arc.Em.FigColor = Em.FigColor;
-                arc.Em.FigType = 2;
+                arc.Em.FigType = ClsElmType.Fig_ARC;
                 figs.Add(arc);
             }
             return figs;
@@ -583,7 +583,7 @@ namespace ObvoZo.ClsDim {
             } else {
                 ClsArc arc = new ClsArc(LineM.Em,LineM.Ep, CSetDim.CYaMaru.YaR);
                 arc.Em.FigColor = Em.FigColor;
-                arc.Em.FigType = 2;
+                arc.Em.FigType = ClsElmType.Fig_ARC;
                 figs.Add(arc);
             }
             return figs;
@@ -623,7 +623,7 @@ namespace ObvoZo.ClsDim {
             this.Th = GetTh(str);
             // Set runs here with the angle and text just read.
             Set(Sp, Ep, Op, Th);
-            if(Em.FigType==66 ){
+            if(Em.FigType==ClsElmType.Fig_DIMA ){
                 Cp.Load(3, str);
                 // Angular dimensions store the center as a fourth point, and the layout is rebuilt
                 // from it.
@@ -647,7 +647,7 @@ namespace ObvoZo.ClsDim {
             str += Kd.ToString() + ",";
             // Th is written in round-trip format, so the radian angle keeps its fraction.
             str += Th.ToString("R") + ",";
-            if(Em.FigType==66 ){
+            if(Em.FigType==ClsElmType.Fig_DIMA ){
                 str += Cp.Save() + ",";
             }
             return str;
@@ -664,7 +664,7 @@ namespace ObvoZo.ClsDim {
             st += Ku.ToString() + ",";
             st += Kd.ToString() + ",";
             st += Th.ToString("R") + ",";
-            if(Em.FigType==66  ){
+            if(Em.FigType==ClsElmType.Fig_DIMA  ){
                 st += Cp.Save() + ",";
             }
             return st;
@@ -689,7 +689,7 @@ namespace ObvoZo.ClsDim {
             CSetDim.Save(obj);// DIM_SETDIM
             CSetDim.CYaMaru.Save(obj);// DIM_SETYA
             Sp.Save(obj);
-            if(Em.FigType==67 ){// 寸法しるし
+            if(Em.FigType==ClsElmType.Fig_DIMP ){// 寸法しるし
                 // For a position dimension, Ep is refreshed from the underline end before writing,
                 // so Load can rebuild LineS from Op to Ep.
                 Ep.Set(LineS.Ep);
@@ -700,7 +700,7 @@ namespace ObvoZo.ClsDim {
             obj.Write(Ku);
             obj.Write(Kd);
             obj.Write(Th);
-            if(Em.FigType==66    ){
+            if(Em.FigType==ClsElmType.Fig_DIMA    ){
                 Cp.Save(obj);
             }
         }
@@ -730,11 +730,11 @@ namespace ObvoZo.ClsDim {
                 strSp.mh = CSetDim.mojiH;
                 strSp.mw = CSetDim.mojiW;
                 strSp.str = St;
-                if(Em.FigType==66      ){
+                if(Em.FigType==ClsElmType.Fig_DIMA      ){
                     Cp.Load(obj);
                     SetAng(Cp, Sp, Ep, Op);
                 }
-                if (Em.FigType == 67) {
+                if (Em.FigType == ClsElmType.Fig_DIMP) {
                     // Position dimensions do not use Set's layout. Their leader and underline are
                     // rebuilt directly from the stored points.
                     LineS.Set(Op, Ep);
@@ -785,7 +785,7 @@ namespace ObvoZo.ClsDim {
                 // arc for angular dimensions, is tested within rr.
                 if (System.Math.Abs(l1) < System.Math.Abs(rr)) flg = 1;
                 if (flg == 0) {
-                    if (Em.FigType == 66) {
+                    if (Em.FigType == ClsElmType.Fig_DIMA) {
                         flg = DArc.chkOnline(pp, rr);
                     } else {
                         flg = LineM.chkOnline(pp, rr);
@@ -847,9 +847,9 @@ namespace ObvoZo.ClsDim {
         #region HPGL2出力
         public  ArrayList Hpgl2(double Scl, ClsXYZ Org) {
             ArrayList rt = new ArrayList();
-            if (Em.FigType == 66) {
+            if (Em.FigType == ClsElmType.Fig_DIMA) {
                 rt = AngHpgl2(Scl, Org);
-            } else if (Em.FigType == 67) {
+            } else if (Em.FigType == ClsElmType.Fig_DIMP) {
                 rt = PosHpgl2(Scl, Org);
             } else {
                 rt = DrawHpgl2(Scl, Org);

@@ -315,11 +315,11 @@ ClsXYZ qqN = (ClsXYZ)  q2List[j];
 			pp2a.Set(pp0);
 			pp3a.Set(pp2);
 			ClsElm elm = new ClsElm();
-			elm.FigType		= 1;
+			elm.FigType		= ClsElmType.Fig_LINE;
 			elm.LineWidth	= 2;
 			elm.LineType	= 0;//実線
 			ClsElm elm2 = new ClsElm();
-			elm2.FigType	= 1;
+			elm2.FigType	= ClsElmType.Fig_LINE;
 			elm2.LineWidth	= 1;
 			elm2.LineType	= 2;//点線
 

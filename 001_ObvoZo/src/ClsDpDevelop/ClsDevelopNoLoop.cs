@@ -310,12 +310,12 @@ namespace ObvoZo.ClsDpDevelop
       a1s.Set(s1a1);
       // 最初のライン描画
       ClsElm ElmA=new ClsElm();
-      ElmA.FigType=1;
+      ElmA.FigType=ClsElmType.Fig_LINE;
       ElmA.LineWidth=2;
       ElmA.LineType=0;
       //
       ClsElm ElmB=new ClsElm();
-      ElmB.FigType=1;
+      ElmB.FigType=ClsElmType.Fig_LINE;
       ElmB.LineWidth=1;
       ElmB.LineType=2;
       //

@@ -25,7 +25,7 @@ namespace ObvoZo.ClsElectric
 			// Em is reset before FigType is set, so the style fields from Set(ClsSetData) are
 			// lost.
 			Em.Init();
-			Em.FigType = 257;
+			Em.FigType = ClsElmType.Fig_Node;
 			Arc.Set(pp, rr);
 
 			//文字の高さ

@@ -3854,7 +3854,7 @@ namespace ObvoZo.ClsVector
 			{
 				cp.Set(cp1.pa);
 				ClsDimension dim=new ClsDimension(SDim);
-                dim.Em.FigType = 66;			//2003/01/29 changed
+                dim.Em.FigType = ClsElmType.Fig_DIMA;			//2003/01/29 changed
 				dim.SetAng(cp,sp,ep,mv);
 				outarc.Set(dim.DArc);
 				vecDrF.Clear();
@@ -3920,7 +3920,7 @@ namespace ObvoZo.ClsVector
 			if (vecHoj.Count == 2)
 			{
 				ClsDimension dim=new ClsDimension(SDim);
-                dim.Em.FigType = 66;			//2003/01/29 changed
+                dim.Em.FigType = ClsElmType.Fig_DIMA;			//2003/01/29 changed
 				dim.SetAng(cp,sp,ep,mv);
 				vecFigElm.Add(dim);
 
@@ -3953,7 +3953,7 @@ namespace ObvoZo.ClsVector
 			{
 				cp.Set(cp1.pa);
 				ClsDimension dim=new ClsDimension(SDim);
-                dim.Em.FigType = 66;
+                dim.Em.FigType = ClsElmType.Fig_DIMA;
 				dim.SetAng(cp,sp,ep,mv);
 				outarc.Set(dim.DArc);
 				vecDrF.Clear();
@@ -4014,7 +4014,7 @@ namespace ObvoZo.ClsVector
 			if (vecHoj.Count == 2)
 			{
 				ClsDimension dim=new ClsDimension(SDim);
-                dim.Em.FigType = 66;
+                dim.Em.FigType = ClsElmType.Fig_DIMA;
 				dim.SetAng(cp,sp,ep,mv);
 				vecFigElm.Add(dim);
 

@@ -64,7 +64,7 @@ namespace ObvoZo.ClsVector
             CtDim = 0;
 
             Em.Init();
-            Em.FigType = 2048;
+            Em.FigType = ClsElmType.Fig_VectorF;
 
         }
 

@@ -118,7 +118,7 @@ namespace ObvoZo.NC
 		{
 			Em.Init();
 			Em.FigColor	= 20;
-			Em.FigType	= 16;
+			Em.FigType	= ClsElmType.Fig_NCDT;
 			Org.Init();
 			Sp.Init();
 			Op.Init();
