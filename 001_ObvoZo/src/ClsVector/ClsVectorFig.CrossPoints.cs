@@ -380,25 +380,25 @@ namespace ObvoZo.ClsVector
 			if(obj==null) return cf;
 
 			if(obj.GetType().ToString() == ClsFigType.strClsPoint)	{
-				if((Chk & 0x01) > 0)	{
+				if((Chk & SRCH_POINT) > 0)	{
 					ClsPoint	Point= (ClsPoint)obj;
 					cf = Point.search(pp,rr);
 				}
 			}
 			else if(obj.GetType().ToString() == ClsFigType.strClsLine)	{
-				if((Chk & 0x02) > 0)	{
+				if((Chk & SRCH_LINE) > 0)	{
 					ClsLine	Line= (ClsLine)obj;
 					cf = Line.search(pp,rr);
 				}
 			}
 			else if(obj.GetType().ToString() == ClsFigType.strClsArc)	{
-				if((Chk & 4) > 0)	{
+				if((Chk & SRCH_ARC) > 0)	{
 					ClsArc	Arc= (ClsArc)obj;
 					cf = Arc.search(pp,rr);
 				}
 			}
 			else if(obj.GetType().ToString() == ClsFigType.strClsNcData)	{
-				if((Chk & 8) > 0)	{
+				if((Chk & SRCH_NCDT) > 0)	{
 					ClsNcData	Ncd = (ClsNcData)obj;
 					cf = Ncd.search(pp,rr);
 				}
@@ -542,14 +542,14 @@ namespace ObvoZo.ClsVector
 
 
 			if(obj.GetType().ToString() == ClsFigType.strClsPoint)	{
-				if((Chk & 0x01) > 0)	{
+				if((Chk & SRCH_POINT) > 0)	{
 					ClsPoint	Point= (ClsPoint)obj;
 					if(!Point.Em.ChkDel())
 						cf = Point.search(pp,rr);
 				}
 			}
 			else if(obj.GetType().ToString() == ClsFigType.strClsLine)	{
-				if((Chk & 0x02) > 0)	{
+				if((Chk & SRCH_LINE) > 0)	{
 					ClsLine	Line= (ClsLine)obj;
 					if(!Line.Em.ChkDel())
 						cf = Line.searchEdge(pp,ClsCrossPoint.EPSS);
@@ -558,7 +558,7 @@ namespace ObvoZo.ClsVector
 			else if(obj.GetType().ToString() == ClsFigType.strClsArc)	{
 			}
 			else if(obj.GetType().ToString() == ClsFigType.strClsNcData)	{
-				if((Chk & 0x08) > 0)	{
+				if((Chk & SRCH_NCDT) > 0)	{
 					ClsNcData	Ncd = (ClsNcData)obj;
 					if(!Ncd.Em.ChkDel())
 						cf = Ncd.searchEdge(pp,ClsCrossPoint.EPSS);
@@ -572,19 +572,19 @@ namespace ObvoZo.ClsVector
 			obj = this[ii];
 
 			if(obj.GetType().ToString() == ClsFigType.strClsPoint)	{
-				if((SrcChk & 0x01) > 0)	{
+				if((SrcChk & SRCH_POINT) > 0)	{
 					ClsPoint	Point= (ClsPoint)obj;
 					cf = Point.chkInArea(sp,ep);
 				}
 			}
 			else if(obj.GetType().ToString() == ClsFigType.strClsLine)	{
-				if((SrcChk & 0x02) > 0)	{
+				if((SrcChk & SRCH_LINE) > 0)	{
 					ClsLine	Line= (ClsLine)obj;
 					cf = Line.chkInArea(sp,ep);
 				}
 			}
 			else if(obj.GetType().ToString() == ClsFigType.strClsArc)	{
-				if((SrcChk & 0x04) > 0)	{
+				if((SrcChk & SRCH_ARC) > 0)	{
 					ClsArc	Arc= (ClsArc)obj;
 					cf = Arc.chkInArea(sp,ep);
 				}
@@ -602,7 +602,7 @@ namespace ObvoZo.ClsVector
 				}
 			}
 			else if(obj.GetType().ToString() == ClsFigType.strClsNcData)	{
-				if((SrcChk & 0x08) > 0)	{
+				if((SrcChk & SRCH_NCDT) > 0)	{
 					ClsNcData	Ncd = (ClsNcData)obj;
 					cf = Ncd.chkInArea(sp,ep);
 				}
@@ -624,19 +624,19 @@ namespace ObvoZo.ClsVector
 			foreach(object bb in this)	{
 				int	cf = 0;
 				if(bb.GetType().ToString() == ClsFigType.strClsPoint)	{
-					if((SrcChk & 0x01) > 0)	{
+					if((SrcChk & SRCH_POINT) > 0)	{
 						ClsPoint	Point= (ClsPoint)bb;
 						cf = Point.chkInArea(sp,ep);
 					}
 				}
 				else if(bb.GetType().ToString() == ClsFigType.strClsLine)	{
-					if((SrcChk & 0x02) > 0)	{
+					if((SrcChk & SRCH_LINE) > 0)	{
 						ClsLine	Line= (ClsLine)bb;
 						cf = Line.chkInArea(sp,ep);
 					}
 				}
 				else if(bb.GetType().ToString() == ClsFigType.strClsArc)	{
-					if((SrcChk & 0x04) > 0)	{
+					if((SrcChk & SRCH_ARC) > 0)	{
 						ClsArc	Arc= (ClsArc)bb;
 						cf = Arc.chkInArea(sp,ep);
 					}
@@ -654,7 +654,7 @@ namespace ObvoZo.ClsVector
 					}
 				}
 				else if(bb.GetType().ToString() == ClsFigType.strClsNcData)	{
-					if((SrcChk & 0x08) > 0)	{
+					if((SrcChk & SRCH_NCDT) > 0)	{
 						ClsNcData	Ncd= (ClsNcData)bb;
 						cf = Ncd.chkInArea(sp,ep);
 					}

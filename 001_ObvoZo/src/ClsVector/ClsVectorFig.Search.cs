@@ -501,9 +501,9 @@ namespace ObvoZo.ClsVector
 			{
 				if(o.GetType().ToString()==ClsFigType.strClsLine)
 				{
-					// sw is a bit mask: 1 points, 2 lines, 4 arcs, 8 NC data, plus SRCH_TEXT and
+					// sw is a bit mask of SRCH_POINT, SRCH_LINE, SRCH_ARC, SRCH_NCDT, SRCH_TEXT and
 					// SRCH_DIM. Nested lists are always searched with the same mask.
-					if((sw & 2) >0 )
+					if((sw & ClsVectorFig.SRCH_LINE) >0 )
 					{
 						ClsLine l=(ClsLine)o;
 						if(l.search(pp,setL)>0)
@@ -514,7 +514,7 @@ namespace ObvoZo.ClsVector
 				}
 				else if(o.GetType().ToString()==ClsFigType.strClsPoint)
 				{
-					if((sw & 1) >0 )
+					if((sw & ClsVectorFig.SRCH_POINT) >0 )
 					{
 						ClsPoint pa=(ClsPoint)o;
 						if(pa.search(pp,setL)>0)
@@ -525,7 +525,7 @@ namespace ObvoZo.ClsVector
 				}
 				else if(o.GetType().ToString()==ClsFigType.strClsArc)
 				{
-					if((sw & 4) >0 )
+					if((sw & ClsVectorFig.SRCH_ARC) >0 )
 					{
 						ClsArc a=(ClsArc)o;
 						if(a.search(pp,setL)>0)
@@ -571,7 +571,7 @@ namespace ObvoZo.ClsVector
 				
 				else if(o.GetType().ToString()==ClsFigType.strClsNcData)
 				{
-					if((sw & 8) >0 )
+					if((sw & ClsVectorFig.SRCH_NCDT) >0 )
 					{
 						ClsNcData nc=(ClsNcData)o;
 						if(nc.search(pp,setL)>0)
@@ -803,7 +803,7 @@ namespace ObvoZo.ClsVector
 			{
 				if(o.GetType().ToString()==ClsFigType.strClsLine)
 				{
-					if((sw & 2) >0 )
+					if((sw & ClsVectorFig.SRCH_LINE) >0 )
 					{
 						ClsLine l=(ClsLine)o;
 						if(l.search(pp,ll)>0)
@@ -814,7 +814,7 @@ namespace ObvoZo.ClsVector
 				}
 				else if(o.GetType().ToString()==ClsFigType.strClsPoint)
 				{
-					if((sw & 1) >0 )
+					if((sw & ClsVectorFig.SRCH_POINT) >0 )
 					{
 						ClsPoint pa=(ClsPoint)o;
 						if(pa.search(pp,ll)>0)
@@ -825,7 +825,7 @@ namespace ObvoZo.ClsVector
 				}
 				else if(o.GetType().ToString()==ClsFigType.strClsArc)
 				{
-					if((sw & 4) >0 )
+					if((sw & ClsVectorFig.SRCH_ARC) >0 )
 					{
 						ClsArc a=(ClsArc)o;
 						if(a.search(pp,ll)>0)
@@ -869,7 +869,7 @@ namespace ObvoZo.ClsVector
 				}
 				else if(o.GetType().ToString()==ClsFigType.strClsNcData)
 				{
-					if((sw & 8) >0 )
+					if((sw & ClsVectorFig.SRCH_NCDT) >0 )
 					{
 						ClsNcData nc=(ClsNcData)o;
 						if(nc.search(pp,ll)>0)
