@@ -55,9 +55,9 @@ namespace ObvoZo
 					ObvoZo.Cls2D.ClsLine objL =
 						new ObvoZo.Cls2D.ClsLine();
 					objL = (ObvoZo.Cls2D.ClsLine)VecFig[i];
-					// Bit 16 tests each pair once (j > i only). Intersections are added without
+					// HitCross tests each pair once (j > i only). Intersections are added without
 					// the ll distance check.
-					if ((CHitMode.HitMode & 16) > 0 && VecFig.Count > 1)
+					if ((CHitMode.HitMode & ClsHitMode.HitCross) > 0 && VecFig.Count > 1)
 					{
 						for (int j = i + 1; j < VecFig.Count; j++)
 						{
@@ -86,7 +86,7 @@ namespace ObvoZo
 				{
 					ObvoZo.Cls2D.ClsArc objA = new ObvoZo.Cls2D.ClsArc();
 					objA = (ObvoZo.Cls2D.ClsArc)VecFig[i];
-					if ((CHitMode.HitMode & 16) > 0 &&
+					if ((CHitMode.HitMode & ClsHitMode.HitCross) > 0 &&
 						VecFig.Count > 1)
 					{
 						for (int j = i + 1; j < VecFig.Count; j++)
@@ -130,27 +130,27 @@ namespace ObvoZo
 			return cp;
 		}
 		/// <summary>
-		/// Any of bits 32, 1, 4 or 2 enables snapping to the point's Sp. The distance must be
-		/// strictly below ll.
+		/// Any of HitPoint, HitEdge, HitMiddle or HitOnLine enables snapping to the point's Sp.
+		/// The distance must be strictly below ll.
 		/// </summary>
 		public void Set(ObvoZo.Cls2D.ClsPoint objL, ObvoZo.Cls2D.ClsXYZ pp, double ll)
 		{
 			ObvoZo.Cls2D.ClsXYZ P00 = new ObvoZo.Cls2D.ClsXYZ();
 			ObvoZo.Cls2D.ClsPoint P11 = new ObvoZo.Cls2D.ClsPoint();
 			int fg = 0;
-			if ((CHitMode.HitMode & 32) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitPoint) > 0)
 			{
 				fg = 1;
 			}
-			if ((CHitMode.HitMode & 1) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitEdge) > 0)
 			{
 				fg = 1;
 			}
-			if ((CHitMode.HitMode & 4) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitMiddle) > 0)
 			{
 				fg = 1;
 			}
-			if ((CHitMode.HitMode & 2) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitOnLine) > 0)
 			{
 				fg = 1;
 			}
@@ -166,13 +166,13 @@ namespace ObvoZo
 			}
 		}
 		/// <summary>
-		/// Bit 1 adds the nearer end, bit 4 the midpoint and bit 2 the perpendicular foot. Each is
-		/// added only when it lies strictly within ll.
+		/// HitEdge adds the nearer end, HitMiddle the midpoint and HitOnLine the perpendicular foot.
+		/// Each is added only when it lies strictly within ll.
 		/// </summary>
 		public void Set(ObvoZo.Cls2D.ClsLine objL, ObvoZo.Cls2D.ClsXYZ pp, double ll)
 		{
 			ObvoZo.Cls2D.ClsXYZ P00 = new ObvoZo.Cls2D.ClsXYZ();
-			if ((CHitMode.HitMode & 1) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitEdge) > 0)
 			{
 				int dir1 = objL.whichNearEdge(pp);
 				if (dir1 == 0)
@@ -191,7 +191,7 @@ namespace ObvoZo
 					VecPit.Add(P11);
 				}
 			}
-			if ((CHitMode.HitMode & 4) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitMiddle) > 0)
 			{
 				P00 = objL.getMiddlePoint();
 				if (P00.Distance3D(pp) < ll)
@@ -202,7 +202,7 @@ namespace ObvoZo
 					VecPit.Add(P11);
 				}
 			}
-			if ((CHitMode.HitMode & 2) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitOnLine) > 0)
 			{
 				P00 = objL.getVerticalPoint(pp);
 				if (P00.Distance3D(pp) < ll)
@@ -222,7 +222,7 @@ namespace ObvoZo
 		public void Set(ObvoZo.Cls2D.ClsArc objA, ObvoZo.Cls2D.ClsXYZ pp, double ll)
 		{
 			ObvoZo.Cls2D.ClsXYZ P00 = new ObvoZo.Cls2D.ClsXYZ();
-			if ((CHitMode.HitMode & 1) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitEdge) > 0)
 			{
 				int dir1 = objA.whichNearEdge(pp);
 				if (dir1 == 0)
@@ -240,7 +240,7 @@ namespace ObvoZo
 					P11.Sp.Set(P00);
 					VecPit.Add(P11);
 				}
-				// Under bit 1 an arc adds GetBasePoint as well as its nearer end.
+				// Under HitEdge an arc adds GetBasePoint as well as its nearer end.
 				ObvoZo.Cls2D.ClsXYZ bp = objA.GetBasePoint(pp);
 				if (bp.Distance3D(pp) < ll)
 				{
@@ -250,7 +250,7 @@ namespace ObvoZo
 					VecPit.Add(P111);
 				}
 			}
-			if ((CHitMode.HitMode & 4) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitMiddle) > 0)
 			{
 				P00 = objA.getMiddlePoint();
 				if (P00.Distance3D(pp) < ll)
@@ -261,7 +261,7 @@ namespace ObvoZo
 					VecPit.Add(P11);
 				}
 			}
-			if ((CHitMode.HitMode & 2) > 0)
+			if ((CHitMode.HitMode & ClsHitMode.HitOnLine) > 0)
 			{
 				P00 = objA.getVerticalPoint(pp);
 				if (P00.Distance3D(pp) < ll)
@@ -272,8 +272,8 @@ namespace ObvoZo
 					VecPit.Add(P11);
 				}
 			}
-			// Bit 8 (center) is handled only for arcs.
-			if ((CHitMode.HitMode & 8) > 0)
+			// HitCenter is handled only for arcs.
+			if ((CHitMode.HitMode & ClsHitMode.HitCenter) > 0)
 			{
 				P00 = objA.Cp;
 				if (P00.Distance3D(pp) < ll)
