@@ -457,11 +457,11 @@ namespace ObvoZo.ClsDim {
             double th = LineM.Sp.aTan3(LineM.Ep);
             Set(Sp, Ep, Op, th);
             #region 矢印
-            if ((CSetDim.CYaMaru.SwYa & 1) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaSt) > 0) {
                 ClsVectorFig vf = GetYaSt(cs.Scale);
                 vf.DrawColWidth(Gp, cs, CLayer, col, (int)width);
             }
-            if ((CSetDim.CYaMaru.SwYa & 2) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaEd) > 0) {
                 ClsVectorFig vf = GetYaEd(cs.Scale);
                 vf.DrawColWidth(Gp, cs, CLayer, col, (int)width);
             }
@@ -474,7 +474,7 @@ namespace ObvoZo.ClsDim {
             LineM.Draw(Gp, cs, CLayer, col, width);
             LineS.Draw(Gp, cs, CLayer, col, width);
             #region 矢印
-            if ((CSetDim.CYaMaru.SwYa & 1) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaSt) > 0) {
                 ClsVectorFig vf = GetYaSt(cs.Scale);
                 vf.DrawColWidth(Gp, cs, CLayer, col, (int)width);
             }
@@ -490,7 +490,7 @@ namespace ObvoZo.ClsDim {
             ClsLine dor = new ClsLine(DArc.Cp, Op);
             double th = dor.Angle();
             #region 矢印
-            if ((CSetDim.CYaMaru.SwYa & 1) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaSt) > 0) {
                 // The start arrow is tangent to the arc: the direction from the start point to the
                 // center, rotated by -90 degrees. The end arrow uses +90 so both arrows point
                 // outward along the arc.
@@ -498,7 +498,7 @@ namespace ObvoZo.ClsDim {
                 ClsVectorFig vf = GetYa(CSetDim.CYaMaru.YaMaru, cs.Scale, dtt1, DArc.Sp);
                 vf.DrawColWidth(Gp, cs, CLayer, col, (int)width);
             }
-            if ((CSetDim.CYaMaru.SwYa & 2) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaEd) > 0) {
                 double dtt1 = DArc.Ep.aTan3(DArc.Cp)+(System.Math.PI*0.5);
                 ClsVectorFig vf = GetYa(CSetDim.CYaMaru.YaMaru, cs.Scale, dtt1, DArc.Ep);
                 vf.DrawColWidth(Gp, cs, CLayer, col, (int)width);
@@ -807,12 +807,12 @@ namespace ObvoZo.ClsDim {
             foreach (string st in al) rt.Add(st);
             // DXF export always uses the linear arrow builders, so angular and position dimensions
             // export their arrows from LineM and not from the arc.
-            if ((CSetDim.CYaMaru.SwYa & 1) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaSt) > 0) {
                 ClsVectorFig vf = GetYaSt(1);
                 al = vf.DxfSave(slideP);
                 foreach (string st in al) rt.Add(st);
             }
-            if ((CSetDim.CYaMaru.SwYa & 2) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaEd) > 0) {
                 ClsVectorFig vf = GetYaEd(1);
                 al = vf.DxfSave(slideP);
                 foreach (string st in al) rt.Add(st);
@@ -866,14 +866,14 @@ namespace ObvoZo.ClsDim {
             data.Add(tx2);
             ClsLine dor = new ClsLine(DArc.Cp, Op);
             double th = dor.Angle();
-            if ((CSetDim.CYaMaru.SwYa & 1) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaSt) > 0) {
                 double dtt1 = DArc.Sp.aTan3(DArc.Cp)-(System.Math.PI*0.5);
                 ClsVectorFig vf = GetYa(CSetDim.CYaMaru.YaMaru, Scl, dtt1, DArc.Sp);
                 ClsHpgl2 pl = new ClsHpgl2();
                 ArrayList al = pl.DrawHpgl2ColWidth(vf, Scl, Org);
                 foreach (string st in al) data.Add(st);
             }
-            if ((CSetDim.CYaMaru.SwYa & 2) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaEd) > 0) {
                 double dtt1 = DArc.Ep.aTan3(DArc.Cp)+(System.Math.PI*0.5);
                 ClsVectorFig vf = GetYa(CSetDim.CYaMaru.YaMaru, Scl, dtt1, DArc.Ep);
                 ClsHpgl2 pl = new ClsHpgl2();
@@ -890,7 +890,7 @@ namespace ObvoZo.ClsDim {
             string tx1 = LineS.Hpgl2(Scl, Org);
             data.Add(tx);
             data.Add(tx1);
-            if ((CSetDim.CYaMaru.SwYa & 1) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaSt) > 0) {
                 ClsVectorFig vf = GetYaSt(Scl);
                 ClsHpgl2 pl = new ClsHpgl2();
                 ArrayList al = pl.DrawHpgl2ColWidth(vf, Scl, Org);
@@ -913,13 +913,13 @@ namespace ObvoZo.ClsDim {
             // and changes the element.
             Set(Sp, Ep, Op, th);
             #region 矢印
-            if ((CSetDim.CYaMaru.SwYa & 1) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaSt) > 0) {
                 ClsVectorFig vf = GetYaSt(Scl);
                 ClsHpgl2 pl = new ClsHpgl2();
                 ArrayList al= pl.DrawHpgl2ColWidth(vf, Scl, Org);
                 foreach (string st in al) data.Add(st);
             }
-            if ((CSetDim.CYaMaru.SwYa & 2) > 0) {
+            if ((CSetDim.CYaMaru.SwYa & ClsYaMaru.YaEd) > 0) {
                 ClsVectorFig vf = GetYaEd(Scl);
                 ClsHpgl2 pl = new ClsHpgl2();
                 ArrayList al= pl.DrawHpgl2ColWidth(vf, Scl, Org);
