@@ -743,19 +743,19 @@ namespace ObvoZo.Cls2D {
 			myPen = new Pen(ClsColor.DefColor[col], wid);
 
 			switch(Em.LineType) {
-				case 0:		// SolidLine
+				case ClsLineType.LT_SolidLine:		// SolidLine
 					drawSolidArc(Gp, myPen, lx, ly, rr, ss, ee);
 					break;
-				case 1:		// DashLine
+				case ClsLineType.LT_DashLine:		// DashLine
 					drawDashArc(Gp, myPen, Dash, DashLine, DotsLine, lx, ly, rr, ss, ee);
 					break;
-				case 2:		// DotLine
+				case ClsLineType.LT_DotLine:		// DotLine
 					drawDashArc(Gp, myPen, Dash, DotsLine, DotsLine, lx, ly, rr, ss, ee);
 					break;
-				case 3:		// DashDotLine
+				case ClsLineType.LT_DashDot:		// DashDotLine
 					drawDashArc(Gp, myPen, DashDot, DashLine, DotsLine, lx, ly, rr, ss, ee);
 					break;
-				case 4:		// DashDotDotLine
+				case ClsLineType.LT_DashDotDot:		// DashDotDotLine
 					drawDashArc(Gp, myPen,DashDotDot, DashLine, DotsLine, lx, ly, rr, ss, ee);
 					break;
 				default:

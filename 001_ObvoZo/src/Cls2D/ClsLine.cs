@@ -608,28 +608,28 @@ namespace ObvoZo.Cls2D
             p2 = cp.Affine.Cvt(p2);
             p2 = p2.PosToDisp(cp);
 
-            // Only line types 0 to 4 are drawn; any other value draws nothing.
-            if (Em.LineType == 0)
+            // Only line types LT_SolidLine to LT_DashDotDot are drawn; any other value draws nothing.
+            if (Em.LineType == ClsLineType.LT_SolidLine)
             {
                 drawSolidLine(Gp, myPen, p1, p2);
             }
 
-            if (Em.LineType == 1)
+            if (Em.LineType == ClsLineType.LT_DashLine)
             {
                 drawLine(Gp, myPen, 0, DashLine1, DotsLine2, p1, p2);
             }
 
-            if (Em.LineType == 2)
+            if (Em.LineType == ClsLineType.LT_DotLine)
             {
                 drawLine(Gp, myPen, 0, DotsLine2, DotsLine2, p1, p2);
             }
 
-            if (Em.LineType == 3)
+            if (Em.LineType == ClsLineType.LT_DashDot)
             {
                 drawLine(Gp, myPen, 1, DashLine2, DotsLine1, p1, p2);
             }
 
-            if (Em.LineType == 4)
+            if (Em.LineType == ClsLineType.LT_DashDotDot)
             {
                 drawLine(Gp, myPen, 2, DashLine2, DotsLine1, p1, p2);
             }

@@ -317,11 +317,11 @@ ClsXYZ qqN = (ClsXYZ)  q2List[j];
 			ClsElm elm = new ClsElm();
 			elm.FigType		= ClsElmType.Fig_LINE;
 			elm.LineWidth	= 2;
-			elm.LineType	= 0;//実線
+			elm.LineType	= ClsSET.ClsLineType.LT_SolidLine;//実線
 			ClsElm elm2 = new ClsElm();
 			elm2.FigType	= ClsElmType.Fig_LINE;
 			elm2.LineWidth	= 1;
-			elm2.LineType	= 2;//点線
+			elm2.LineType	= ClsSET.ClsLineType.LT_DotLine;//点線
 
 			ClsLine line = new ClsLine(elm, pp0, pp2);
 			vFigUP.Add(line);

@@ -312,12 +312,12 @@ namespace ObvoZo.ClsDpDevelop
       ClsElm ElmA=new ClsElm();
       ElmA.FigType=ClsElmType.Fig_LINE;
       ElmA.LineWidth=2;
-      ElmA.LineType=0;
+      ElmA.LineType=ClsSET.ClsLineType.LT_SolidLine;
       //
       ClsElm ElmB=new ClsElm();
       ElmB.FigType=ClsElmType.Fig_LINE;
       ElmB.LineWidth=1;
-      ElmB.LineType=2;
+      ElmB.LineType=ClsSET.ClsLineType.LT_DotLine;
       //
       ClsLine li_a=new ClsLine(ElmA,a1,s1a1);
       VectorFig.Add(li_a);
