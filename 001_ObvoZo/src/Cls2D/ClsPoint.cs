@@ -77,7 +77,7 @@ namespace ObvoZo.Cls2D
 			Em.FigType = ClsElmType.Fig_POINT;
 
 			Sp.Init( );
-			tp = 0;
+			tp = Point;
 			NcStr = "";
 			Nokosi = 0;
 			Modori = 0;

@@ -276,8 +276,8 @@ namespace ObvoZo.ClsVector
         }
 
         /// <summary>
-        /// Collects points whose tp is not 0, searching nested collections recursively. Every other
-        /// figure type is ignored.
+        /// Collects points whose tp is not Point, searching nested collections recursively.
+        /// Every other figure type is ignored.
         /// </summary>
         public ClsVectorFig GetNcPointList()
         {
@@ -294,7 +294,7 @@ namespace ObvoZo.ClsVector
                 if (obj.GetType().ToString() == ClsFigType.strClsPoint)
                 {
                     ClsPoint obj01 = (ClsPoint)obj;
-                    if (obj01.tp != 0)
+                    if (obj01.tp != ClsPoint.Point)
                     {
                         pos = 1;
                     }
@@ -314,8 +314,8 @@ namespace ObvoZo.ClsVector
         }
 
         /// <summary>
-        /// Builds a new list holding only the points whose tp is not 3. Lines, arcs and nested
-        /// collections are dropped, and this collection is left unchanged.
+        /// Builds a new list holding only the points whose tp is not NCRepeat. Lines, arcs and
+        /// nested collections are dropped, and this collection is left unchanged.
         /// </summary>
         public ClsVectorFig RemoveRetPoint()
         {
@@ -327,7 +327,7 @@ namespace ObvoZo.ClsVector
                 if (obj.GetType().ToString() == ClsFigType.strClsPoint)
                 {
                     ClsPoint obj01 = (ClsPoint)obj;
-                    if (obj01.tp != 3)
+                    if (obj01.tp != ClsPoint.NCRepeat)
                     {
                         pos = 1;
                     }

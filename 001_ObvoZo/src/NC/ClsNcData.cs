@@ -1159,11 +1159,11 @@ namespace ObvoZo.NC
 				nvec					= vecncp.Count;
 				for(i = 0; i < nvec ; ++i ) {
 					ClsPoint	mdlpnt	= (ClsPoint)vecncp[i];
-					// Marked point types used here: 1 is NCP, 5 is NCP2, 6 is NCTP, 2 is a joint
-					// tagged ME1x/MS1x, and 3 is a joint tagged ME2x/MS2x. A point that coincides
-					// with the current position writes nothing, so no zero-length move is
-					// produced.
-					if( mdlpnt.tp == 1 ) {
+					// Marked point types used here: NCPoint is NCP, NCPoint2 is NCP2, NCTaper is NCTP,
+					// NCMicroJoint is a joint tagged ME1x/MS1x, and NCRepeat is a joint tagged
+					// ME2x/MS2x. A point that coincides with the current position writes nothing, so
+					// no zero-length move is produced.
+					if( mdlpnt.tp == ClsPoint.NCPoint ) {
 						work.Set(cp,mdlpnt.Sp);
 						if( cp.Distance2D( mdlpnt.Sp ) > 0 ) {
 							str		= this.NcTmpOutSub(work,cp);
@@ -1173,7 +1173,7 @@ namespace ObvoZo.NC
 							cp		= mdlpnt.Sp;
 						}
 					}
-					else if( mdlpnt.tp == 5 ) {
+					else if( mdlpnt.tp == ClsPoint.NCPoint2 ) {
 						work.Set(cp,mdlpnt.Sp);
 						if( cp.Distance2D( mdlpnt.Sp ) > 0 ) {
 							str		= this.NcTmpOutSub(work,cp);
@@ -1183,7 +1183,7 @@ namespace ObvoZo.NC
 							cp		= mdlpnt.Sp;
 						}
 					}
-					else if( mdlpnt.tp == 6 ) {
+					else if( mdlpnt.tp == ClsPoint.NCTaper ) {
 						work.Set(cp,mdlpnt.Sp);
 						if( cp.Distance2D( mdlpnt.Sp ) > 0 ) {
 							str		= this.NcTmpOutSub(work,cp);
@@ -1193,7 +1193,7 @@ namespace ObvoZo.NC
 							cp		= mdlpnt.Sp;
 						}
 					}
-					else if( mdlpnt.tp == 2 ) {
+					else if( mdlpnt.tp == ClsPoint.NCMicroJoint ) {
 						work.Set(cp,mdlpnt.Sp);
 						// The joint gap is Nokosi wide and split evenly around the marked point.
 						// For example, Nokosi 2 leaves 1 on each side: pa is where cutting stops
@@ -1237,7 +1237,7 @@ namespace ObvoZo.NC
 						// point itself.
 						cp		= wpnt.pb;
 					}
-					else if( mdlpnt.tp == 3 ) {
+					else if( mdlpnt.tp == ClsPoint.NCRepeat ) {
 						work.Set(cp,mdlpnt.Sp);
 						ClsCrossPoint	wpnt = work.GetMicroJointPoint(
 												mdlpnt.Sp,mdlpnt.Nokosi*0.5);
@@ -1293,7 +1293,7 @@ namespace ObvoZo.NC
 					for(i = 0; i < nvec ; ++i ) {
 						mdlpnt	= (ClsPoint)vecncp[i];
 
-						if( mdlpnt.tp == 1 ) {
+						if( mdlpnt.tp == ClsPoint.NCPoint ) {
 							if( work.Sp.Distance2D( mdlpnt.Sp ) > 0 ) {
 								work.Ep = mdlpnt.Sp;
 								str		= this.NcTmpOutSub(work,work.Sp);
@@ -1304,7 +1304,7 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if( mdlpnt.tp == 5 ) {
+						if( mdlpnt.tp == ClsPoint.NCPoint2 ) {
 							if( work.Sp.Distance2D( mdlpnt.Sp ) > 0 ) {
 								work.Ep = mdlpnt.Sp;
 								str		= this.NcTmpOutSub(work,work.Sp);
@@ -1315,7 +1315,7 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if( mdlpnt.tp == 6 ) {
+						if( mdlpnt.tp == ClsPoint.NCTaper ) {
 							if( work.Sp.Distance2D( mdlpnt.Sp ) > 0 ) {
 								work.Ep = mdlpnt.Sp;
 								str		= this.NcTmpOutSub(work,work.Sp);
@@ -1326,7 +1326,7 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if( mdlpnt.tp == 2 ) {
+						if( mdlpnt.tp == ClsPoint.NCMicroJoint ) {
 							if( work.Sp.Distance2D( mdlpnt.Sp ) > 0 ) {
 								work.Ep = mdlpnt.Sp;
 								ClsCrossPoint	wpnt = work.GetMicroJointPoint(
@@ -1367,7 +1367,7 @@ namespace ObvoZo.NC
 					for(i = nvec-1; i >= 0 ; --i ) {
 						mdlpnt	= (ClsPoint)vecncp[i];
 
-						if( mdlpnt.tp == 1 ) {
+						if( mdlpnt.tp == ClsPoint.NCPoint ) {
 							work.Sp = mdlpnt.Sp;
 							if( work.Ep.Distance2D( mdlpnt.Sp ) > 0 ) {
 								str		= this.NcTmpOutSub(work,work.Ep);
@@ -1378,7 +1378,7 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if( mdlpnt.tp == 5 ) {
+						if( mdlpnt.tp == ClsPoint.NCPoint2 ) {
 							work.Sp = mdlpnt.Sp;
 							if( work.Ep.Distance2D( mdlpnt.Sp ) > 0 ) {
 								str		= this.NcTmpOutSub(work,work.Ep);
@@ -1389,7 +1389,7 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if( mdlpnt.tp == 6 ) {
+						if( mdlpnt.tp == ClsPoint.NCTaper ) {
 							work.Sp = mdlpnt.Sp;
 							if( work.Ep.Distance2D( mdlpnt.Sp ) > 0 ) {
 								str		= this.NcTmpOutSub(work,work.Ep);
@@ -1400,7 +1400,7 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if( mdlpnt.tp == 2 ) {
+						if( mdlpnt.tp == ClsPoint.NCMicroJoint ) {
 							if( work.Ep.Distance2D( mdlpnt.Sp ) > 0 ) {
 								work.Sp = mdlpnt.Sp;
 								ClsCrossPoint	wpnt = work.GetMicroJointPoint(
@@ -1429,7 +1429,7 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if( mdlpnt.tp == 3 ) {
+						if( mdlpnt.tp == ClsPoint.NCRepeat ) {
 							if( work.Ep.Distance2D( mdlpnt.Sp ) > 0 ) {
 								work.Sp = mdlpnt.Sp;
 								ClsCrossPoint	wpnt = work.GetMicroJointPoint(

@@ -954,7 +954,7 @@ namespace ObvoZo.NC
 				{
 					ClsPoint p1 = (ClsPoint)sortList[no];
 
-					if(p1.tp == 1)
+					if(p1.tp == ClsPoint.NCPoint)
 					{
 						SetLine.Set(Sp,p1.Sp);
 						if(Sp.Distance2D(p1.Sp) > 0)
@@ -967,7 +967,7 @@ namespace ObvoZo.NC
 							Sp = p1.Sp;
 						}
 					}
-					else if(p1.tp == 5)
+					else if(p1.tp == ClsPoint.NCPoint2)
 					{
 						SetLine.Set(Sp,p1.Sp);
 						if(Sp.Distance2D(p1.Sp) > 0)
@@ -980,7 +980,7 @@ namespace ObvoZo.NC
 							Sp = p1.Sp;
 						}
 					}
-					else if(p1.tp == 6)
+					else if(p1.tp == ClsPoint.NCTaper)
 					{
 						SetLine.Set(Sp,p1.Sp);
 						if(Sp.Distance2D(p1.Sp) > 0)
@@ -994,7 +994,7 @@ namespace ObvoZo.NC
 						}
 					}
 
-					else if(p1.tp == 2)
+					else if(p1.tp == ClsPoint.NCMicroJoint)
 					{
 						SetLine.Set(Sp,p1.Sp);
 
@@ -1033,7 +1033,7 @@ namespace ObvoZo.NC
 							
 						Sp = pcp.pb;
 					}
-					else if(p1.tp == 3)
+					else if(p1.tp == ClsPoint.NCRepeat)
 					{
 						SetLine.Set(Sp,p1.Sp);
 
@@ -1085,14 +1085,14 @@ namespace ObvoZo.NC
 				ClsArc SetArc = new ClsArc(ArcDat);
 
 				// ed 1 walks the sorted points forward from Sp; ed 2 walks them backward from Ep.
-				// Type-3 points are handled only when the walk is backward.
+				// NCRepeat points are handled only when the walk is backward.
 				if(ed == 1)
 				{
 					for(no=0;no<ct;no++)
 					{
 						p1 = (ClsPoint)sortList[no];
 
-						if(p1.tp == 1)
+						if(p1.tp == ClsPoint.NCPoint)
 						{
 							if(SetArc.Sp.Distance2D(p1.Sp) > 0)
 							{
@@ -1104,7 +1104,7 @@ namespace ObvoZo.NC
 								SetArc.Sp = p1.Sp;
 							}
 						}
-						if(p1.tp == 5)
+						if(p1.tp == ClsPoint.NCPoint2)
 						{
 							if(SetArc.Sp.Distance2D(p1.Sp) > 0)
 							{
@@ -1116,7 +1116,7 @@ namespace ObvoZo.NC
 								SetArc.Sp = p1.Sp;
 							}
 						}
-						if(p1.tp == 6)
+						if(p1.tp == ClsPoint.NCTaper)
 						{
 							if(SetArc.Sp.Distance2D(p1.Sp) > 0)
 							{
@@ -1129,7 +1129,7 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if(p1.tp == 2)
+						if(p1.tp == ClsPoint.NCMicroJoint)
 						{
 							if(SetArc.Sp.Distance2D(p1.Sp) > 0)
 							{
@@ -1179,7 +1179,7 @@ namespace ObvoZo.NC
 					{
 						p1 = (ClsPoint)sortList[no];
 						
-						if(p1.tp == 1)
+						if(p1.tp == ClsPoint.NCPoint)
 						{
 							SetArc.Sp = p1.Sp;
 							if(SetArc.Ep.Distance2D(p1.Sp) > 0)
@@ -1191,7 +1191,7 @@ namespace ObvoZo.NC
 								SetArc.Ep = p1.Sp;
 							}
 						}
-						if(p1.tp == 5)
+						if(p1.tp == ClsPoint.NCPoint2)
 						{
 							SetArc.Sp = p1.Sp;
 							if(SetArc.Ep.Distance2D(p1.Sp) > 0)
@@ -1203,7 +1203,7 @@ namespace ObvoZo.NC
 								SetArc.Ep = p1.Sp;
 							}
 						}
-						if(p1.tp == 6)
+						if(p1.tp == ClsPoint.NCTaper)
 						{
 							SetArc.Sp = p1.Sp;
 							if(SetArc.Ep.Distance2D(p1.Sp) > 0)
@@ -1215,7 +1215,7 @@ namespace ObvoZo.NC
 								SetArc.Ep = p1.Sp;
 							}
 						}
-						if(p1.tp == 2)
+						if(p1.tp == ClsPoint.NCMicroJoint)
 						{
 							if(SetArc.Ep.Distance2D(p1.Sp) > 0)
 							{
@@ -1249,7 +1249,7 @@ namespace ObvoZo.NC
 								SetArc.Sp = pcp.pb;
 							}
 						}
-						if(p1.tp == 3)
+						if(p1.tp == ClsPoint.NCRepeat)
 						{
 							if(SetArc.Ep.Distance2D(p1.Sp) > 0)
 							{
