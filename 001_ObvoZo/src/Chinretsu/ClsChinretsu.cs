@@ -53,7 +53,7 @@ namespace ObvoZo.Chinretsu {
             // ones.
             Name.Set(100.0, 80.0);
 
-            Square.Set(em, pp, lx, ly, th * 3.141592653589793 / 180.0);
+            Square.Set(em, pp, lx, ly, th * Math.PI / 180.0);
         }
 
         public void Set(ClsChinretsu obj) {
@@ -170,7 +170,7 @@ namespace ObvoZo.Chinretsu {
                 Name.Set(100.0, 80.0);
 
                 Square.Set(Em, this.Pos, this.Width, Depth,
-                    Angle * 3.141592653589793 / 180.0);
+                    Angle * Math.PI / 180.0);
 
                 // 棚
                 int Max = strList.Count;
@@ -221,7 +221,7 @@ namespace ObvoZo.Chinretsu {
                 Angle = (double)obj.ReadDouble();
                 Name.Load(1, obj);
                 TanaList.Load(obj);
-                Square.Set(Em, Pos, Width, Depth, Angle * 3.141592653589793 / 180.0);
+                Square.Set(Em, Pos, Width, Depth, Angle * Math.PI / 180.0);
             } catch (EndOfStreamException EEofEx) {
                 MessageBox.Show(EEofEx.Message, "Check");
                 return -1;

@@ -199,7 +199,7 @@ namespace ObvoZo.ClsDXF
 				double phi = pA.aTan3((ObvoZo.Cls2D.ClsXYZ)pB);
 				// The centre direction is A→B turned by (π − l)/2. With l = π the turn is 0, so
 				// the centre lies at the chord midpoint.
-				phi += 0.5*( 3.141592653589793-pA.l );
+				phi += 0.5*( Math.PI-pA.l );
 				ObvoZo.Cls2D.ClsXYZ tmp_cp = new ObvoZo.Cls2D.ClsXYZ((ObvoZo.Cls2D.ClsXYZ)pA);
 				ObvoZo.Cls2D.ClsXYZ tmp_sp = new ObvoZo.Cls2D.ClsXYZ((ObvoZo.Cls2D.ClsXYZ)pA);
 				ObvoZo.Cls2D.ClsXYZ tmp_ep = new ObvoZo.Cls2D.ClsXYZ((ObvoZo.Cls2D.ClsXYZ)pB);
