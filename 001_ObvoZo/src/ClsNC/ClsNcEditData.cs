@@ -62,14 +62,14 @@ namespace ObvoZo.ClsNC
 
 			// Matches on the full type name, so subclasses are not picked up; obj must not be
 			// null.
-			if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
+			if(	obj.GetType().ToString() == ClsNcType.strGLine)
 			{
 				ClsGLine	bb	= (ClsGLine)obj;
 
 				strBuf += bb.Sp.toString();
 				strBuf += bb.Ep.toString();
 			}
-			if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
+			if(	obj.GetType().ToString() == ClsNcType.strGArc)
 			{
 				ClsGArc	bb		= (ClsGArc)obj;
 
@@ -86,12 +86,12 @@ namespace ObvoZo.ClsNC
 		{
 			if(obj!=null)
 			{
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
+				if(	obj.GetType().ToString() == ClsNcType.strGLine)
 				{
 					ClsGLine	bb	= (ClsGLine)obj;
 					bb.Col	= col;
 				}
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
+				if(	obj.GetType().ToString() == ClsNcType.strGArc)
 				{
 					ClsGArc	bb		= (ClsGArc)obj;
 					bb.Col	= col;
@@ -114,13 +114,13 @@ namespace ObvoZo.ClsNC
 			// shared.
 			obj		= Obj.obj;
 			
-			if(	Obj.obj != null && Obj.obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
+			if(	Obj.obj != null && Obj.obj.GetType().ToString() == ClsNcType.strGLine)
 			{
 				ClsGLine	bb	= new	ClsGLine();
 				bb.Set((ClsGLine)Obj.obj);
 				obj = bb;
 			}
-			if(	Obj.obj != null && Obj.obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
+			if(	Obj.obj != null && Obj.obj.GetType().ToString() == ClsNcType.strGArc)
 			{
 				ClsGArc	bb		= new	ClsGArc();
 				bb.Set((ClsGArc)Obj.obj);
@@ -409,7 +409,7 @@ namespace ObvoZo.ClsNC
 			
 			if(stat != StatDelete)
 			{
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
+				if(	obj.GetType().ToString() == ClsNcType.strGLine)
 				{
 					ClsGLine	nn	= (ClsGLine)obj;
 
@@ -417,7 +417,7 @@ namespace ObvoZo.ClsNC
 					mm = mm.meterToMM();
 				}
 				
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
+				if(	obj.GetType().ToString() == ClsNcType.strGArc)
 				{
 					ClsGArc	nn	= (ClsGArc)obj;
 
@@ -426,14 +426,14 @@ namespace ObvoZo.ClsNC
 				}
 				
 				// Both ClsNop type names are checked, though this file only creates the Cls2D one.
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsNop")
+				if(	obj.GetType().ToString() == ClsNcType.strGNop)
 				{
 					Cls2D.ClsNop	nn	= (Cls2D.ClsNop)obj;
 					
 					mm.Set(nn.Sp);
 					mm = mm.meterToMM();
 				}
-				if(	obj.GetType().ToString() == "ObvoZo.Cls2D.ClsNop")
+				if(	obj.GetType().ToString() == ClsNcType.strNop)
 				{
 					Cls2D.ClsNop	nn	= (Cls2D.ClsNop)obj;
 					
@@ -450,7 +450,7 @@ namespace ObvoZo.ClsNC
 			
 			if(stat != StatDelete)
 			{
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
+				if(	obj.GetType().ToString() == ClsNcType.strGLine)
 				{
 					ClsGLine	nn	= (ClsGLine)obj;
 
@@ -458,7 +458,7 @@ namespace ObvoZo.ClsNC
 					mm = mm.meterToMM();
 				}
 				
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
+				if(	obj.GetType().ToString() == ClsNcType.strGArc)
 				{
 					ClsGArc	nn	= (ClsGArc)obj;
 
@@ -466,14 +466,14 @@ namespace ObvoZo.ClsNC
 					mm = mm.meterToMM();
 				}
 				
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsNop")
+				if(	obj.GetType().ToString() == ClsNcType.strGNop)
 				{
 					Cls2D.ClsNop	nn	= (Cls2D.ClsNop)obj;
 					
 					mm.Set(nn.Sp);
 					mm = mm.meterToMM();
 				}
-				if(	obj.GetType().ToString() == "ObvoZo.Cls2D.ClsNop")
+				if(	obj.GetType().ToString() == ClsNcType.strNop)
 				{
 					Cls2D.ClsNop	nn	= (Cls2D.ClsNop)obj;
 					
@@ -493,7 +493,7 @@ namespace ObvoZo.ClsNC
 			
 			if(stat != StatDelete)
 			{
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
+				if(	obj.GetType().ToString() == ClsNcType.strGLine)
 				{
 					ClsGLine	nn	= (ClsGLine)obj;
 					
@@ -501,7 +501,7 @@ namespace ObvoZo.ClsNC
 					mm = mm.meterToMM();
 				}
 				
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
+				if(	obj.GetType().ToString() == ClsNcType.strGArc)
 				{
 					ClsGArc	nn	= (ClsGArc)obj;
 					
@@ -509,14 +509,14 @@ namespace ObvoZo.ClsNC
 					mm = mm.meterToMM();
 				}
 				
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsNop")
+				if(	obj.GetType().ToString() == ClsNcType.strGNop)
 				{
 					Cls2D.ClsNop	nn	= (Cls2D.ClsNop)obj;
 					
 					mm.Set(nn.Sp);
 					mm = mm.meterToMM();
 				}
-				if(	obj.GetType().ToString() == "ObvoZo.Cls2D.ClsNop")
+				if(	obj.GetType().ToString() == ClsNcType.strNop)
 				{
 					Cls2D.ClsNop	nn	= (Cls2D.ClsNop)obj;
 					
@@ -532,11 +532,11 @@ namespace ObvoZo.ClsNC
 			string	bb	= NcStr;
 			if(stat != StatDelete)
 			{
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
+				if(	obj.GetType().ToString() == ClsNcType.strGLine)
 				{
 					ClsGLine	nn	= (ClsGLine)obj;
 				}
-				else if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
+				else if(	obj.GetType().ToString() == ClsNcType.strGArc)
 				{
 					ClsGArc	nn	= (ClsGArc)obj;
 				}
@@ -550,13 +550,13 @@ namespace ObvoZo.ClsNC
 			
 			if(stat != StatDelete)
 			{
-				if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGLine")
+				if(	obj.GetType().ToString() == ClsNcType.strGLine)
 				{
 					ClsGLine	nn	= (ClsGLine)obj;
 					
 					xx = nn.Length();
 				}
-				else if(	obj.GetType().ToString() == "ObvoZo.ClsNC.ClsGArc")
+				else if(	obj.GetType().ToString() == ClsNcType.strGArc)
 				{
 					ClsGArc	nn	= (ClsGArc)obj;
 					xx = nn.Length();

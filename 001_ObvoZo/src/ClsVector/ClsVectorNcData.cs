@@ -233,7 +233,7 @@ namespace ObvoZo.ClsVector
                 object obj = vecObj.obj;
                 string type = obj.GetType().ToString();
                 // Items are matched by full type name, so a subclass or a renamed type is skipped.
-                if(type == "ObvoZo.ClsNC.ClsGLine")
+                if(type == ObvoZo.ClsNC.ClsNcType.strGLine)
                 {
                     ClsGLine objbuf1 = new ClsGLine();
                     objbuf1 = (ClsGLine)obj;
@@ -243,7 +243,7 @@ namespace ObvoZo.ClsVector
                         objbuf1.Render(device);
                     }
                 }
-                if(type == "ObvoZo.ClsNC.ClsGArc")
+                if(type == ObvoZo.ClsNC.ClsNcType.strGArc)
                 {
                     ClsGArc objbuf1 = new ClsGArc();
                     objbuf1 = (ClsGArc)obj;
@@ -262,12 +262,12 @@ namespace ObvoZo.ClsVector
                 {
                     object obj = vecObj.obj;
                     string type = obj.GetType().ToString();
-                    if(type == "ObvoZo.ClsNC.ClsGLine")
+                    if(type == ObvoZo.ClsNC.ClsNcType.strGLine)
                     {
                         ClsGLine objbuf1 = (ClsGLine)obj;
                         objbuf1.CreateBuffer(device);
                     }
-                    if(type == "ObvoZo.ClsNC.ClsGArc")
+                    if(type == ObvoZo.ClsNC.ClsNcType.strGArc)
                     {
                         ClsGArc objbuf1 = (ClsGArc)obj;
                         objbuf1.CreateBuffer(device);
@@ -286,12 +286,12 @@ namespace ObvoZo.ClsVector
                 ClsNcEditData vecObj = (ClsNcEditData)this[No];
                 object obj = vecObj.obj;
                 string type = obj.GetType().ToString();
-                if(type == "ObvoZo.ClsNC.ClsGLine")
+                if(type == ObvoZo.ClsNC.ClsNcType.strGLine)
                 {
                     ClsGLine objbuf1 = (ClsGLine)obj;
                     objbuf1.Render(device,col);
                 }
-                if(type == "ObvoZo.ClsNC.ClsGArc")
+                if(type == ObvoZo.ClsNC.ClsNcType.strGArc)
                 {
                     ClsGArc objbuf1 = (ClsGArc)obj;
                     objbuf1.Render(device,col);
@@ -310,12 +310,12 @@ namespace ObvoZo.ClsVector
                 ClsNcEditData vecObj = (ClsNcEditData)this[i];
                 object obj = vecObj.obj;
                 string type = obj.GetType().ToString();
-                if(type == "ObvoZo.ClsNC.ClsGLine")
+                if(type == ObvoZo.ClsNC.ClsNcType.strGLine)
                 {
                     ClsGLine objbuf1 = (ClsGLine)obj;
                     objbuf1.Dispose();
                 }
-                if(type == "ObvoZo.ClsNC.ClsGArc")
+                if(type == ObvoZo.ClsNC.ClsNcType.strGArc)
                 {
                     ClsGArc objbuf1 = (ClsGArc)obj;
                     objbuf1.Dispose();
