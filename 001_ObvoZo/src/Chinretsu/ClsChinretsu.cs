@@ -157,8 +157,8 @@ namespace ObvoZo.Chinretsu {
             if (str.StartsWith("TanaDai")) {
                 Em.Init();
                 Em.FigType = ClsElmType.Fig_Tana;
-                // The stand line's first field is the record tag, so index 0 here starts the
-                // position where LoadStr expects it.
+                // Load takes the first bracketed group of the line, which is the position; the
+                // comma fields below count the bracket's three numbers.
                 Pos.Load(0, str);
                 Em.FigColor = ClsValue.GetIntCommaPos(str, 1);
                 Depth = ClsValue.GetDoubleCommaPos(str, 5);

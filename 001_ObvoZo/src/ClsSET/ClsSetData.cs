@@ -213,7 +213,7 @@ namespace ObvoZo.ClsSET
             Layer = ClsValue.StrToInt(str.Substring((int)(posList[8]) + 1,
             (int)(posList[9]) - (int)(posList[8]) - 1));
 
-            // Op parses its own fields from the whole string, starting at field 0 as passed here.
+            // Load takes the first bracketed group of the line, which is the origin.
             Op.Load(0, str);	// Origin
 
             // With 13 or fewer commas the rest of the string after comma 12 is taken as the
