@@ -1420,7 +1420,7 @@ namespace ObvoZo.ClsSET
 			}
 
 
-			if (obj.GetType().ToString() == ClsFigType.strClsTana)
+			if (obj.GetType().ToString() == ClsFigType.strClsChinretsu)
 			{
 				ObvoZo.Chinretsu.ClsChinretsu fig = new ObvoZo.Chinretsu.ClsChinretsu();
 				fig = (ObvoZo.Chinretsu.ClsChinretsu)obj;
@@ -1516,7 +1516,7 @@ namespace ObvoZo.ClsSET
 					ObvoZo.NC.ClsNcData ff = (ObvoZo.NC.ClsNcData)objB;
 					sw = fig.IsSame(ff);
 				}
-				else if (objA.GetType().ToString() == ClsFigType.strClsTana)
+				else if (objA.GetType().ToString() == ClsFigType.strClsChinretsu)
 				{
 					ObvoZo.Chinretsu.ClsChinretsu fig = (ObvoZo.Chinretsu.ClsChinretsu)objA;
 					ObvoZo.Chinretsu.ClsChinretsu ff = (ObvoZo.Chinretsu.ClsChinretsu)objB;

@@ -22,10 +22,7 @@ namespace ObvoZo.ClsSET
 		public static string strClsTriAngle = "ObvoZo.Cls3D.ClsTriAngle3D";
 		public static string strClsCube = "ObvoZo.Cls3D.ClsCube";
 
-		/// <summary>
-		/// This field is named Tana but holds the ClsChinretsu type name.
-		/// </summary>
-		public static string strClsTana = "ObvoZo.Chinretsu.ClsChinretsu";
+		public static string strClsChinretsu = "ObvoZo.Chinretsu.ClsChinretsu";
 		public static string strClsNode = "ObvoZo.ClsElectric.ClsNode";
 		public static string strClsBranch = "ObvoZo.ClsElectric.ClsBranch";
 

@@ -123,7 +123,7 @@ namespace ObvoZo.ClsVector
 						}
 
 					}
-					else if(obj.GetType().ToString() == ClsFigType.strClsTana)	{
+					else if(obj.GetType().ToString() == ClsFigType.strClsChinretsu)	{
 						ClsChinretsu	cha = new ClsChinretsu();
 						cha = (ClsChinretsu)obj;
 						ClsMaxMin	mmm = cha.GetMaxMin();
@@ -421,7 +421,7 @@ namespace ObvoZo.ClsVector
 					cf = Dim.search(pp,rr);
 				}
 			}
-			else if(obj.GetType().ToString() == ClsFigType.strClsTana)	{
+			else if(obj.GetType().ToString() == ClsFigType.strClsChinretsu)	{
 				ClsChinretsu	cha = (ClsChinretsu)obj;
 				cf = cha.search(pp,rr);
 			}
@@ -607,7 +607,7 @@ namespace ObvoZo.ClsVector
 					cf = Ncd.chkInArea(sp,ep);
 				}
 			}
-			else if(obj.GetType().ToString() == ClsFigType.strClsTana)	{
+			else if(obj.GetType().ToString() == ClsFigType.strClsChinretsu)	{
 				ClsChinretsu	Tana = (ClsChinretsu)obj;
 				cf = Tana.chkInArea(sp,ep);
 			}
@@ -659,7 +659,7 @@ namespace ObvoZo.ClsVector
 						cf = Ncd.chkInArea(sp,ep);
 					}
 				}
-				else if(bb.GetType().ToString() == ClsFigType.strClsTana)	{
+				else if(bb.GetType().ToString() == ClsFigType.strClsChinretsu)	{
 					ClsChinretsu	cha= (ClsChinretsu)bb;
 					cf = cha.chkInArea(sp,ep);
 				}

@@ -101,7 +101,7 @@ namespace ObvoZo.ClsVector
                     w = (ClsBranch)v;
                     w.Draw(g, csData, CLayer, w.Em.FigColor, w.Em.LineWidth);
                 }
-                else if (v.GetType().ToString() == ClsFigType.strClsTana)
+                else if (v.GetType().ToString() == ClsFigType.strClsChinretsu)
                 {
                     ClsChinretsu w = new ClsChinretsu();
                     w = (ClsChinretsu)v;
@@ -311,7 +311,7 @@ namespace ObvoZo.ClsVector
                 if (col > -1) cc = This_.Em.GetFigCol(Csd);
                 This_.Draw(gp, csData, CLayer, cc, This_.Em.LineWidth);
             }
-            else if (ob.GetType().ToString() == ClsFigType.strClsTana)
+            else if (ob.GetType().ToString() == ClsFigType.strClsChinretsu)
             {
                 ClsChinretsu This_ = new ClsChinretsu();
                 This_ = (ClsChinretsu)ob;

@@ -393,7 +393,7 @@ namespace ObvoZo.ClsVector
                     data = p1.Save();
                     if (p1.Em.ChkDel() == false) sw = 1;
                 }
-                else if (obj.GetType().ToString() == ClsFigType.strClsTana)
+                else if (obj.GetType().ToString() == ClsFigType.strClsChinretsu)
                 {
                     ClsChinretsu p1 = (ClsChinretsu)this[i];
                     // Chain figures write their own multi-line block directly, so sw stays 0 to
@@ -490,7 +490,7 @@ namespace ObvoZo.ClsVector
                     // Triangles are written based on SwCrtOn, not the delete flag.
                     if (p1.SwCrtOn == true) p1.Save(bw);
                 }
-                else if (obj.GetType().ToString() == ClsFigType.strClsTana)
+                else if (obj.GetType().ToString() == ClsFigType.strClsChinretsu)
                 {
                     ClsChinretsu p1 = (ClsChinretsu)this[i];
                     if (p1.Em.ChkDel() == false) p1.Save(bw);
@@ -525,7 +525,7 @@ namespace ObvoZo.ClsVector
                 else if (t == ClsFigType.strClsText) { if (((ClsText)obj).Em.ChkDel() == false) n++; }
                 else if (t == ClsFigType.strClsText2) { if (((ClsText2)obj).Em.ChkDel() == false) n++; }
                 else if (t == ClsFigType.strClsDim) { if (((ClsDimension)obj).Em.ChkDel() == false) n++; }
-                else if (t == ClsFigType.strClsTana) { if (((ClsChinretsu)obj).Em.ChkDel() == false) n++; }
+                else if (t == ClsFigType.strClsChinretsu) { if (((ClsChinretsu)obj).Em.ChkDel() == false) n++; }
             }
             return n;
         }
@@ -584,7 +584,7 @@ namespace ObvoZo.ClsVector
                     ClsDimension p1 = (ClsDimension)this[i];
                     if (p1.Em.ChkDel() == false) vecAlt.Add(p1);
                 }
-                else if (obj.GetType().ToString() == ClsFigType.strClsTana)
+                else if (obj.GetType().ToString() == ClsFigType.strClsChinretsu)
                 {
                     ClsChinretsu p1 = (ClsChinretsu)this[i];
                     if (p1.Em.ChkDel() == false) vecAlt.Add(p1);

@@ -863,7 +863,7 @@ namespace ObvoZo.ClsVector
 			ClsChinretsuList chinretsuPl = new ClsChinretsuList();
 			foreach(object obj in this)
 			{
-				if(obj.GetType().ToString() == ClsFigType.strClsTana)
+				if(obj.GetType().ToString() == ClsFigType.strClsChinretsu)
 				{
 					ClsChinretsu chinretsu = (ClsChinretsu)obj;
 					if(chinretsu.Em.ChkDel() == false)
@@ -886,7 +886,7 @@ namespace ObvoZo.ClsVector
 		{
 			foreach(object obj in this)
 			{
-				if(obj.GetType().ToString() == ClsFigType.strClsTana)
+				if(obj.GetType().ToString() == ClsFigType.strClsChinretsu)
 				{
 					ClsChinretsu chinretsu = (ClsChinretsu)obj;
 					chinretsu.Em.Del = 1;

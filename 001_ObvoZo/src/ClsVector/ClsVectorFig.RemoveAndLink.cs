@@ -971,7 +971,7 @@ namespace ObvoZo.ClsVector
 
                     obj01.Em.SetUnDel();
                 }
-                else if (obj.GetType().ToString() == ClsFigType.strClsTana)
+                else if (obj.GetType().ToString() == ClsFigType.strClsChinretsu)
                 {
                     Chinretsu.ClsChinretsu obj01 = new Chinretsu.ClsChinretsu();
                     obj01 = (Chinretsu.ClsChinretsu)obj;
@@ -1038,7 +1038,7 @@ namespace ObvoZo.ClsVector
                     obj01 = (NC.ClsNcData)obj;
                     obj01.Em.SetDel();
                 }
-                else if (obj.GetType().ToString() == ClsFigType.strClsTana)
+                else if (obj.GetType().ToString() == ClsFigType.strClsChinretsu)
                 {
                     Chinretsu.ClsChinretsu obj01 = new Chinretsu.ClsChinretsu();
                     obj01 = (Chinretsu.ClsChinretsu)obj;

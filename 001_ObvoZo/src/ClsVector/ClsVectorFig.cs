@@ -139,7 +139,7 @@ namespace ObvoZo.ClsVector
                         cls.Set((ObvoZo.ClsElectric.ClsBranch)objTemp);
                         Add(cls);
                     }
-                    else if (objTemp.GetType().ToString() == ClsFigType.strClsTana)
+                    else if (objTemp.GetType().ToString() == ClsFigType.strClsChinretsu)
                     {
                         ObvoZo.Chinretsu.ClsChinretsu cls = new ObvoZo.Chinretsu.ClsChinretsu();
                         cls.Set((ObvoZo.Chinretsu.ClsChinretsu)objTemp);
@@ -252,7 +252,7 @@ namespace ObvoZo.ClsVector
                     cls.Set(cSetData);
                     Add(cls);
                 }
-                else if (objTemp.GetType().ToString() == ClsFigType.strClsTana)
+                else if (objTemp.GetType().ToString() == ClsFigType.strClsChinretsu)
                 {
                     ObvoZo.Chinretsu.ClsChinretsu cls = new ObvoZo.Chinretsu.ClsChinretsu();
                     cls.Set((ObvoZo.Chinretsu.ClsChinretsu)objTemp);
