@@ -61,10 +61,9 @@ namespace ObvoZo.Chinretsu {
             Height = ClsValue.StrToDouble(strAry[2]);
 
             int lg = strAry.Length;
-            // Index 3 is the count, which is not read. SaveStr ends each product's four fields
-            // with an extra comma, so products are taken five fields apart and added to the
-            // current list; the last field is the empty one after the final comma.
-            for (int n = 4; n < lg - 1; n += 5) {
+            // Index 3 is the count, which is not read. Products are taken as groups of four fields
+            // and added to the current list; the empty field after the final comma is not a group.
+            for (int n = 4; n + 3 < lg; n += 4) {
                 ClsProduct obj = new ClsProduct(); //製品
                 obj.Set(strAry[n], strAry[n + 1], strAry[n + 2], strAry[n + 3]);
                 ProductList.Add(obj);
@@ -126,7 +125,7 @@ namespace ObvoZo.Chinretsu {
             string str = "";
             str = str + cnt.ToString() + ",";
             foreach (ClsProduct obj in this) {
-                str = str + obj.SaveStr() + ",";
+                str = str + obj.SaveStr();
             }
             return (str);
         }
@@ -136,7 +135,7 @@ namespace ObvoZo.Chinretsu {
             string[] strAry = str1.Split(',');
             int lg = strAry.Length;
             // Index 0 is the count. Products are taken in groups of four fields.
-            for (int n = 1; n < lg; n += 4) {
+            for (int n = 1; n + 3 < lg; n += 4) {
                 ClsProduct obj = new ClsProduct(); //製品
                 obj.Set(strAry[n], strAry[n + 1], strAry[n + 2], strAry[n + 3]);
                 Add(obj);
