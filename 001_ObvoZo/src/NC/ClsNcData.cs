@@ -1425,7 +1425,7 @@ namespace ObvoZo.NC
 								}
 								str		= NcTmpOutMes("MS11","",wpnt.pb);
 								rts.Add( str );
-								work.Sp	= wpnt.pb;
+								work.Ep	= wpnt.pb;
 							}
 						}
 
@@ -1456,7 +1456,7 @@ namespace ObvoZo.NC
 								str		= NcTmpOutMes("MS21","",wpnt.pb);
 								rts.Add( str );
 
-								work.Sp	= wpnt.pb;
+								work.Ep	= wpnt.pb;
 							}
 						}
 					}
@@ -1712,6 +1712,8 @@ namespace ObvoZo.NC
 			// opposite offset is used so that this object's NcDef keeps its value.
 			ClsNcData		wNcd				= new ClsNcData();
 			wNcd.Set( this );
+			wNcd.NcDef			= new ClsNcDef();
+			wNcd.NcDef.Set( NcDef );
 			int	ofs			= NcDef.Offset;
 			ofs++;
 			if( ofs > 2 ) {

@@ -10,7 +10,7 @@ namespace ObvoZo.NC
     public class ClsNcDataVal
     {
         ///<remarks>変数値の最大格納数</remarks>
-        private static int MAX = 100;
+        private static int MAX = 10000;
 
         /// <summary>
         /// 各変数の値を保存する配列
@@ -45,7 +45,7 @@ namespace ObvoZo.NC
         public void Set(string str, double xx)
         {
             // Only text that starts with '#' after trimming is stored; anything else is ignored
-            // without error. The number after '#' indexes val directly, so it must be 0 to 99 or
+            // without error. The number after '#' indexes val directly, so it must be 0 to 9999 or
             // the write throws IndexOutOfRangeException. "#12" with 3.5 stores val[12] = 3.5.
             string s1 = str.Trim();
             if (s1.StartsWith("#"))
@@ -225,7 +225,7 @@ namespace ObvoZo.NC
         /// <returns></returns>
         public double Plus(int n1, int n2)
         {
-            // n1 and n2 are slot numbers from 0 to 99, not values.
+            // n1 and n2 are slot numbers from 0 to 9999, not values.
             return (val[n1] + val[n2]);
         }
         /// <summary>
@@ -281,7 +281,7 @@ namespace ObvoZo.NC
                 {
                     string st = tmp.Substring(1);
                     // Int32.Parse throws FormatException for "#" alone or "#1.5". A number outside
-                    // 0 to 99 throws on val.
+                    // 0 to 9999 throws on val.
                     int no = System.Int32.Parse(st);
                     // ToString follows the current culture's number format.
                     tmp = val[no].ToString();
@@ -434,7 +434,7 @@ namespace ObvoZo.NC
             string stmp = sv.Substring(PosV);
             stmp = ChkDigitNo(stmp);  //入力文字だけ切り出す。
             int vLabel = GetValNo(stmp);
-            // vLabel must be 0 to 99; GetValNo returns -1 when no '#' leads.
+            // vLabel must be 0 to 9999; GetValNo returns -1 when no '#' leads.
             string std = val[vLabel].ToString();
             strRet = Regex.Replace(sv, Regex.Escape(stmp) + "(?![0-9])", m => std);
             return strRet;

@@ -54,12 +54,9 @@ namespace ObvoZo.NC
 
         public ArrayList alHfp = new ArrayList();
 
-        /// <summary>
-        /// The constructor leaves alHfp empty because Init is never called here.
-        /// </summary>
         public ClsNcHeadList()
         {
-
+            Init();
         }
 
         private void Init()
