@@ -180,6 +180,15 @@ namespace ObvoZo.Tests
             Near(cp.pa, 10, 0);
         }
 
+        [Fact]
+        public void L10_ArcSnapsOnlyToAnAxisPointOnItAndKeepsItsEnds()
+        {
+            ClsArc arc = new ClsArc(P(0, 0), 10, P(10 * Math.Cos(Math.PI / 6), 5), P(-5, 10 * Math.Sin(Math.PI / 3)));
+            Assert.Equal(0, Snap("Edge", 0, -9.5, 1, arc).cf);
+            Near(arc.GetEdgePoint(P(0, 11)), 0, 10);
+            Near(arc.Ep, -5, 10 * Math.Sin(Math.PI / 3));
+        }
+
         [Theory]
         [InlineData("Middle", 4, 1, 3, 2, 5, 0)]
         [InlineData("OnLine", 3, 1, 3, 1, 3, 0)]
@@ -206,6 +215,21 @@ namespace ObvoZo.Tests
             Near(cut.Sp, 4, 0, 4);
             Near(cut.Ep, 0, 8, 4);
             Assert.Null(tri.GetPosZLine(11));
+        }
+
+        [Fact]
+        public void L11_VectorElevationAndMatrixProduct()
+        {
+            Assert.Equal(0, P(1, 1, 0).Rotate().y, 9);
+            Assert.Equal(-Math.PI / 4, P(1, 0, -1).Rotate().y, 9);
+
+            ClsMatrix33 two = new ClsMatrix33(), three = new ClsMatrix33();
+            two.Init1();
+            three.Init1();
+            two = two.Multiple(2.0);
+            three = three.Multiple(3.0);
+            double[,] ff = (double[,])typeof(ClsMatrix33).GetField("ff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(two.Multiple(three));
+            Assert.Equal(new double[,] { { 6, 0, 0 }, { 0, 6, 0 }, { 0, 0, 6 } }, ff);
         }
 
         [Fact]

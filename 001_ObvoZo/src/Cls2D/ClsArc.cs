@@ -1214,7 +1214,7 @@ namespace ObvoZo.Cls2D {
 			n = chkOnline(bp);
 			if(n>0) Ary.Add(bp);
 			int ct = Ary.Count;
-			if(ct>1) {
+			if(ct>0) {
 				bp = (ClsXYZ)Ary[0];
 				if(bp!=null) {
 					double rr1 = op.Distance2D(bp);
@@ -2444,7 +2444,7 @@ namespace ObvoZo.Cls2D {
 			// ppからSpかEpの距離
 			double ll1 = pp.Distance3D(n);
 			if(ll<ll1)
-				n.Set(xx);
+				n = xx;
 
 			return n;
 		}

@@ -1117,14 +1117,14 @@ namespace ObvoZo.Cls2D
         public ClsXYZ Rotate()
         {
             ClsXYZ wv = new ClsXYZ();
-            // z is the azimuth in the XY plane. y is the Atan2 of the full length against the XY
+            // z is the azimuth in the XY plane. y is the elevation, the Atan2 of z against the XY
             // length.
             wv.z = Math.Atan2(y, x);
             double ddTemp;
             ddTemp = Math.Sqrt((x * x) + (y * y));
             double ddLen;
             ddLen = this.Distance3D();
-            wv.y = Math.Atan2(ddLen, ddTemp);
+            wv.y = Math.Atan2(z, ddTemp);
             return wv;
         }
 

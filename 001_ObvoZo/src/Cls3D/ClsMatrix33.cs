@@ -86,8 +86,7 @@ namespace ObvoZo.Cls3D {
         }
 
         /// <summary>
-        /// The sum reads this.ff[j,k] and ignores i, so every row of the result is the same;
-        /// Multiple2 is the row-by-column product.
+        /// Row-by-column product, the same as Multiple2.
         /// </summary>
         public ClsMatrix33 Multiple(ClsMatrix33 dd) {
             ClsMatrix33 ff0 = new ClsMatrix33();
@@ -95,7 +94,7 @@ namespace ObvoZo.Cls3D {
             for (int i = 0 ; i < 3 ; i++) {
                 for (int j = 0 ; j < 3 ; j++) {
                     for (int k = 0 ; k < 3 ; k++) {
-                        ff0.ff[i, j] += (this.ff[j, k] * dd.ff[k, j]);
+                        ff0.ff[i, j] += (this.ff[i, k] * dd.ff[k, j]);
                     }
                 }
             }
