@@ -126,6 +126,13 @@ namespace ObvoZo.Tests
             t.str = "abc";
             t.Angle = 30.5;
             Assert.Equal(30.5, new ClsText().Load(t.Save()).Angle);
+
+            // A comma in the text comes back full-width, and the fields after it keep their places.
+            t.str = "a,b";
+            Assert.Equal("a\uFF0Cb", new ClsText().Load(t.Save()).str);
+            ClsText2 t2 = new ClsText2 { str = "a,b", Angle = 30.5, mh = 4, Sm = 2 };
+            ClsText2 back2 = new ClsText2().Load(t2.Save());
+            Assert.Equal(new object[] { "a\uFF0Cb", 30.5, 4.0, 2 }, new object[] { back2.str, back2.Angle, back2.mh, back2.Sm });
         }
 
         [Fact]
@@ -480,7 +487,32 @@ namespace ObvoZo.Tests
             Same(P(6, 6), grouped.GetMaxMin().Max);
             Same(P(5, 5), grouped.GetMaxMin().Min);
 
+            ClsDimension dim = new ClsDimension();
+            dim.Set(P(0, 0), P(40, 0), P(20, -10), 0);
+            Same(P(40, 0), new ClsVectorFig { dim }.GetMaxMin().Max);
+
             Assert.Empty(BoxMesh().GetOffsetList(P(0.05, 0.05, 0.5), 10));
+        }
+
+        [Fact]
+        public void RemovingAFigureThatIsNotInTheListEnds()
+        {
+            ClsLine kept = Line(0, 0, 1, 0), gone = Line(1, 0, 2, 0), absent = Line(5, 5, 6, 6);
+            ClsVectorFig vf = new ClsVectorFig { kept, gone };
+            Assert.True(System.Threading.Tasks.Task.Run(() => vf.Remove(new ClsVectorFig { gone, absent })).Wait(5000));
+            Assert.Equal(new object[] { kept }, vf.ToArray());
+            Assert.True(System.Threading.Tasks.Task.Run(() => vf.Remove02(new ClsVectorFig { absent, kept })).Wait(5000));
+            Assert.Empty(vf);
+        }
+
+        [Fact]
+        public void GroupCopyWithSettingsColoursItsCube()
+        {
+            ClsCube cube = new ClsCube();
+            cube.Set(P(0, 0, 0), 1, 1, 1, 9);
+            ClsVectorFig copy = new ClsVectorFig();
+            copy.Set(new ClsSetData { LineCol = 3 }, new ClsVectorFig { cube });
+            Assert.Equal(3, ((ClsCube)Assert.Single(copy)).Col);
         }
 
         [Fact]

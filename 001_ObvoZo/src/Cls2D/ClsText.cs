@@ -209,8 +209,7 @@ namespace ObvoZo.Cls2D
             Em.Load(str);
             Sp.Load(0, str);
 
-            // The text is field 8 of the comma-split record, so a string containing a comma is cut
-            // at that comma on reload.
+            // The text is field 8 of the comma-split record; Save writes its commas full-width.
             this.str = ClsValue.GetStrCommaPos(str, 8);
 
             // Font and format are read from the first and second bracketed groups of the record,
@@ -231,7 +230,8 @@ namespace ObvoZo.Cls2D
             String str = "";
             str = Em.Save() + ",";
             str = str + Sp.Save() + ",";
-            str = str + this.str.ToString() + ",";
+            // A comma in the text is written as a full-width comma, so the text is read back whole.
+            str = str + this.str.Replace(",", "\uFF0C") + ",";
             // Font and StringFormat are written through ToString() and read back by key search in
             // GetFont and GetStringFormat, so the "Name=", "Size=" and "FormatFlags=" text they
             // produce is the storage format.

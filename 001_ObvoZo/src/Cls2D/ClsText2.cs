@@ -423,8 +423,8 @@ namespace ObvoZo.Cls2D
 			string rtstr="";
 			rtstr = Em.Save() + ",";
 			rtstr = rtstr + Sp.Save() + ",";
-			// A comma in str shifts every later field when read back.
-			rtstr = rtstr + str.ToString() + ",";
+			// A comma in str is written as a full-width comma, so the later fields keep their places.
+			rtstr = rtstr + str.Replace(",", "\uFF0C") + ",";
 			rtstr = rtstr + Ft.ToString() + ",";
 			rtstr = rtstr + Df.ToString() + ",";
 			rtstr = rtstr + Angle.ToString() + ",";

@@ -108,18 +108,16 @@ namespace ObvoZo.ClsVector
 					else if(obj.GetType().ToString() == ClsFigType.strClsDim)	{
 						ClsDimension	Dim = new ClsDimension();
 						Dim = (ClsDimension)obj;
-						// For a dimension that seeds the box, only Sp is used. Ep and Op are added
-						// only for dimensions that come after the first one.
+						// A dimension that seeds the box starts it at Sp; Ep and Op are then added
+						// like those of every later dimension.
 						if(Dim.Em.Del == 0)	{
 							if(cf == 0)	{
 								mm.Set(Dim.Sp);
 								cf++;
 							}
-							else	{
-								mm.ChkMaxMin(Dim.Sp);
-								mm.ChkMaxMin(Dim.Ep);
-								mm.ChkMaxMin(Dim.Op);
-							}
+							mm.ChkMaxMin(Dim.Sp);
+							mm.ChkMaxMin(Dim.Ep);
+							mm.ChkMaxMin(Dim.Op);
 						}
 
 					}

@@ -141,7 +141,9 @@ namespace ObvoZo.ClsVector
                         }
                     }
                 }
-            } while (VecDat.Count > 0);
+                // A pass that removes nothing ends the loop, so a figure that is not in this list
+                // stays in VecDat.
+            } while (VecDat.Count > 0 && VecDat.Count < NumDat);
 
             return this;
         }
@@ -158,6 +160,7 @@ namespace ObvoZo.ClsVector
             int k = 0;
             do
             {
+                NumDat = VecDat.Count;
                 for (n = 0; n < VecDat.Count; n++)
                 {
                     object dat = VecDat[n];
@@ -173,7 +176,7 @@ namespace ObvoZo.ClsVector
                         }
                     }
                 }
-            } while (VecDat.Count > 0);
+            } while (VecDat.Count > 0 && VecDat.Count < NumDat);
 
             return this;
         }

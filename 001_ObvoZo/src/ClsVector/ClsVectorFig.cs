@@ -282,6 +282,7 @@ namespace ObvoZo.ClsVector
                 {
                     ObvoZo.Cls3D.ClsCube cls = new ObvoZo.Cls3D.ClsCube();
                     cls.Set((ObvoZo.Cls3D.ClsCube)objTemp);
+                    cls.Col = cSetData.LineCol;
                     Add(cls);
                 }
             }
