@@ -77,6 +77,7 @@ namespace ObvoZo.Tests
             Assert.Equal(1, back.ChkNotHoliDay("2024/03/31"));
             Assert.Equal(0, back.ChkNotHoliDay("2024/03/21"));
             Assert.Equal(20, back.GetDateList().Count);
+            Assert.Equal("2024/03/20", back.GetDate(20));
             Assert.Equal(new object[] { "2024/03/29" }, back.ListOutHoliday(new ArrayList { "2024/03/29", "2024/03/30" }).ToArray());
         }
 

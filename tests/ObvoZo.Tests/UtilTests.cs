@@ -71,6 +71,8 @@ namespace ObvoZo.Tests
             week.SetSw(sunday);
             Assert.Equal("03/10日", week.GetDate(6));
             Assert.Equal("○", week.Date[6].GetMark());
+            // March 2026 starts on a Sunday: its first Saturday ends week 1.
+            Assert.Equal(new[] { 1, 1, 2 }, new[] { ClsYMD.GetWeeks(new DateTime(2026, 3, 1)), ClsYMD.GetWeeks(new DateTime(2026, 3, 7)), ClsYMD.GetWeeks(new DateTime(2026, 3, 8)) });
             Assert.Equal("", week.Date[0].GetMark());
             Assert.Equal("09:05", new ClsSagyoTime().ChkStrTime("9:05"));
             Assert.Equal("24:59", new ClsTime().SetTime("2575"));

@@ -239,8 +239,7 @@ namespace ObvoZo.ClsDateTime
 		{
 			string st1 = year.ToString("0000");
 			st1 += "/" + month.ToString("00");
-			// This takes the stored flag for day ii rather than the day number itself.
-			st1 += "/" + Day[ii].ToString("00");
+			st1 += "/" + ii.ToString("00");
 			return st1;
 		}
 		/// <summary>

@@ -723,35 +723,35 @@ namespace ObvoZo.ClsDateTime
 			int incDay = 0;
 			if (((int)dt.DayOfWeek) == 0)		// 日
 			{
-				incDay = incDay + 6;
+				incDay = incDay - 1;
 			}
 			if (dt.DayOfWeek == DayOfWeek.Monday)	// 月
 			{
-				incDay = incDay + 5;
+				incDay = incDay + 0;
 			}
 			if (dt.DayOfWeek == DayOfWeek.Tuesday)	// 火
 			{
-				incDay = incDay + 4;
+				incDay = incDay + 1;
 			}
 			if (dt.DayOfWeek == DayOfWeek.Wednesday)	// 水
 			{
-				incDay = incDay + 3;
+				incDay = incDay + 2;
 			}
 			if (dt.DayOfWeek == DayOfWeek.Thursday)	// 木
 			{
-				incDay = incDay + 2;
+				incDay = incDay + 3;
 			}
 			if (dt.DayOfWeek == DayOfWeek.Friday)		// 金
 			{
-				incDay = incDay + 1;
+				incDay = incDay + 4;
 			}
 			if (dt.DayOfWeek == DayOfWeek.Saturday)	// 土
 			{
-				incDay = incDay + 0;
+				incDay = incDay + 5;
 			}
 			int no = date.Day + incDay;
-			// A month that starts on Sunday and has 31 days reaches week 6 (31 + 6 = 37, 37 / 7 +
-			// 1 = 6). GetSyoumiKigen has no case for 6.
+			// Weeks run from Sunday to Saturday. A month that starts on Saturday and has 30 days
+			// reaches week 6 (30 + 5 = 35, 35 / 7 + 1 = 6). GetSyoumiKigen has no case for 6.
 			int weeks = (no / 7) + 1;
 			return weeks;
 		}
