@@ -181,6 +181,18 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L44_DeletedGroupTakesItsItemsOffTheScreen()
+        {
+            Write("l2.txt", "S1,工具,S10001,ドリル,", "S2,治具,S20001,クランプ,");
+            FormDataBase02 frm = new FormDataBase02 { strPath = dir, strFlnm = "l2.txt" };
+            frm.Show();
+            FormDriver.Call(frm, "CmdDEL_Click");
+            Assert.Empty(FormDriver.Get<ListView>(frm, "listView2").Items);
+            FormDriver.Call(frm, "CmdOK_Click");
+            Assert.Equal(new[] { "S2,治具,S20001,クランプ," }, File.ReadAllLines(Path.Combine(dir, "l2.txt")));
+        }
+
+        [Fact]
         public void L44_RenamedGroupKeepsItsItems()
         {
             Write("l2.txt", "S1,工具,S10001,ドリル,", "S2,治具,S20001,クランプ,");

@@ -107,6 +107,9 @@ namespace ObvoZo.ClsDB
                 listView1.Items.RemoveAt(SelPos1);
                 Renum1();
                 Db02List.RemoveAt(SelPos1);
+                // No master row is selected now, so the sub-list of the removed entry is cleared.
+                SelPos1 = -1;
+                ListView2SetUp();
             }
         }
 
