@@ -143,5 +143,29 @@ namespace PersonList.Tests
             Assert.Equal(new object[] { f }, two.SrcSex("女").ToArray()); // the whole field, not a part
             Assert.Same(two, two.SrcPref(""));
         }
+
+        [Fact]
+        public void OldSearchForm_ANewSearchThatMatchesNothingClearsTheResults()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "Src_" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            ClsPersonList list = new ClsPersonList();
+            foreach (string name in new[] { "山田太郎", "鈴木花子" })
+                list.Add(new ClsPerson { IdNo = "1", NameK = name });
+            list.Save(Path.Combine(dir, "Person.csv"));
+
+            FormSearch frm = new FormSearch();
+            frm.DbFile.strPath = dir + Path.DirectorySeparatorChar;
+            frm.DbFile.strDatFlnm[1] = "Person.csv";
+            FormDriver.Call(frm, "FormSearch_Load");
+            FormDriver.Get<TextBox>(frm, "tb03").Text = "山田";
+            FormDriver.Call(frm, "CmdSrch_Click");
+            Assert.Single(FormDriver.Get<ListView>(frm, "listView2").Items);
+            FormDriver.Get<TextBox>(frm, "tb03").Text = "佐藤";
+            FormDriver.Call(frm, "CmdSrch_Click");
+            Assert.Empty(FormDriver.Get<ListView>(frm, "listView2").Items);
+            frm.Dispose();
+            Directory.Delete(dir, true);
+        }
     }
 }

@@ -547,11 +547,11 @@ namespace PersonList.Frm
             {
                 if (tb11.Text.Length > 0) { dList = ListUp(10, tb11.Text, dList); }
             }
-            // When nothing matches, listView2 is left as it was, so the previous results stay on
-            // screen rather than being cleared.
+            // The previous results are cleared first, so a search that matches nothing leaves the
+            // list empty.
+            this.listView2.Items.Clear();
             if (dList.Count > 0)
             {
-                this.listView2.Items.Clear();
                 int n = 1;
                 foreach (ListViewItem wk in dList)
                 {
