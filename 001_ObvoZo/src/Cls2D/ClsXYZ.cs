@@ -1122,8 +1122,6 @@ namespace ObvoZo.Cls2D
             wv.z = Math.Atan2(y, x);
             double ddTemp;
             ddTemp = Math.Sqrt((x * x) + (y * y));
-            double ddLen;
-            ddLen = this.Distance3D();
             wv.y = Math.Atan2(z, ddTemp);
             return wv;
         }
