@@ -107,6 +107,43 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L28_MarkedPointsBecomeMovesAndACounterClockwiseArcRunsToItsEnd()
+        {
+            ClsNcData nd = new ClsNcData();
+            ClsArc arc = new ClsArc(P(0, 0), 10, 0, Math.PI / 2);
+            File.WriteAllLines("B.Tmp", new[] { "ST11,(12.0,0.0,0.0),,0", "NCP,(0.0,12.0,0.0),M00,0" });
+            File.WriteAllLines("A.Tmp", new[] { "ST11,(10.0,0.0,0.0),,0", nd.NcTmpOutSub(arc, arc.Sp) });
+            ArrayList files = nd.NcTaperData(2, Directory.GetCurrentDirectory(), new ArrayList { "B.Tmp", "A.Tmp" }, 0.01, 0.01);
+            Assert.All(File.ReadAllLines((string)files[0]).Skip(1), l => Assert.StartsWith("G01,", l));
+            Assert.StartsWith("G01,(0.0000000,10.0000000,", File.ReadAllLines((string)files[1]).Last());
+        }
+
+        [Fact]
+        public void L27_RepeatJointOnAnArcCutFromItsStartIsKept()
+        {
+            ClsArc arc = new ClsArc(P(0, 0), 10, 0, Math.PI / 2);
+            foreach (Func<ClsVectorFig, ArrayList> cut in new Func<ClsVectorFig, ArrayList>[] {
+                joints => new ClsNcData().strListNcOutTmp(arc, arc.Sp, joints), joints => new ClsTmpFiles().strListNcOutTmp(arc, arc.Sp, joints) })
+            {
+                ClsPoint joint = new ClsPoint { tp = ClsPoint.NCRepeat, Nokosi = 1, Sp = P(0, 0).polarToRect(10, Math.PI / 4) };
+                Assert.Contains(cut(new ClsVectorFig { joint }).Cast<string>(), l => l.StartsWith("ME20"));
+            }
+        }
+
+        [Fact]
+        public void L27_RepeatJointIsCutAlsoWithNoTab()
+        {
+            ClsVecFigElm cad = Rect();
+            cad.vecFigElm.Add(new ClsPoint { tp = ClsPoint.NCRepeat, Nokosi = 1, Sp = P(10, 10) });
+            ClsNcEnv env = new ClsNcEnv();
+            env.NcDef.CutNo = 2;
+            env.NcDef.Nokosi = 0;
+            OnScreen(g => cad.figNcdt(g, 0, new ClsSetData(), new ClsLayer(), env, P(-5, 5), P(0, 3), P(0, 3), ClsNcType.NC_CtRpt01, 0));
+            string[] nc = Nc();
+            Assert.Equal(new[] { "G01G40", "G01X-1.", "G40G01", "%" }, nc.Skip(nc.Length - 4));
+        }
+
+        [Fact]
         public void L29_ZSteppedPathKeepsEachDepthOrCutsAtTheCuttingDepth()
         {
             ClsVectorFig path = new ClsVectorFig();

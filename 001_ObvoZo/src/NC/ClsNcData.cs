@@ -707,7 +707,7 @@ namespace ObvoZo.NC
 					}
 					MMobj = arc;
 				}
-				ClsFig.GetEndObj(MMobj,mdlp,pO,NcDef.Offset);
+				MMobj = ClsFig.GetEndObj(MMobj,mdlp,pO,NcDef.Offset);
 				oneFig					= strListNcOutTmp( MMobj , mdlp,VecNcp );
 				ClsFig.ListAdd( rts , oneFig );
 
@@ -1326,7 +1326,9 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if( mdlpnt.tp == ClsPoint.NCMicroJoint ) {
+						// A repeat joint is cut as a micro joint, tagged ME2x/MS2x instead of ME1x/MS1x.
+						if( mdlpnt.tp == ClsPoint.NCMicroJoint || mdlpnt.tp == ClsPoint.NCRepeat ) {
+							String	jt = ( mdlpnt.tp == ClsPoint.NCRepeat ) ? "2" : "1";
 							if( work.Sp.Distance2D( mdlpnt.Sp ) > 0 ) {
 								work.Ep = mdlpnt.Sp;
 								ClsCrossPoint	wpnt = work.GetMicroJointPoint(
@@ -1344,15 +1346,15 @@ namespace ObvoZo.NC
 								work.Ep = wpnt.pa;
 								str		= this.NcTmpOutSub(work,work.Sp);
 								rts.Add( str );
-								str		= NcTmpOutMes("ME10","",chkpnt.pa);
+								str		= NcTmpOutMes("ME"+jt+"0","",chkpnt.pa);
 								rts.Add( str );
 								if( mdlpnt.Nokosi>0 ) {
-									str		= NcTmpOutMes("ME11","",chkpnt.pa);
+									str		= NcTmpOutMes("ME"+jt+"1","",chkpnt.pa);
 									rts.Add( str );
-									str		= NcTmpOutMes("MS10","",chkpnt.pb);
+									str		= NcTmpOutMes("MS"+jt+"0","",chkpnt.pb);
 									rts.Add( str );
 								}
-								str		= NcTmpOutMes("MS11","",wpnt.pb);
+								str		= NcTmpOutMes("MS"+jt+"1","",wpnt.pb);
 								rts.Add( str );
 								work.Sp	= wpnt.pb;
 							}
@@ -1840,12 +1842,11 @@ namespace ObvoZo.NC
 				foreach( String str in strList ) {
 					retwk.Add( str );
 				}
-	
-				FileNo					+= flnms.Count;
-				tmp						= "Tmp" + FileNo.ToString() + ".Tmp";
-				flnm					= ClsSystem.MakeDirFlnm( strDir , tmp );
-				flnms.Add( flnm );
 			}
+			FileNo					+= flnms.Count;
+			tmp						= "Tmp" + FileNo.ToString() + ".Tmp";
+			flnm					= ClsSystem.MakeDirFlnm( strDir , tmp );
+			flnms.Add( flnm );
 
 			ClsSystem.PutStringData( flnm , retwk );
 
@@ -2004,9 +2005,9 @@ namespace ObvoZo.NC
 				}
 
 				if( str.StartsWith( "NCP2" ) == true ) {
-					str.Replace("NCP2","G01");
+					str = str.Replace("NCP2","G01");
 					if( str2.StartsWith( "NCP2" ) == true ) {
-						str2.Replace("NCP2","G01");
+						str2 = str2.Replace("NCP2","G01");
 						strList4.Add( str );
 						strList5.Add( str2 );
 					}
@@ -2041,9 +2042,9 @@ namespace ObvoZo.NC
 					}
 				}
 				else if( str.StartsWith( "NCP" ) == true ) {
-					str.Replace("NCP","G01");
+					str = str.Replace("NCP","G01");
 					if( str2.StartsWith( "NCP" ) == true ) {
-						str2.Replace("NCP","G01");
+						str2 = str2.Replace("NCP","G01");
 						strList4.Add( str );
 						strList5.Add( str2 );
 					}
@@ -2078,19 +2079,19 @@ namespace ObvoZo.NC
 					}
 				}
 				else if( str.StartsWith( "NCTP" ) == true ) {
-					str.Replace("NCTP","G01");
+					str = str.Replace("NCTP","G01");
 					if( str2.StartsWith( "NCP2" ) == true ) {
-						str2.Replace("NCP2","G01");
+						str2 = str2.Replace("NCP2","G01");
 						strList4.Add( str );
 						strList5.Add( str2 );
 					}
 					else if( str2.StartsWith( "NCP" ) == true ) {
-						str2.Replace("NCP","G01");
+						str2 = str2.Replace("NCP","G01");
 						strList4.Add( str );
 						strList5.Add( str2 );
 					}
 					else if( str2.StartsWith( "NCTP" ) == true ) {
-						str2.Replace("NCTP","G01");
+						str2 = str2.Replace("NCTP","G01");
 						strList4.Add( str );
 						strList5.Add( str2 );
 					}
@@ -2128,12 +2129,12 @@ namespace ObvoZo.NC
 					ClsLine	wl = new ClsLine();
 					wl.GetTmpData(wp,str);
 					if( str2.StartsWith( "NCP" ) == true ) {
-						str2.Replace("NCP","G01");
+						str2 = str2.Replace("NCP","G01");
 						strList4.Add( str );
 						strList5.Add( str2 );
 					}
 					else if( str2.StartsWith( "NCTP" ) == true ) {
-						str2.Replace("NCTP","G01");
+						str2 = str2.Replace("NCTP","G01");
 						strList4.Add( str );
 						strList5.Add( str2 );
 					}
@@ -2174,7 +2175,7 @@ namespace ObvoZo.NC
 					wArc.GetTmpData(wp,str);
 					sig = wArc.GetDivNo(inTor,otTor);
 					if( str2.StartsWith( "NCP2" ) == true ) {
-						str2.Replace("NCP2","G01");
+						str2 = str2.Replace("NCP2","G01");
 						strList6 = wArc.GetTaperDataG02(sig);
 						sig = strList6.Count;
 						for(int j = 0 ; j < sig ; ++j) {
@@ -2183,7 +2184,7 @@ namespace ObvoZo.NC
 						}
 					}
 					else if( str2.StartsWith( "NCP" ) == true ) {
-						str2.Replace("NCP","G01");
+						str2 = str2.Replace("NCP","G01");
 						strList6 = wArc.GetTaperDataG02(sig);
 						sig = strList6.Count;
 						for(int j = 0 ; j < sig ; ++j) {
@@ -2192,7 +2193,7 @@ namespace ObvoZo.NC
 						}
 					}
 					else if( str2.StartsWith( "NCTP" ) == true ) {
-						str2.Replace("NCTP","G01");
+						str2 = str2.Replace("NCTP","G01");
 						strList6 = wArc.GetTaperDataG02(sig);
 						sig = strList6.Count;
 						for(int j = 0 ; j < sig ; ++j) {
@@ -2250,8 +2251,8 @@ namespace ObvoZo.NC
 					wArc.GetTmpData(wp,str);
 					sig = wArc.GetDivNo(inTor,otTor);
 					if( str2.StartsWith( "NCP2" ) == true ) {
-						str2.Replace("NCP2","G01");
-						strList6 = wArc.GetTaperDataG02(sig);
+						str2 = str2.Replace("NCP2","G01");
+						strList6 = wArc.GetTaperDataG03(sig);
 						sig = strList6.Count;
 						for(int j = 0 ; j < sig ; ++j) {
 							strList4.Add( (String)strList6[j] );
@@ -2259,8 +2260,8 @@ namespace ObvoZo.NC
 						}
 					}
 					else if( str2.StartsWith( "NCP" ) == true ) {
-						str2.Replace("NCP","G01");
-						strList6 = wArc.GetTaperDataG02(sig);
+						str2 = str2.Replace("NCP","G01");
+						strList6 = wArc.GetTaperDataG03(sig);
 						sig = strList6.Count;
 						for(int j = 0 ; j < sig ; ++j) {
 							strList4.Add( (String)strList6[j] );
@@ -2268,8 +2269,8 @@ namespace ObvoZo.NC
 						}
 					}
 					else if( str2.StartsWith( "NCTP" ) == true ) {
-						str2.Replace("NCTP","G01");
-						strList6 = wArc.GetTaperDataG02(sig);
+						str2 = str2.Replace("NCTP","G01");
+						strList6 = wArc.GetTaperDataG03(sig);
 						sig = strList6.Count;
 						for(int j = 0 ; j < sig ; ++j) {
 							strList4.Add( (String)strList6[j] );

@@ -1085,7 +1085,6 @@ namespace ObvoZo.NC
 				ClsArc SetArc = new ClsArc(ArcDat);
 
 				// ed 1 walks the sorted points forward from Sp; ed 2 walks them backward from Ep.
-				// NCRepeat points are handled only when the walk is backward.
 				if(ed == 1)
 				{
 					for(no=0;no<ct;no++)
@@ -1129,8 +1128,10 @@ namespace ObvoZo.NC
 							}
 						}
 
-						if(p1.tp == ClsPoint.NCMicroJoint)
+						// A repeat joint is cut as a micro joint, tagged ME2x/MS2x instead of ME1x/MS1x.
+						if(p1.tp == ClsPoint.NCMicroJoint || p1.tp == ClsPoint.NCRepeat)
 						{
+							string jt = (p1.tp == ClsPoint.NCRepeat) ? "2" : "1";
 							if(SetArc.Sp.Distance2D(p1.Sp) > 0)
 							{
 								SetArc.Ep = p1.Sp;
@@ -1150,16 +1151,16 @@ namespace ObvoZo.NC
 								data = NcTmpOutSub(SetArc,SetArc.Sp);
 								dataList.Add(data);
 
-								data = NcTmpOutMes("ME10","",p1Point.pa);
+								data = NcTmpOutMes("ME"+jt+"0","",p1Point.pa);
 								dataList.Add(data);
 								if(p1.Nokosi > 0)
 								{
-									data = NcTmpOutMes("ME11","",p1Point.pa);
+									data = NcTmpOutMes("ME"+jt+"1","",p1Point.pa);
 									dataList.Add(data);
-									data = NcTmpOutMes("MS10","",p1Point.pb);
+									data = NcTmpOutMes("MS"+jt+"0","",p1Point.pb);
 									dataList.Add(data);
 								}
-								data = NcTmpOutMes("MS11","",pcp.pb);
+								data = NcTmpOutMes("MS"+jt+"1","",pcp.pb);
 								dataList.Add(data);
 							
 								SetArc.Sp = pcp.pb;
