@@ -54,6 +54,8 @@ namespace PersonList.Tests
         [Fact]
         public void P3_TwoPeopleLandInThePersonFileWithConsecutiveCodes()
         {
+            // A long 郵便番号 file: Enter comes while the form is still reading it.
+            File.WriteAllText(Path.Combine(dir, "ZipCode.csv"), string.Concat(Enumerable.Repeat(ZipCodeLine.Replace("1000005", "9990001"), 100000)) + ZipCodeLine);
             FormInput frm = Open();
             Type(frm, "tb02", "ヤマダタロウ");
             Type(frm, "tb03", "山田太郎");

@@ -18,11 +18,13 @@ namespace PersonList.Frm
         public ClsDBFile DbFile = new ClsDBFile();
         ClsZipCodeList ZpList = new ClsZipCodeList();
         ClsZipCodeList ZsList = new ClsZipCodeList();
+        // Loads ZpList in the background; a lookup waits for it to finish.
+        Thread thr;
 
         //=======================================================================================
         private void FormInput_Load(object sender, EventArgs e)
         {
-            Thread thr = new Thread(new ThreadStart(ZipCodeLoad));
+            thr = new Thread(new ThreadStart(ZipCodeLoad));
             thr.Start();
         }
 
@@ -134,6 +136,7 @@ namespace PersonList.Frm
                 if (zpcd.Length > 1)
                 {
                     zpcd = ClsZipCode.ClsZipCode.CvtHifnRemove(zpcd);
+                    thr.Join();
                     ZsList = ZpList.GetCodeSrch(zpcd);
                     SetCbAdrs();
                 }

@@ -18,6 +18,8 @@ namespace PersonList.Frm
         public ClsDBFile DbFile = new ClsDBFile();
         ClsZipCodeList ZpList = new ClsZipCodeList();
         ClsZipCodeList ZsList = new ClsZipCodeList();
+        // Loads ZpList in the background; a lookup waits for it to finish.
+        Thread thr;
 
         /// <summary>
         /// Index of the row painted pink and used by delete, insert and edit; -1 means none. It
@@ -31,7 +33,7 @@ namespace PersonList.Frm
             LoadData();
 
             //================================
-            Thread thr = new Thread(new ThreadStart(ZipCodeLoad));
+            thr = new Thread(new ThreadStart(ZipCodeLoad));
             thr.Start();
 
         }
@@ -359,6 +361,7 @@ namespace PersonList.Frm
                     // Hyphens are stripped before searching; ChkAdrs puts them back when the code
                     // is written into tb06.
                     zpcd = ClsZipCode.ClsZipCode.CvtHifnRemove(zpcd);
+                    thr.Join();
                     ZsList = ZpList.GetCodeSrch(zpcd);
                     SetCbAdrs();
                 }
