@@ -226,7 +226,34 @@ namespace ObvoZo.Tests
                 Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(308, 200).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(320, 200).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(300, 32).ToArgb());
+                // A negative colour in the ranged arc draw means the arc's own colour.
+                ClsArc arc = new ClsArc(P(0, 0), 10, P(10, 0), P(0, 10));
+                arc.Draw(g, cp, new ClsLayer(), -1, 1, new ClsCrossPoint { pa = arc.Sp, pb = arc.Ep });
             }
+        }
+
+        /// <summary>How many pixel rows the text covers when drawn at the given height and width.</summary>
+        static int InkHeight(double height, double width, bool coloured)
+        {
+            ClsText2 t = new ClsText2();
+            t.Set(P(0, 0), "HH", 2);
+            t.Set(height, width);
+            ClsSetData cp = new ClsSetData();
+            cp.Dp.Set(100, 200, 0);
+            using (Bitmap bmp = new Bitmap(400, 300))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                if (coloured) t.Draw(g, cp, new ClsLayer(), 2); else t.Draw(g, cp, new ClsLayer());
+                return Enumerable.Range(0, 300).Count(y => Enumerable.Range(0, 400).Any(x => bmp.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
+            }
+        }
+
+        [Fact]
+        public void L19_TextHeightScalesItUpAndWidthAcross()
+        {
+            Assert.True(InkHeight(24, 6, false) > InkHeight(6, 24, false));
+            Assert.True(InkHeight(24, 6, true) > InkHeight(6, 24, true));
         }
 
         [Fact]
@@ -281,6 +308,13 @@ namespace ObvoZo.Tests
             Assert.Single(new ClsVectorFig { cut, touch }.GetLineOfTriAngleList(0));
             Assert.Single(new ClsVectorFig { touch, cut }.GetLineOfTriAngleList(0));
             Assert.Single(new ClsVectorFig { touch }.SetTriAngleLine(5));
+            // A face the slice misses keeps no cut line, and its copies keep none.
+            ClsVectorFig sliced = new ClsVectorFig { touch };
+            Assert.Empty(sliced.GetOffsetPointList(P(0, 0, 20), 1));
+            ClsVectorFig copy = new ClsVectorFig();
+            copy.Set(sliced);
+            Assert.Null(((ClsTriAngle3D)copy[0]).Line);
+            Assert.Null(touch.meterToMM().Line);
         }
 
         [Fact]

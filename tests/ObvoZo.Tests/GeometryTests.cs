@@ -178,6 +178,22 @@ namespace ObvoZo.Tests
             Near(c.Ep, ex, ey);
         }
 
+        [Fact]
+        public void L2_ArcCopiesLeaveTheSourceAndKeepItsLayerAndColour()
+        {
+            ClsArc circle = new ClsArc(P(0, 0), 10);
+            Near(circle.DivideArc(P(10, 0)).Sp, 0, -10);
+            Assert.True(circle.IsCircle());
+            ClsArc arc = new ClsArc(P(0, 0), 10, P(10, 0), P(0, 10));
+            arc.Arc(P(5, 5), 2, P(7, 5), P(5, 7));
+            Near(arc.Cp, 0, 0);
+            Near(arc.Sp, 10, 0);
+            arc.Em.Layer = 3;
+            arc.Em.FigColor = 4;
+            ClsArc longer = arc.extArc(5, P(0, 10));
+            Assert.Equal(new[] { 3, 4 }, new[] { longer.Em.Layer, longer.Em.FigColor });
+        }
+
         static ClsVectorFig Figs(params object[] figs)
         {
             ClsVectorFig vf = new ClsVectorFig();

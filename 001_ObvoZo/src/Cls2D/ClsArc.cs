@@ -256,7 +256,8 @@ namespace ObvoZo.Cls2D {
 		/// <param name="ep">終点座標</param>
 		/// <returns></returns>
 		public ClsArc Arc(ClsXYZ cp, double rr, ClsXYZ sp, ClsXYZ ep) {
-			ClsArc arc = new ClsArc(this);
+			ClsArc arc = new ClsArc();
+			arc.Set(this);
 			arc.Set(cp, rr, sp, ep);
 			return arc;
 		}
@@ -476,8 +477,8 @@ namespace ObvoZo.Cls2D {
 		}
 
 		/// <summary>
-		/// Angles are in radians and Sp and Ep are placed exactly on radius cr. Em and the other
-		/// attributes are reset, because Set(ClsArc) copies them from a new default arc.
+		/// Angles are in radians and Sp and Ep are placed exactly on radius cr. Em is kept; Ch, Th
+		/// and Fl are reset, because Set(ClsArc) copies them from a new default arc.
 		/// </summary>
 		public void Set(ClsXYZ cp, double cr, double sang, double eang) {
 			ClsArc data=new ClsArc();
@@ -485,6 +486,7 @@ namespace ObvoZo.Cls2D {
 			data.Cp.Set(cp);
 			data.Sp.Set(cp.polarToRect(cr, sang));
 			data.Ep.Set(cp.polarToRect(cr, eang));
+			data.Em.Set(Em);
 			Set(data);
 		}
 
@@ -840,6 +842,7 @@ namespace ObvoZo.Cls2D {
 			double  rd = p1.Distance2D(p2);
 			fx = p1.x-rd;
 			fy = p1.y-rd;
+			if(col<0) col=Em.FigColor;
 			System.Drawing.Pen myPen;
 			myPen = new Pen(ClsColor.DefColor[col], Em.LineWidth);
 			
@@ -3276,8 +3279,8 @@ namespace ObvoZo.Cls2D {
 				double dB = wa.Cp.aTan3(op);
 				ClsXYZ xya = wa.Cp.polarToRect(wa.rr, dB - Math.PI *0.5);
 				ClsXYZ xyb = wa.Cp.polarToRect(wa.rr, dB + Math.PI *0.5);
-				wa.Sp.Set(xya);
-				wa.Ep.Set(xyb);
+				wa.Sp = xya;
+				wa.Ep = xyb;
 			}
 			return wa;
 		}

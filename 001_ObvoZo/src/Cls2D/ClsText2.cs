@@ -210,8 +210,7 @@ namespace ObvoZo.Cls2D
 				double w1 = scl * dScl;		// 通常
 				double h2 = mh * w1;
 				double w2 = mw * w1;
-				// The first factor scales x by the height value and y by the width value.
-				Gp.ScaleTransform( (float)h2, (float)w2 );
+				Gp.ScaleTransform( (float)w2, (float)h2 );
 
 				try
 				{
@@ -334,7 +333,7 @@ namespace ObvoZo.Cls2D
 					// 拡大（自作）
 					float h2 = (float)(mh * scl * dScl);
 					float w2 = (float)(mw * scl * dScl);
-					Gp.ScaleTransform( h2, w2 );
+					Gp.ScaleTransform( w2, h2 );
 
 					// 言語は指定できない
 					Gp.DrawString( str, Ft, Bs, 0f, 0f );

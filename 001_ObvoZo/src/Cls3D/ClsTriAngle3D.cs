@@ -249,7 +249,13 @@ namespace ObvoZo.Cls3D
             Pb.Set(obj.Pb);
             Pc.Set(obj.Pc);
             Col = obj.Col;
-            Line.Set(obj.Line);
+            // A face the slice missed has no Line, and its copy has none either.
+            Line = null;
+            if (obj.Line != null)
+            {
+                Line = new ClsLine();
+                Line.Set(obj.Line);
+            }
             this.OffR = obj.OffR;
             this.pT.Set(obj.pT);
             // The Direct3D buffers are shared, not copied; both objects then draw, and lose, the
@@ -502,7 +508,7 @@ namespace ObvoZo.Cls3D
             wk.Pa = Pa.meterToMM();
             wk.Pb = Pb.meterToMM();
             wk.Pc = Pc.meterToMM();
-            wk.Line = Line.meterToMM();
+            if (Line != null) wk.Line = Line.meterToMM();
             return wk;
         }
 
@@ -513,7 +519,7 @@ namespace ObvoZo.Cls3D
             wk.Pa = Pa.mmToMeter();
             wk.Pb = Pb.mmToMeter();
             wk.Pc = Pc.mmToMeter();
-            wk.Line = Line.mmToMeter();
+            if (Line != null) wk.Line = Line.mmToMeter();
             return wk;
         }
 
