@@ -265,7 +265,7 @@ namespace ObvoZo {
             while (GetCountMultiDivide(strList) > 0) {
                 strList = GetValMD(strList);
             }
-            while ((GetCountMultiDivide(strList) > 0) || (strList.Count > 2)) {
+            while ((GetCountPlusMinus(strList) > 0) && (strList.Count > 2)) {
                 strList = GetValPM(strList);
             }
             s2 = "";

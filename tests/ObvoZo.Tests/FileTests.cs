@@ -60,6 +60,7 @@ namespace ObvoZo.Tests
             Assert.EndsWith("ABC20240601-17.nc", byType(DialogResult.Yes));
             Assert.EndsWith("ABC20240515-7.nc", dn.GetDataFileNo(0, dir, "*.nc", "7"));
             Assert.Equal("20240515", dn.GetDate("ABC20240515-7.nc"));
+            Assert.Equal(new object[] { "d\\ABC20240515-7.nc" }, dn.SelectNo(new ArrayList { "d\\ABC20240601-17.nc", "d\\ABC20240515-7.nc" }, "7").ToArray());
         }
 
         [Fact]

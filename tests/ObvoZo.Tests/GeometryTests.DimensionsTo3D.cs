@@ -131,6 +131,15 @@ namespace ObvoZo.Tests
         }
 
         [Fact]
+        public void L8_LinkSearchStopsWhereTheChainReachesTheDimensionStart()
+        {
+            ClsVectorFig lines = new ClsVectorFig { new ClsLine(P(0, 0), P(40, 0)), new ClsLine(P(40, 0), P(40, 20)), new ClsLine(P(40, 20), P(0, 20)), new ClsLine(P(0, 20), P(0, 0)) };
+            Assert.Single(lines.GetLinkFigList(P(0, 0), P(40, 0)));
+            ClsVectorFig arcs = new ClsVectorFig { new ClsArc(P(5, 0), 5, P(10, 0), P(0, 0)), new ClsArc(P(5, 0), 5, P(0, 0), P(10, 0)) };
+            Assert.Single(arcs.GetLinkFigList(P(0, 0), P(10, 0)));
+        }
+
+        [Fact]
         public void L9_AsciiRecordsBecomeFigures()
         {
             ArrayList recs = new ArrayList { "P,1,2,0", "L,0,0,0,10,0,0", "L(0,5,0),(10,5,0)", "C,5,5,0,3", "A,0,0,0,5,5,0,0,0,5,0", "A(0,0,0),(0,5,0),(-5,0,0)", "7,8,9" };
@@ -400,6 +409,8 @@ namespace ObvoZo.Tests
         public void L13_CalcNonKakkoWorksAFlatExpression()
         {
             Assert.Equal("13", new ClsMathFormula().CalcNonKakko("2+3*4-1"));
+            // Numbers with no operator between them: the work ends when no + or - is left.
+            Assert.True(System.Threading.Tasks.Task.Run(() => new ClsMathFormula().CalcNonKakko("1 2 3")).Wait(5000));
         }
 
         static CustomVertex.PositionColored V(double x, double y, double z)

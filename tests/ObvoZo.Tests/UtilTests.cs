@@ -73,6 +73,8 @@ namespace ObvoZo.Tests
             Assert.Equal("○", week.Date[6].GetMark());
             // March 2026 starts on a Sunday: its first Saturday ends week 1.
             Assert.Equal(new[] { 1, 1, 2 }, new[] { ClsYMD.GetWeeks(new DateTime(2026, 3, 1)), ClsYMD.GetWeeks(new DateTime(2026, 3, 7)), ClsYMD.GetWeeks(new DateTime(2026, 3, 8)) });
+            // 31 March 2024 is a Sunday in the month's sixth week.
+            Assert.Equal("2024. 03 .31..-0110-11-11", ClsYMD.GetSyoumiKigen(new DateTime(2024, 3, 31)));
             Assert.Equal("", week.Date[0].GetMark());
             Assert.Equal("09:05", new ClsSagyoTime().ChkStrTime("9:05"));
             Assert.Equal("24:59", new ClsTime().SetTime("2575"));
@@ -187,6 +189,9 @@ namespace ObvoZo.Tests
             FormDataBase02 frm = new FormDataBase02 { strPath = dir, strFlnm = "l2.txt" };
             frm.Show();
             FormDriver.Call(frm, "CmdDEL_Click");
+            Assert.Empty(FormDriver.Get<ListView>(frm, "listView2").Items);
+            // With no group selected, an item has no group to go to.
+            FormDriver.Call(frm, "CmdAdd02_Click");
             Assert.Empty(FormDriver.Get<ListView>(frm, "listView2").Items);
             FormDriver.Call(frm, "CmdOK_Click");
             Assert.Equal(new[] { "S2,治具,S20001,クランプ," }, File.ReadAllLines(Path.Combine(dir, "l2.txt")));

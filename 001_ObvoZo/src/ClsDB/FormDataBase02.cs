@@ -244,6 +244,9 @@ namespace ObvoZo.ClsDB
         /////////////////////////////////////////////////////////////////// ADD
         private void CmdAdd02_Click(object sender, EventArgs e)
         {
+            // The sub-entry is added to the master entry at SelPos1, so nothing is added until a
+            // master row is selected.
+            if (SelPos1 == -1) return;
             int cnt = listView2.Items.Count;
             ListViewItem li = GetData2();
             listView2.Items.Add(li);
@@ -251,8 +254,6 @@ namespace ObvoZo.ClsDB
             // データを追加
             ClsDataBase db02 = new ClsDataBase();
             db02.Set(li);
-            // The sub-entry is added to the master entry at SelPos1, so a master row must have
-            // been selected.
             ClsDataBase02 db03 = (ClsDataBase02)Db02List[SelPos1];
             db03.dList.Add(db02);
         }

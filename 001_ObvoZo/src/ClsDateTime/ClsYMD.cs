@@ -751,7 +751,7 @@ namespace ObvoZo.ClsDateTime
 			}
 			int no = date.Day + incDay;
 			// Weeks run from Sunday to Saturday. A month that starts on Saturday and has 30 days
-			// reaches week 6 (30 + 5 = 35, 35 / 7 + 1 = 6). GetSyoumiKigen has no case for 6.
+			// reaches week 6 (30 + 5 = 35, 35 / 7 + 1 = 6).
 			int weeks = (no / 7) + 1;
 			return weeks;
 		}
@@ -843,6 +843,10 @@ namespace ObvoZo.ClsDateTime
 					break;
 				case 5:
 					sLK = sLK + ". ";
+					sL = sL + "11-";
+					break;
+				case 6:
+					sLK = sLK + " .";
 					sL = sL + "11-";
 					break;
 			}	// switch end

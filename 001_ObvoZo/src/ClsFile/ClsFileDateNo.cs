@@ -50,10 +50,9 @@ namespace ObvoZo.ClsFile
             {
                 string str1 = strFlnmList[i].ToString();
                 string str2 = ClsFlnmData.GetFlnm(str1);
-                // Everything from index 10 onward is matched by its end, so strNo "7" also matches
-                // a tail ending in "17". A name shorter than 10 characters throws.
-                string str3 = str2.Substring(10);
-                if (str3.EndsWith(strNo))
+                // The number between '-' and '.' must equal strNo, as in GetNoList.
+                string str3 = GetNo(str2);
+                if (str3.Equals(strNo))
                 {
                     returnList.Add(str1);
                 }
@@ -99,7 +98,7 @@ namespace ObvoZo.ClsFile
             {
                 string str1 = FlnmList[i].ToString();
                 string str2 = GetNo(str1);
-                // This is an exact match, unlike SelectNo, so "7" does not match "17".
+                // This is an exact match, so "7" does not match "17".
                 if (str2.Equals(strNo))
                 {
                     lst.Add(str1);

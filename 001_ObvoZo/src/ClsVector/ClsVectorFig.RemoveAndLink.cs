@@ -665,7 +665,7 @@ namespace ObvoZo.ClsVector
                         {
                             tt = obj01.Sp;
 
-                            if (obj01.Ep.Distance3D(ps) < ClsCrossPoint.EPSS)
+                            if (obj01.Sp.Distance3D(ps) < ClsCrossPoint.EPSS)
                             {
                                 break;
                             }
@@ -674,7 +674,7 @@ namespace ObvoZo.ClsVector
                         {
                             tt = obj01.Ep;
 
-                            if (obj01.Sp.Distance3D(ps) < ClsCrossPoint.EPSS)
+                            if (obj01.Ep.Distance3D(ps) < ClsCrossPoint.EPSS)
                             {
                                 break;
                             }
@@ -697,7 +697,7 @@ namespace ObvoZo.ClsVector
                         {
                             tt = obj01.Sp;
 
-                            if (obj01.Ep.Distance3D(ps) < ClsCrossPoint.EPSS)
+                            if (obj01.Sp.Distance3D(ps) < ClsCrossPoint.EPSS)
                             {
                                 break;
                             }
@@ -706,7 +706,7 @@ namespace ObvoZo.ClsVector
                         {
                             tt = obj01.Ep;
 
-                            if (obj01.Sp.Distance3D(ps) < ClsCrossPoint.EPSS)
+                            if (obj01.Ep.Distance3D(ps) < ClsCrossPoint.EPSS)
                             {
                                 break;
                             }
